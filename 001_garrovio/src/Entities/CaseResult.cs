@@ -1,0 +1,9 @@
+using Newtonsoft.Json;
+namespace garrovio.Entities
+{
+    public class CaseResult
+    {
+        public CaseRequest CaseRequest { get; set; }
+        public SearchResult SearchResult { get; set; }
+    }
+}

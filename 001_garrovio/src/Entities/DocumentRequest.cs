@@ -1,0 +1,8 @@
+namespace garrovio.Entities
+{
+    public class DocumentRequest
+    {
+        public string SourceDatabase { get; set; }
+        public string SourceFile { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace garrovio.Entities
+{
+    public class DocumentResponse
+    {
+        public string Html { get; set; }
+    }
+}

@@ -1,0 +1,50 @@
+using Microsoft.Win32; 
+
+namespace CalvoVo.Classes
+{
+    /// <summary>
+    /// Returns the mail client's Bitness registry string for the Office version that Word's CurVer
+    /// names, falling back to "x86" when any key or value along the way is absent.
+    /// </summary>
+    public static class WordVersion
+    {
+        public static string Bitness() 
+        {
+            // Default kept unless every lookup below succeeds.
+            string sBit = "x86";
+            using (RegistryKey gKey = Registry.ClassesRoot.OpenSubKey(@"Word.Application\CurVer"))
+            {
+                if (gKey != null)
+                {
+                    object o1 = gKey.GetValue("");
+                    if (o1 != null)
+                    {
+                        string sVer = o1 as string;
+                        // Expected sVer looks like this: Word.Application.14
+                        sVer = sVer.Substring("Word.Application.".Length);
+                        // TryParse overwrites this value, so the 32 never reaches the key path.
+                        int iVer = 32;
+                        // Something other than an integer could be returned
+                        if (int.TryParse(sVer, out iVer))  
+                        {
+                            // Only the 32-bit registry view under Wow6432Node is read, built as
+                            // e.g. "16.0" from a CurVer of Word.Application.16.
+                            using (RegistryKey oKey = Registry.LocalMachine.OpenSubKey($@"Software\Wow6432Node\Microsoft\Office\{iVer}.0\Outlook"))
+                            {
+                                if (oKey != null)
+                                {
+                                    object o2 = oKey.GetValue("Bitness");
+                                    if (o2 != null)
+                                    {
+                                        sBit = o2 as string;
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            return sBit;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using WellaRio.DataAccess.Attributes;
+using WellaRio.DataAccess.Models;
+
+namespace TOAAddInGlobals.DALModels
+{
+    public class ReporterRecord
+    {
+        public int Id { get; set; }
+        public string Reporter { get; set; } = "";
+    }
+}

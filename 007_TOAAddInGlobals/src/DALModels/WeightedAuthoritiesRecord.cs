@@ -1,0 +1,16 @@
+using WellaRio.DataAccess.Attributes;
+using WellaRio.DataAccess.Models;
+
+namespace TOAAddInGlobals.DALModels
+{
+    public class WeightedAuthoritiesRecord
+    {
+        public int Id { get; set; }
+        
+        public string RegEx { get; set; } = "";
+
+        public WeightedAuthoritiesRecord()
+        {
+        }
+    }
+}
