@@ -29,7 +29,7 @@ namespace WellaRio.CommonCode
         [Newtonsoft.Json.JsonIgnore]
         public bool IsModified { get; set; } = false;
 
-        protected void Field<T>(ref T variable, T value, string name)
+        protected void Field<T>(ref T variable, T value, [System.Runtime.CompilerServices.CallerMemberName] string name = "")
         {
             // object.Equals copes with null on either side. Assigning an equal value raises no
             // event and leaves IsModified unchanged.

@@ -162,7 +162,7 @@ namespace WellaRio.Database
         /// <summary>
         /// This function is a generic version.
         /// </summary>
-        public static string ToString(object value, string nullValue = "")
+        public static string ToString(this object value, string nullValue = "")
         {
             // Only DBNull yields nullValue. A CLR null goes to Convert.ToString and comes back as
             // an empty string, whatever nullValue is.
@@ -192,7 +192,7 @@ namespace WellaRio.Database
         /// <summary>
         /// This function is a generic version.
         /// </summary>
-        public static bool ToBoolean(object value, bool nullValue = false)
+        public static bool ToBoolean(this object value, bool nullValue = false)
         {
             // This and the converters below test only for DBNull. A CLR null passes the test, and
             // Convert returns the type's default (false, 0, '\0') instead of nullValue.
@@ -236,7 +236,7 @@ namespace WellaRio.Database
         /// <summary>
         /// This function is a generic version.
         /// </summary>
-        public static int ToInt32(object value, int nullValue = 0)
+        public static int ToInt32(this object value, int nullValue = 0)
         {
             // Fractional input is rounded to the nearest even integer: 2.5 gives 2 and 3.5 gives
             // 4.

@@ -5,7 +5,7 @@ namespace WellaRio.Helpers
 {
     public static class TaskHelper
     {
-        public static async void Await(this Task task, bool configureAwait = false, Action<Exception> errorCallback = null)
+        public static async Task Await(this Task task, bool configureAwait = false, Action<Exception> errorCallback = null)
         {
             try
             {

@@ -231,11 +231,12 @@ namespace WellaRio.Processing
             try
             {
                 DataLine.Clear();
-                // EOF is assigned as the loop condition, so it is already true for the last line
+                // EOF is assigned after each read, so it is already true for the last line
                 // inside the loop body.
-                while (!(EOF = m_ReadFile.EndOfStream))
+                while (!m_ReadFile.EndOfStream)
                 {
                     tempString = StripComment(m_ReadFile.ReadLine()).Trim();
+                    EOF = m_ReadFile.EndOfStream;
                     if (readFieldsAsVertical())
                     {
                         this.ReadLineCount++;
@@ -260,6 +261,7 @@ namespace WellaRio.Processing
                         return tempString;
                     };
                 }; // while
+                EOF = true;
 
                 // A vertical block that ends at end of file without a closing blank line is still
                 // returned here.

@@ -357,7 +357,7 @@ namespace WellaRio.Processing
         /// AllDirectories   - Include the current directory and all its subdirectories in a search.
         /// </param>
         /// <returns>FileInfo list object.</returns>
-        public static async Task<IReadOnlyList<FileInfo>> GetFiles(string folder, string searchPattern,
+        public static async Task<List<FileInfo>> GetFiles(string folder, string searchPattern,
             SearchOption searchOption = SearchOption.AllDirectories)
         {
             // null means a missing folder or a failed listing, while no matches gives an empty
@@ -368,16 +368,13 @@ namespace WellaRio.Processing
             {
                 try
                 {
-                    var fileList = new List<FileInfo>(new DirectoryInfo(folder).GetFiles(searchPattern, searchOption));
-                    // AsReadOnly yields a ReadOnlyCollection, so the cast after the await keeps
-                    // the list.
-                    return fileList.AsReadOnly();
+                    return new List<FileInfo>(new DirectoryInfo(folder).GetFiles(searchPattern, searchOption));
                 }
                 catch
                 {
                     return null;
                 }
-            }).ConfigureAwait(false) as ReadOnlyCollection<FileInfo>;
+            }).ConfigureAwait(false);
         }
 
         /// <summary>

@@ -14,6 +14,11 @@ namespace WellaRio.Processing
         public static bool IsLoggingDisk { get; private set; } = false;
 
         /// <summary>
+        ///   The full path of the current log file.
+        /// </summary>
+        public static string LogfilePath => m_Filename;
+
+        /// <summary>
         ///   Creates log folder unde the folder passed as a parameter.
         /// </summary>
         /// <param name="folder">It should be Immune to Windows Administrative Policy the logs folder.</param>

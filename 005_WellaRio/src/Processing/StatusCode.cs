@@ -292,5 +292,66 @@ namespace WellaRio.Processing
         /// </summary>
         [Description("Abort")]
         Abort,
+        [Description("Success")]
+        Success,
+        [Description("Fail")]
+        Fail,
+        [Description("Initialization Error")]
+        InitError,
+        [Description("No File Found")]
+        NoFileFound,
+        [Description("Exception")]
+        Exception,
+        [Description("Unhandled Catch")]
+        UnhandledCatch,
+        [Description("SQL Error")]
+        SQLError,
+        [Description("Input Process File Not Found")]
+        InputProcessFileNotFound,
+        [Description("Input Output Error")]
+        InputOutputError,
+        [Description("No Data Records")]
+        NoDataRecords,
+        [Description("Table Load Exists")]
+        TableLoadExists,
+        [Description("Table Load Missing")]
+        TableLoadMissing,
+        [Description("Table Not Found")]
+        TableNotFound,
+        [Description("Unable To Find Reporter Table")]
+        UnableToFindReporterTable,
+        [Description("Database Table Does Not Contain Data")]
+        DatabaseTableDoesNotContainData,
+        [Description("IO Folder Does Not Exist")]
+        IOFolderDoesNotExist,
+        [Description("Notify Success")]
+        NotifySuccess,
+        [Description("Unhandled Exception")]
+        UnhandledException,
+        [Description("Assignment Error")]
+        AssignmentError,
+        [Description("Database Deleted")]
+        DatabaseDeleted,
+        [Description("No Database")]
+        NoDatabase,
+        [Description("Passed")]
+        Passed,
+        [Description("Failed")]
+        Failed,
+        [Description("Application Error")]
+        ApplicationError,
+        [Description("Initialization Needs To Be Run")]
+        InitializationNeedsToBeRun,
+        [Description("Default Entry Reached")]
+        DefaultEntryReached,
+        /// <summary>
+        /// Other names for the same outcome share its number.
+        /// </summary>
+        [Description("Success")]
+        Successful = Success,
+        [Description("Success")]
+        Okay = Success,
+        [Description("OK")]
+        Ok = OK,
     }
 }

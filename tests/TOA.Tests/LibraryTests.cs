@@ -1,0 +1,132 @@
+using System;
+using System.IO;
+using garrovio;
+using garrovio.Entities;
+using WellaRio.Cryptography;
+using WellaRio.Processing;
+using Xunit;
+
+namespace TOA.Tests
+{
+    /// <summary>
+    /// garrovio's local trial record in its encrypted licence file. The test run points the
+    /// per-user data folder at a scratch folder, so no real licence file is touched.
+    /// </summary>
+    [Collection("LicenceFile")]
+    public class TrialRecordTests
+    {
+        private static ApiClientImpl NewClient()
+        {
+            var config = new Config("dev");
+            if (File.Exists(config.LicenseFilePath)) File.Delete(config.LicenseFilePath);
+            return new ApiClientImpl(config);
+        }
+
+        [Fact]
+        public void PutTrialStoresOnceAndThenNoTrialIsAvailable()
+        {
+            var client = NewClient();
+            Assert.True(client.IsTrialAvailable());
+
+            var start = DateTimeOffset.Now;
+            Assert.True(client.PutTrial("doc-1", "device-1", start));
+            Assert.False(client.PutTrial("doc-2", "device-2", start.AddDays(1)));
+
+            Assert.False(client.IsTrialAvailable());
+            var trial = client.GetTrialInfo();
+            Assert.Equal("doc-1", trial.DocumentId);
+            Assert.Null(client.AuthenticateUser().LicenseManifest);
+        }
+
+        [Fact]
+        public void DamagedLicenceFileIsRefused()
+        {
+            var client = NewClient();
+            var path = new Config("dev").LicenseFilePath;
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, "not a licence file");
+
+            Assert.ThrowsAny<Exception>(() => client.GetTrialInfo());
+            Assert.ThrowsAny<Exception>(() => client.PutTrial("doc-1", "device-1", DateTimeOffset.Now));
+            File.Delete(path);
+        }
+    }
+
+    /// <summary>
+    /// WellaRio: encryption as the regular-expression table stores its rows, the delimited
+    /// import the table loaders read with, and the log file.
+    /// </summary>
+    public class WellaRioTests
+    {
+        [Fact]
+        public void EncryptionRoundTripsThroughBase64AndRejectsAnotherKey()
+        {
+            const string expression = @"(?i)\b\d{1,3}\s+U\.\s?S\.\s+\d{1,4}\b";
+            var stored = Conversion.BytesToBase64String(new Encryption("key text", "iv text").EncryptString(expression));
+
+            Assert.NotEqual(expression, stored);
+            Assert.Equal(expression, new Encryption("key text", "iv text").DecryptString(Conversion.Base64StringToBytes(stored)));
+            Assert.NotEqual(expression, TryDecrypt(new Encryption("other key", "iv text"), stored));
+        }
+
+        private static string TryDecrypt(Encryption encryption, string stored)
+        {
+            try { return encryption.DecryptString(Conversion.Base64StringToBytes(stored)); }
+            catch (Exception) { return null; }
+        }
+
+        [Fact]
+        public void DelimitedImportReadsFieldsByHeaderNameSkippingCommentsAndBlankLines()
+        {
+            var file = WriteTemp("// state option data\r\nStateCode, Name ,Abbreviation\r\n\r\n06,California,CA // west\r\n\r\n36,New York,NY\r\n");
+            var import = new BaseDelimitedImportExport { FieldDelimiter = ',' };
+            Assert.True(import.OpenRead(file));
+            import.ReadHeader();
+
+            Assert.True(import.ReadFields());
+            Assert.Equal("California", import.FieldData("name"));
+            Assert.Equal("CA", import.FieldData("Abbreviation"));
+            Assert.False(import.ReadFields());
+            Assert.Equal("36", import.FieldData("StateCode"));
+            Assert.Equal("", import.FieldData("Missing"));
+            import.CloseRead();
+        }
+
+        [Fact]
+        public void DelimitedImportReadsTheVerticalLayout()
+        {
+            var file = WriteTemp("StateCode\r\nName\r\n\r\n06\r\nCalifornia\r\n\r\n36\r\nNew York\r\n");
+            var import = new BaseDelimitedImportExport { VerticalHeader = true, VerticalFields = true };
+            Assert.True(import.OpenRead(file));
+            import.ReadHeader();
+
+            import.ReadFields();
+            Assert.Equal(new[] { "06", "California" }, import.DataLine);
+            import.ReadFields();
+            Assert.Equal("New York", import.FieldData("Name"));
+            import.CloseRead();
+        }
+
+        [Fact]
+        public void LogWritesNumberedMessagesToItsFile()
+        {
+            var folder = Path.Combine(Path.GetTempPath(), "toa-log-" + Guid.NewGuid().ToString("N"));
+            Log.LogToDisk(folder);
+            Log.Message("File.cs", "Class", "Procedure");
+            Log.Message("first line");
+
+            var text = File.ReadAllText(Log.LogfilePath);
+            Assert.StartsWith(folder, Log.LogfilePath);
+            Assert.Contains("00000001 ==> ", text);
+            Assert.Contains("File.cs.Class.Procedure", text);
+            Assert.Contains("00000002 ==> first line", text);
+        }
+
+        private static string WriteTemp(string text)
+        {
+            var file = Path.GetTempFileName();
+            File.WriteAllText(file, text);
+            return file;
+        }
+    }
+}
