@@ -1,5 +1,3 @@
-using WellaRio.DataAccess.Attributes;
-using WellaRio.DataAccess.Models;
 
 namespace TOAAddInGlobals.DALModels
 {

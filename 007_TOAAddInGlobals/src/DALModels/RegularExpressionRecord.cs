@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using WellaRio.DataAccess.Attributes;
-using WellaRio.DataAccess.Models;
 
 namespace TOAAddInGlobals.DALModels
 {

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using garrovio.Entities;
-using WellaRio.DataAccess.Attributes;
-using WellaRio.DataAccess.Models;
 using Microsoft.Office.Interop.Word;
 using Newtonsoft.Json;
 using TOAAddInGlobals.Interfaces;

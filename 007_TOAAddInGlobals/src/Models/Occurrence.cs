@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using WellaRio.DataAccess.Attributes;
-using WellaRio.DataAccess.Models;
 using Microsoft.Office.Interop.Word;
 using Newtonsoft.Json;
 

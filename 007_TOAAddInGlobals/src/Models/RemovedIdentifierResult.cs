@@ -1,6 +1,4 @@
 using System;
-using WellaRio.DataAccess.Attributes;
-using WellaRio.DataAccess.Models;
 
 namespace TOAAddInGlobals.Models
 {

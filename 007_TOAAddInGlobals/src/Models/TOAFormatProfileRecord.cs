@@ -1,7 +1,5 @@
 using System;
 using WellaRio.CommonCode;
-using WellaRio.DataAccess.Attributes;
-using WellaRio.DataAccess.Models;
 using Microsoft.Office.Interop.Word;
 
 namespace TOAAddInGlobals.Models

@@ -9,6 +9,7 @@ using WellaRio.Processing;
 using System.Data.SQLite;
 using TOAAddInGlobals;
 using TOAAddInGlobals.DALModels;
+using DALModels = TOAAddInGlobals.DALModels;
 
 namespace TOADAL.Tables
 {
