@@ -103,7 +103,7 @@ namespace SettingsDAL
                 {
                     lock (m_Lock)
                     {
-                        string codeBase                 = Assembly.GetExecutingAssembly().CodeBase.Remove(0,8);
+                        string codeBase                 = new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath;
                         string databaseFolder           = Path.GetDirectoryName(codeBase);
                         // The shared instance keeps its database in the same folder that
                         // UserDataFolder points to.

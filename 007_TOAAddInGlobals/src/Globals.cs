@@ -5,7 +5,8 @@ namespace TOAAddInGlobals
         /// <summary>
         /// Explicit numbers keep stored values stable if members are reordered.
         /// </summary>
-        AuthorityException = 0, TitleNotFoundException = 1
+        AuthorityException = 0, TitleNotFoundException = 1,
+        None = AuthorityException, TitleNotFound = TitleNotFoundException
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using Microsoft.Office.Interop.Word;
 using System.Collections.Generic;
-using System.Drawing;
 using TOAAddInGlobals.Models;
 
 namespace TOAAddInGlobals
@@ -51,7 +50,7 @@ namespace TOAAddInGlobals
 
         public bool IsAuthorized { get; set; } = false;
         public bool InProcess { get; set; } = false;
-        public Font NormalFont { get; set; } = new Font("Segoe UI", 9F);
+        public System.Drawing.Font NormalFont { get; set; } = new System.Drawing.Font("Segoe UI", 9F);
 
         #endregion
 

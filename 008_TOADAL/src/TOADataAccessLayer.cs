@@ -117,7 +117,7 @@ namespace TOADAL
                     {
                         // The encrypted file name is used here whatever Encrypted is later set to.
                         string ExecutionFilename = EncryptedDatabase;
-                        string ExecutionFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().CodeBase.Remove(0, "file:///".Length));
+                        string ExecutionFolder = Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath);
                         string ExecutionFile = Path.Combine(ExecutionFolder, ExecutionFilename);
 
                         string UserFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), LocalFolder);

@@ -375,7 +375,7 @@ namespace CalvoVo.Controls
                 // The method returns with no change to the grids when the type cannot be resolved
                 // or has no entry in Common.AuthorityList. Common.SelectedAuthorityType has
                 // already been updated by then.
-                if (Common.SelectedAuthorityType == AuthorityType.NotDefined) { return; }
+                if (Common.SelectedAuthorityType == AuthorityType.None) { return; }
 
 
                 AuthorityListData authorityListData = Common.AuthorityList.FirstOrDefault(item => item.AuthorityType == Common.SelectedAuthorityType);
@@ -424,14 +424,14 @@ namespace CalvoVo.Controls
             {
                 // The Tag is converted through its string form, and -1 is used when it is not a
                 // number. A page that never had its Tag set by SetTabNames therefore maps to
-                // (AuthorityType)(-1) rather than NotDefined.
+                // (AuthorityType)(-1) rather than None.
                 AuthorityType authorityType = (AuthorityType)Conversion.ToInt32($"{page.Tag}", -1);
-                return page != null ? (AuthorityType)Conversion.ToInt32($"{page.Tag}", -1) : AuthorityType.NotDefined; ;
+                return page != null ? (AuthorityType)Conversion.ToInt32($"{page.Tag}", -1) : AuthorityType.None; ;
             }
             catch (Exception ex)
             {
                 LogMessage("GetAuthorityType", ex);
-                return AuthorityType.NotDefined;
+                return AuthorityType.None;
             }
         }
         /// <summary>
@@ -470,19 +470,19 @@ namespace CalvoVo.Controls
                 case AuthorityType.StateStatutes: return AuthorityStateStatutes;
                 case AuthorityType.FederalRules: return AuthorityFederalRules;
                 case AuthorityType.StateRules: return AuthorityStateRules;
-                case AuthorityType.OtherAuthority: return AuthorityOtherAuthorities;
+                case AuthorityType.OtherAuthorities: return AuthorityOtherAuthorities;
                 case AuthorityType.Treatises: return AuthorityTreatises;
                 case AuthorityType.Regulations: return AuthorityRegulations;
-                case AuthorityType.ConstitutionalProvision: return AuthorityConstitutionalProvisions;
-                case AuthorityType.Custom1: return AuthorityCustom1;
-                case AuthorityType.Custom2: return AuthorityCustom2;
-                case AuthorityType.Custom3: return AuthorityCustom3;
-                case AuthorityType.Custom4: return AuthorityCustom4;
-                case AuthorityType.Custom5: return AuthorityCustom5;
-                case AuthorityType.Custom6: return AuthorityCustom6;
-                case AuthorityType.Custom7: return AuthorityCustom7;
-                case AuthorityType.Custom8: return AuthorityCustom8;
-                case AuthorityType.Custom9: return AuthorityCustom9;
+                case AuthorityType.ConstitutionalProvisions: return AuthorityConstitutionalProvisions;
+                case AuthorityType.Category8: return AuthorityCustom1;
+                case AuthorityType.Category9: return AuthorityCustom2;
+                case AuthorityType.Category10: return AuthorityCustom3;
+                case AuthorityType.Category11: return AuthorityCustom4;
+                case AuthorityType.Category12: return AuthorityCustom5;
+                case AuthorityType.Category13: return AuthorityCustom6;
+                case AuthorityType.Category14: return AuthorityCustom7;
+                case AuthorityType.Category15: return AuthorityCustom8;
+                case AuthorityType.Category16: return AuthorityCustom9;
                 default: return null;
             }
         }
@@ -546,7 +546,7 @@ namespace CalvoVo.Controls
         #region Private Functions
         /// <summary>
         /// Rebuilds Common.DocumentData.AuthorityOrder from the current visual tab order. Scanning
-        /// stops at the first page whose Tag gives NotDefined, so any pages after it are left out
+        /// stops at the first page whose Tag gives None, so any pages after it are left out
         /// of the stored order.
         /// </summary>
         public void SetTabControlOrder()
@@ -557,7 +557,7 @@ namespace CalvoVo.Controls
                 foreach (XtraTabPage page in TabControlFind.TabPages)
                 {
                     AuthorityType authorityType = GetAuthorityType(page);
-                    if (authorityType == AuthorityType.NotDefined) { break; }
+                    if (authorityType == AuthorityType.None) { break; }
                     Common.DocumentData.AuthorityOrder.Add(authorityType);
                 }
             }

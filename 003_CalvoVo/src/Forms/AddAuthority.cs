@@ -43,7 +43,7 @@ public partial class AddAuthority : DevExpress.XtraEditors.XtraForm
         }
         else
         {
-            string msg = $"Failed to add '{Global.GetAuthorityDescription(Models.AuthorityType.Unknown)}' Authority.";
+            string msg = $"Failed to add '{Global.GetAuthorityDescription(Models.AuthorityType.None)}' Authority.";
             DevExpressForm.ErrorMessage(null, msg);
         }
 
@@ -234,7 +234,7 @@ public partial class AddAuthority : DevExpress.XtraEditors.XtraForm
         // m_GridDataExists.
         AssignGridDataSource();
 
-        LabelSelectedAuthority.Text = Global.GetAuthorityDescription(Models.AuthorityType.Unknown);
+        LabelSelectedAuthority.Text = Global.GetAuthorityDescription(Models.AuthorityType.None);
         CheckOverlappedSelection();
     }
 }

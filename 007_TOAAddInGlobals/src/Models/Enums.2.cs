@@ -14,7 +14,9 @@ namespace TOAAddInGlobals.Models
         NotResolvedWithCandidates = 1,
         Resolved = 10,
         ResolvedRequiresVerification = 11,
-        NotProcessed = 99
+        NotProcessed = 99,
+        Verified = Resolved,
+        Approved = ResolvedRequiresVerification
     }
 
     public enum ResolutionStatusImage
@@ -32,7 +34,8 @@ namespace TOAAddInGlobals.Models
         None = 0,
         ShowAll = 1,
         Exceptions = 2,
-        Informational = 3
+        Informational = 3,
+        Authority = ShowAll
     }
 
     /// <summary>
@@ -53,13 +56,15 @@ namespace TOAAddInGlobals.Models
         Left = 0,
         Center = 1,
         Right = 2,
-        Justified = 3
+        Justified = 3,
+        Justify = Justified
     }
 
     public enum TextLineSpacingRule
     {
         Single = 0,
         Double = 1,
-        OnePtFive = 2
+        OnePtFive = 2,
+        OnePointFive = OnePtFive
     }
 }

@@ -4,7 +4,9 @@ namespace TOAAddInGlobals.Models
     {
         None = 0,
         Active = 1,
-        Hidden = 2
+        Hidden = 2,
+        AuthorityList = Active,
+        HiddenAuthorityList = Hidden
     }
 
     public enum AuthorityMode
@@ -13,7 +15,8 @@ namespace TOAAddInGlobals.Models
         Federal,
         State,
         FederalState,
-        Id
+        Id,
+        All = FederalState
     }
 
 
@@ -81,7 +84,12 @@ namespace TOAAddInGlobals.Models
         Manual = 3,
         AutomatedRemoved = 4,
         ManualRemoved = 5,
-        Footnote = 6
+        Footnote = 6,
+        /// <summary>
+        /// The bookmark of an authority in the document, automated or manual.
+        /// </summary>
+        Authority = All,
+        Table = All
     }
 
     public enum CaseType
@@ -89,13 +97,15 @@ namespace TOAAddInGlobals.Models
         Unknown = 0,
         Published = 1,
         Docket = 2,
-        Proprietary = 3
+        Proprietary = 3,
+        Upper = Unknown
     }
 
 public enum PaneState
 {
     ShowAuthority = 0,
     ShowResolution = 1,
-    Hide = 2
+    Hide = 2,
+    Update = ShowAuthority
 }
 }
