@@ -582,14 +582,11 @@ namespace DevExpress.XtraEditors
     {
         private readonly Dictionary<DialogResult, SimpleButton> m_Buttons;
 
-        internal XtraMessageShowingArgs(XtraMessageBoxForm form, Dictionary<DialogResult, SimpleButton> buttons)
+        internal XtraMessageShowingArgs(Dictionary<DialogResult, SimpleButton> buttons)
         {
-            Form = form;
             m_Buttons = buttons;
             Buttons = new ButtonLookup(this);
         }
-
-        public XtraMessageBoxForm Form { get; }
 
         public ButtonLookup Buttons { get; }
 
@@ -629,14 +626,12 @@ namespace DevExpress.XtraEditors
     /// <summary>Raised after a message box closed: the result and the "do not show again" choice.</summary>
     public class XtraMessageBoxClosedArgs : EventArgs
     {
-        internal XtraMessageBoxClosedArgs(XtraMessageBoxArgs args, DialogResult result, bool doNotShowAgain)
+        internal XtraMessageBoxClosedArgs(DialogResult result, bool doNotShowAgain)
         {
-            MessageBoxArgs = args;
             DialogResult = result;
             DoNotShowAgain = doNotShowAgain;
         }
 
-        public XtraMessageBoxArgs MessageBoxArgs { get; }
         public DialogResult DialogResult { get; }
         public bool DoNotShowAgain { get; }
     }
@@ -664,7 +659,7 @@ namespace DevExpress.XtraEditors
 
             Text = args.Caption ?? "";
             var buttons = BuildLayout(args);
-            args.RaiseShowing(this, new XtraMessageShowingArgs(this, buttons));
+            args.RaiseShowing(this, new XtraMessageShowingArgs(buttons));
 
             if (args.Owner == null) StartPosition = FormStartPosition.CenterScreen;
             var result = ShowDialog(args.Owner);
@@ -672,7 +667,7 @@ namespace DevExpress.XtraEditors
             if (result == DialogResult.Cancel && !buttons.ContainsKey(DialogResult.Cancel) && args.Buttons.Length == 1)
                 result = args.Buttons[0];
 
-            args.RaiseClosed(this, new XtraMessageBoxClosedArgs(args, result, m_DoNotShowAgain?.Checked ?? false));
+            args.RaiseClosed(this, new XtraMessageBoxClosedArgs(result, m_DoNotShowAgain?.Checked ?? false));
             return result;
         }
 
@@ -693,13 +688,16 @@ namespace DevExpress.XtraEditors
                 left = icon.Right + margin;
             }
 
-            var text = new Label { Text = args.Text ?? "", AutoSize = true, MaximumSize = new Size(460, 0), Location = new Point(left, margin) };
+            var textSize = TextRenderer.MeasureText(args.Text ?? "", Font, new Size(460, 0), TextFormatFlags.WordBreak);
+            var text = new Label { Text = args.Text ?? "", AutoSize = false, Size = new Size(textSize.Width + 4, textSize.Height + 4), Location = new Point(left, margin) };
             Controls.Add(text);
             int bottom = Math.Max(text.Bottom, (args.Icon != null) ? margin + 32 : 0) + margin;
 
             if (args.DoNotShowAgainCheckBoxVisible)
             {
-                m_DoNotShowAgain = new CheckBox { Text = "Do not show this message again", AutoSize = true, Location = new Point(left, bottom) };
+                const string caption = "Do not show this message again";
+                var size = TextRenderer.MeasureText(caption, Font);
+                m_DoNotShowAgain = new CheckBox { Text = caption, AutoSize = false, Size = new Size(size.Width + 24, Math.Max(size.Height, 16) + 6), Location = new Point(left, bottom) };
                 Controls.Add(m_DoNotShowAgain);
                 bottom = m_DoNotShowAgain.Bottom + margin;
             }
@@ -806,13 +804,11 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>Value about to change; set Cancel to keep the old value.</summary>
     public class ChangingEventArgs : CancelEventArgs
     {
-        public ChangingEventArgs(object oldValue, object newValue)
+        public ChangingEventArgs(object newValue)
         {
-            OldValue = oldValue;
             NewValue = newValue;
         }
 
-        public object OldValue { get; }
         public object NewValue { get; }
     }
 
@@ -943,9 +939,9 @@ namespace DevExpress.XtraEditors.Repository
         public event ChangingEventHandler EditValueChanging;
 
         /// <summary>Asks the EditValueChanging handlers; true when the change may go ahead.</summary>
-        internal bool RaiseEditValueChanging(object sender, object oldValue, object newValue)
+        internal bool RaiseEditValueChanging(object sender, object newValue)
         {
-            var e = new ChangingEventArgs(oldValue, newValue);
+            var e = new ChangingEventArgs(newValue);
             EditValueChanging?.Invoke(sender, e);
             return !e.Cancel;
         }

@@ -267,13 +267,11 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public class FocusedRowChangedEventArgs : EventArgs
     {
-        public FocusedRowChangedEventArgs(int prevFocusedRowHandle, int focusedRowHandle)
+        public FocusedRowChangedEventArgs(int focusedRowHandle)
         {
-            PrevFocusedRowHandle = prevFocusedRowHandle;
             FocusedRowHandle = focusedRowHandle;
         }
 
-        public int PrevFocusedRowHandle { get; }
         public int FocusedRowHandle { get; }
     }
 
@@ -410,14 +408,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class RowCellStyleEventArgs : EventArgs
     {
-        public RowCellStyleEventArgs(int rowHandle, GridColumn column)
+        public RowCellStyleEventArgs(int rowHandle)
         {
             RowHandle = rowHandle;
-            Column = column;
         }
 
         public int RowHandle { get; }
-        public GridColumn Column { get; }
         public AppearanceObject Appearance { get; } = new AppearanceObject();
     }
 
@@ -425,14 +421,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class MasterRowGetChildListEventArgs : EventArgs
     {
-        public MasterRowGetChildListEventArgs(int rowHandle, int relationIndex)
+        public MasterRowGetChildListEventArgs(int rowHandle)
         {
             RowHandle = rowHandle;
-            RelationIndex = relationIndex;
         }
 
         public int RowHandle { get; }
-        public int RelationIndex { get; }
         public IList ChildList { get; set; }
     }
 
@@ -450,14 +444,12 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public class MasterRowGetRelationNameEventArgs : EventArgs
     {
-        public MasterRowGetRelationNameEventArgs(int rowHandle, int relationIndex)
+        public MasterRowGetRelationNameEventArgs(int rowHandle)
         {
             RowHandle = rowHandle;
-            RelationIndex = relationIndex;
         }
 
         public int RowHandle { get; }
-        public int RelationIndex { get; }
         public string RelationName { get; set; }
     }
 
@@ -823,11 +815,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             var count = new MasterRowGetRelationCountEventArgs(rowHandle) { RelationCount = 1 };
             MasterRowGetRelationCount?.Invoke(this, count);
             if (count.RelationCount <= 0) return null;
-            var name = new MasterRowGetRelationNameEventArgs(rowHandle, 0) { RelationName = relationName };
+            var name = new MasterRowGetRelationNameEventArgs(rowHandle) { RelationName = relationName };
             MasterRowGetRelationName?.Invoke(this, name);
             if (!string.IsNullOrEmpty(relationName) && !string.Equals(name.RelationName, relationName, StringComparison.Ordinal))
                 return null;
-            var list = new MasterRowGetChildListEventArgs(rowHandle, 0);
+            var list = new MasterRowGetChildListEventArgs(rowHandle);
             MasterRowGetChildList(this, list);
             return list.ChildList;
         }
@@ -891,7 +883,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             m_FocusedRowHandle = focused;
             SyncTable();
             if (focused != previous)
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, focused));
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(focused));
             if (GridControl?.MainView == this) GridControl.UpdateDetail();
         }
 
@@ -1013,7 +1005,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             SyncTable();
             if (previous != rowHandle)
             {
-                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(previous, rowHandle));
+                FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(rowHandle));
                 if (GridControl?.MainView == this) GridControl.UpdateDetail();
             }
         }
@@ -1064,7 +1056,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var check = (RepositoryItemCheckEdit)column.ColumnEdit;
             var oldValue = CellValue(m_Rows[rowHandle], column);
             var newValue = !(bool)oldValue;
-            if (!check.RaiseEditValueChanging(this, oldValue, newValue)) return;
+            if (!check.RaiseEditValueChanging(this, newValue)) return;
             CommitValue(rowHandle, column, newValue);
             check.RaiseCheckedChanged(this);
         }
@@ -1154,7 +1146,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.RowIndex == m_HotRow && OptionsSelection.EnableAppearanceHotTrackedRow == DefaultBoolean.True)
                 Appearance.HotTrackedRow.ApplyTo(e.CellStyle);
             if (RowCellStyle == null) return;
-            var args = new RowCellStyleEventArgs(e.RowIndex, ColumnAt(e.ColumnIndex));
+            var args = new RowCellStyleEventArgs(e.RowIndex);
             RowCellStyle(this, args);
             args.Appearance.ApplyTo(e.CellStyle);
         }

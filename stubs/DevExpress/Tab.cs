@@ -22,13 +22,11 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
+        public TabPageChangedEventArgs(XtraTabPage page)
         {
-            PrevPage = prevPage;
             Page = page;
         }
 
-        public XtraTabPage PrevPage { get; }
         public XtraTabPage Page { get; }
     }
 
@@ -82,13 +80,6 @@ namespace DevExpress.XtraTab
         public XtraTabPage this[int index] => m_Pages[index];
 
         public int IndexOf(XtraTabPage page) => m_Pages.IndexOf(page);
-
-        public void Add(XtraTabPage page)
-        {
-            page.Owner = m_Owner;
-            m_Pages.Add(page);
-            m_Owner.SyncPages();
-        }
 
         public void AddRange(XtraTabPage[] pages)
         {
@@ -196,8 +187,7 @@ namespace DevExpress.XtraTab
                 var previous = m_SelectedPage;
                 m_SelectedPage = value;
                 SyncSelection();
-                if (m_UpdateCount == 0)
-                    SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, value));
+                SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(value));
             }
         }
 
@@ -253,7 +243,7 @@ namespace DevExpress.XtraTab
                     var previous = m_SelectedPage;
                     m_SelectedPage = first;
                     SyncSelection();
-                    SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(previous, first));
+                    SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(first));
                     return;
                 }
             }
@@ -287,7 +277,8 @@ namespace DevExpress.XtraTab
             if (e.Index < 0 || e.Index >= base.TabPages.Count) return;
             var page = base.TabPages[e.Index] as XtraTabPage;
             var active = page != null && page == m_SelectedPage;
-            var back = (active && !page.Appearance.HeaderActive.BackColor.IsEmpty) ? page.Appearance.HeaderActive.BackColor : SystemColors.Control;
+            var back = !active ? SystemColors.Control
+                     : page.Appearance.HeaderActive.BackColor.IsEmpty ? SystemColors.Window : page.Appearance.HeaderActive.BackColor;
             var fore = (active && !page.Appearance.HeaderActive.ForeColor.IsEmpty) ? page.Appearance.HeaderActive.ForeColor : SystemColors.ControlText;
             using (var brush = new SolidBrush(back))
                 e.Graphics.FillRectangle(brush, e.Bounds);
@@ -313,7 +304,8 @@ namespace DevExpress.XtraTab
                     Enabled = headerButton.Enabled,
                     Visible = headerButton.Visible,
                     Tag = headerButton,
-                    FlatStyle = FlatStyle.Flat
+                    FlatStyle = FlatStyle.Flat,
+                    Padding = System.Windows.Forms.Padding.Empty
                 };
                 if (!string.IsNullOrEmpty(headerButton.ToolTip))
                     new ToolTip().SetToolTip(button, headerButton.ToolTip);
@@ -327,7 +319,7 @@ namespace DevExpress.XtraTab
         private void PlaceHeaderButtons()
         {
             if (Parent == null) return;
-            int height = Math.Max(18, ItemSize.Height - 2);
+            int height = Math.Max(22, ItemSize.Height);
             int right = Right - 2;
             for (int i = m_HeaderButtons.Count - 1; i >= 0; i--)
             {
@@ -395,22 +387,14 @@ namespace DevExpress.XtraTab.Buttons
             : base(kind)
         {
             Caption = caption;
-            Width = width;
             Enabled = enabled;
             Visible = visible;
-            ImageOptions = imageOptions;
-            Appearance = appearance;
             ToolTip = toolTip;
-            Tag = tag;
         }
 
-        public string Caption { get; }
-        public int Width { get; }
-        public bool Enabled { get; }
-        public bool Visible { get; }
-        public EditorButtonImageOptions ImageOptions { get; }
-        public AppearanceObject Appearance { get; }
-        public string ToolTip { get; }
-        public object Tag { get; }
+        internal string Caption { get; }
+        internal bool Enabled { get; }
+        internal bool Visible { get; }
+        internal string ToolTip { get; }
     }
 }

@@ -107,13 +107,11 @@ namespace DevExpress.XtraTreeList
 
     public class FocusedNodeChangedEventArgs : EventArgs
     {
-        public FocusedNodeChangedEventArgs(TreeListNode oldNode, TreeListNode node)
+        public FocusedNodeChangedEventArgs(TreeListNode node)
         {
-            OldNode = oldNode;
             Node = node;
         }
 
-        public TreeListNode OldNode { get; }
         public TreeListNode Node { get; }
     }
 
@@ -121,13 +119,11 @@ namespace DevExpress.XtraTreeList
 
     public class InvalidNodeExceptionEventArgs : EventArgs
     {
-        public InvalidNodeExceptionEventArgs(TreeListNode node, string errorText)
+        public InvalidNodeExceptionEventArgs(string errorText)
         {
-            Node = node;
             ErrorText = errorText;
         }
 
-        public TreeListNode Node { get; }
         public string ErrorText { get; set; }
         public ExceptionMode ExceptionMode { get; set; }
     }
@@ -146,9 +142,6 @@ namespace DevExpress.XtraTreeList
 
     public class CalcNodeDragImageIndexEventArgs : EventArgs
     {
-        public CalcNodeDragImageIndexEventArgs(TreeListNode node) { Node = node; }
-
-        public TreeListNode Node { get; }
         public int ImageIndex { get; set; } = -1;
     }
 
@@ -602,7 +595,7 @@ namespace DevExpress.XtraTreeList
             var old = m_FocusedNode;
             m_FocusedNode = e.Node?.Tag as TreeListNode;
             if (old != m_FocusedNode)
-                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, m_FocusedNode));
+                FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(m_FocusedNode));
         }
 
         private void View_AfterCheck(object sender, TreeViewEventArgs e)
@@ -613,7 +606,7 @@ namespace DevExpress.XtraTreeList
             if (node == null || column == null) return;
             var check = (RepositoryItemCheckEdit)column.ColumnEdit;
             var old = GetCellValue(node, column);
-            if (!check.RaiseEditValueChanging(this, old, e.Node.Checked) || !SetCellValue(node, column, e.Node.Checked))
+            if (!check.RaiseEditValueChanging(this, e.Node.Checked) || !SetCellValue(node, column, e.Node.Checked))
             {
                 m_Building = true;
                 e.Node.Checked = old is bool b && b;
@@ -669,7 +662,7 @@ namespace DevExpress.XtraTreeList
             if (!validate.Valid)
             {
                 SetCellValue(node, column, old);
-                var invalid = new InvalidNodeExceptionEventArgs(node, "Invalid value");
+                var invalid = new InvalidNodeExceptionEventArgs("Invalid value");
                 InvalidNodeException?.Invoke(this, invalid);
                 if (invalid.ExceptionMode == ExceptionMode.DisplayError)
                     MessageBox.Show(this, invalid.ErrorText, Text);
@@ -681,7 +674,7 @@ namespace DevExpress.XtraTreeList
         {
             if (OptionsDragAndDrop.DragNodesMode == DragNodesMode.None) return;
             if (!((e.Item as TreeNode)?.Tag is TreeListNode node)) return;
-            CalcNodeDragImageIndex?.Invoke(this, new CalcNodeDragImageIndexEventArgs(node));
+            CalcNodeDragImageIndex?.Invoke(this, new CalcNodeDragImageIndexEventArgs());
             m_View.DoDragDrop(node, DragDropEffects.Move);
         }
 
@@ -715,17 +708,13 @@ namespace DevExpress.XtraTreeList
     }
 
     /// <summary>A list of nodes (the top-level nodes of a tree list).</summary>
-    public class TreeListNodes : IEnumerable<TreeListNode>
+    public class TreeListNodes
     {
         internal List<TreeListNode> Items { get; } = new List<TreeListNode>();
 
         public int Count => Items.Count;
 
         public TreeListNode this[int index] => Items[index];
-
-        public IEnumerator<TreeListNode> GetEnumerator() => Items.GetEnumerator();
-
-        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }
 
@@ -785,13 +774,20 @@ namespace DevExpress.XtraTreeList.Nodes
         internal List<TreeListNode> Children { get; } = new List<TreeListNode>();
         internal TreeNode TreeNode { get; set; }
 
-        public TreeList TreeList { get; }
-        public TreeListNode ParentNode { get; }
+        internal TreeList TreeList { get; }
+        internal TreeListNode ParentNode { get; }
         public int Id { get; internal set; }
         public int Level { get; }
 
         /// <summary>The value of a column, given as a TreeListColumn, a field name or a column index.</summary>
-        public object GetValue(object column) => TreeList.GetCellValue(this, FindColumn(column));
+        public object GetValue(object column)
+        {
+            var treeListColumn = FindColumn(column);
+            // A field with no column is read from a list item directly.
+            if (treeListColumn == null && column is string fieldName && Data != null && !(Data is TreeList.IVirtualTreeListData))
+                return TypeDescriptor.GetProperties(Data)[fieldName]?.GetValue(Data);
+            return TreeList.GetCellValue(this, treeListColumn);
+        }
 
         public string GetDisplayText(string fieldName) => Convert.ToString(GetValue(fieldName));
 

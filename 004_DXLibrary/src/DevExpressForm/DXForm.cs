@@ -45,6 +45,13 @@ namespace DXLibrary.DevExpressForm
             return CustomMessageBox(null, message, buttons, MessageBoxIcon.Question, dialogTitle);
         }
 
+        // Without showAgainBox; defaultButton has no default value, so (owner, message) stays unambiguous.
+        public static DialogResult ConfirmationMessage(IWin32Window owner, string message, MessageBoxDefaultButton defaultButton,
+                                                       MessageBoxButtons buttons = MessageBoxButtons.YesNo, string dialogTitle = "Confirmation")
+        {
+            return ConfirmationMessage(owner, message, false, defaultButton, buttons, dialogTitle);
+        }
+
         // Validation message (defaults to OK button).
         public static DialogResult ValidationMessage(IWin32Window owner, string message, bool showAgainBox = false,
                                                      MessageBoxButtons buttons = MessageBoxButtons.OK, string dialogTitle = "Validation")
@@ -73,6 +80,17 @@ namespace DXLibrary.DevExpressForm
         {
             ShowAgainBox = showAgainBox;
             return CustomMessageBox(null, message, buttons, MessageBoxIcon.Asterisk, dialogTitle);
+        }
+
+        // Without showAgainBox; buttons has no default value, so the calls above stay unambiguous.
+        public static DialogResult InformationMessage(IWin32Window owner, string message, MessageBoxButtons buttons, string dialogTitle = "Information")
+        {
+            return InformationMessage(owner, message, false, buttons, dialogTitle);
+        }
+
+        public static DialogResult InformationMessage(string message, MessageBoxButtons buttons, string dialogTitle = "Information")
+        {
+            return InformationMessage(message, false, buttons, dialogTitle);
         }
 
         // Error message (defaults to OK button).

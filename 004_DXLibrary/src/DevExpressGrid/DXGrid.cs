@@ -41,8 +41,8 @@ namespace DXLibrary.DevExpressGrid
         }
 
         // GridView Functions ------------------------------------------------------------------------------------------
-        public static bool GridViewOptions(GridView gridView, bool editable, bool readOnly, bool rowFocus, bool showHeaders, bool search, bool sort, 
-                    bool filter, bool columnSizing = false, bool columnMoving = false, bool multiSelect = false)
+        public static bool GridViewOptions(GridView gridView, bool editable, bool readOnly, bool rowFocus, bool showHeaders = false, bool search = false, bool sort = false, 
+                    bool filter = false, bool columnSizing = false, bool columnMoving = false, bool multiSelect = false)
         {
             if (gridView == null)
             {
@@ -125,6 +125,11 @@ namespace DXLibrary.DevExpressGrid
                 return null;
             }
             return (rowCount > 0 && rowHandle >= 0 && rowHandle <= rowCount - 1) ? gridView.GetRow(rowHandle) : null;
+        }
+
+        public static T GetRowData<T>(GridView gridView, int rowHandle) where T : class
+        {
+            return GetRowData(gridView, rowHandle) as T;
         }
 
         /// <summary>
