@@ -1,0 +1,351 @@
+using CalvoVo.Classes;
+using Microsoft.Office.Interop.Word;
+using Newtonsoft.Json;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using TOAAddInGlobals;
+using TOAAddInGlobals.DALModels;
+using TOAAddInGlobals.Interfaces;
+using TOAAddInGlobals.Models;
+using TOADAL;
+using WellaRio.Processing;
+
+namespace GarlaDor.Classes
+{
+    /// <summary>
+    /// The add-in's processing for one document: its shared state (Common), its document
+    /// operations (Global), the rule book's state classes and the find that fills them.
+    /// </summary>
+    public partial class TOAProcessing
+    {
+        #region Instances
+
+        private static readonly Dictionary<string, TOAProcessing> m_Instances = new Dictionary<string, TOAProcessing>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// The id of the document Word shows (its full name).
+        /// </summary>
+        public static string ActiveDocumentId { get; set; } = "";
+
+        /// <summary>
+        /// The processing object of a document, or null when it has none.
+        /// </summary>
+        public static TOAProcessing GetInstance(string documentId)
+        {
+            return documentId != null && m_Instances.TryGetValue(documentId, out var processing) ? processing : null;
+        }
+
+        #endregion
+
+        #region Private Members
+
+        /// <summary>
+        /// The name of the document variable that holds the document data.
+        /// </summary>
+        private const string DocumentDataVariable = "TOADocumentData";
+
+        /// <summary>
+        /// The categories the reference database has expressions for, in the order they are found.
+        /// </summary>
+        private static readonly AuthorityType[] m_FindOrder =
+        {
+            AuthorityType.FederalCases, AuthorityType.StateCases, AuthorityType.ConstitutionalProvisions,
+            AuthorityType.FederalStatutes, AuthorityType.StateStatutes, AuthorityType.FederalRules, AuthorityType.StateRules,
+            AuthorityType.Regulations, AuthorityType.Treatises, AuthorityType.OtherAuthorities
+        };
+
+        private IStateCaseAuthority m_StateCases;
+        private IStateStatuteAuthority m_StateStatutes;
+        private IStateRuleAuthority m_StateRules;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// Creates the processing object of a document and makes it the active one.
+        /// </summary>
+        public TOAProcessing(Application application, Document document)
+        {
+            Common = new TOACommon { Application = application, Document = document };
+            Global = new TOAGlobal(Common);
+            CiteAuthority = new CiteAuthority(Global, Common);
+            DocumentId = document.FullName;
+
+            LoadDocumentData();
+            InitializeAuthorityList();
+
+            m_Instances[DocumentId] = this;
+            ActiveDocumentId = DocumentId;
+        }
+
+        #endregion
+
+        #region Properties
+
+        public string DocumentId { get; }
+        public TOACommon Common { get; }
+        public TOAGlobal Global { get; }
+        public CiteAuthority CiteAuthority { get; }
+
+        private TOADataAccessLayer DAL => TOADataAccessLayer.Instance;
+
+        #endregion
+
+        #region Find
+
+        /// <summary>
+        /// Finds the authorities cited in the document with the rule book's expressions, marks
+        /// them and fills the data sources. Text already marked is not marked again.
+        /// </summary>
+        public async Task<StatusCode> FindAuthorities()
+        {
+            LogMessage(nameof(FindAuthorities));
+            try
+            {
+                await DAL.SetCommon(Common);
+                CreateStateClasses();
+
+                foreach (AuthorityType authorityType in m_FindOrder)
+                {
+                    string pattern = RegularExpression(authorityType);
+                    if (string.IsNullOrWhiteSpace(pattern)) continue;
+
+                    List<TextFragment> fragments = Global.ScanDocumentText(pattern).Where(fragment => !IsMarked(fragment)).ToList();
+                    if (fragments.Count == 0) continue;
+
+                    fragments.ForEach(fragment => ReadGroups(fragment, authorityType));
+                    if (!TOAGlobal.IsCaseAuthority(authorityType))
+                    {
+                        new NormalizeCitation(Global).NormalizeCitations(fragments);
+                    }
+                    CiteAuthority.CreateIdentifierList(fragments, authorityType);
+                }
+
+                SetAuthoritiesExistFlags();
+                Global.RefreshAuthorityDataSources();
+                SaveDocumentData();
+                return StatusCode.Success;
+            }
+            catch (Exception ex)
+            {
+                LogMessage(nameof(FindAuthorities), ex);
+                return StatusCode.Error;
+            }
+        }
+
+        /// <summary>
+        /// The rule book's expression for a category: the state's where it has one, else the
+        /// federal one.
+        /// </summary>
+        private string RegularExpression(AuthorityType authorityType)
+        {
+            DAL.RegularExpressionTable.ClearExecutionStack();
+            return DAL.RegularExpressionTable.SelectRegExByCode(AuthorityMode.All, Math.Max(Common.StateCode, 0), 0, (int)authorityType);
+        }
+
+        /// <summary>
+        /// True when the text overlaps a citation the add-in has already marked.
+        /// </summary>
+        private bool IsMarked(TextFragment fragment)
+        {
+            return Common.DocumentData.Result.SelectMany(record => record.Occurrences).Any(occurrence =>
+                occurrence.StoryType == fragment.StoryType && occurrence.StartRange < fragment.EndRange && occurrence.EndRange > fragment.StartRange);
+        }
+
+        /// <summary>
+        /// Fills a fragment from the expression's named groups: the case name, the cite, the
+        /// court, the year and the subsequent history.
+        /// </summary>
+        private static void ReadGroups(TextFragment fragment, AuthorityType authorityType)
+        {
+            Match match = fragment.FragmentRegEx;
+            string group(string name) => match.Groups[name].Success ? match.Groups[name].Value.Trim() : "";
+
+            fragment.AuthorityType = authorityType;
+            fragment.IdGUID = Guid.NewGuid().ToString();
+            fragment.Court = group("Court");
+            fragment.Date = group("Date");
+            fragment.PetitionHistory = group("PetitionHistory");
+
+            if (TOAGlobal.IsCaseAuthority(authorityType))
+            {
+                // The title ends before the first subsequent history, unless that history sits
+                // inside the court's parenthetical.
+                string citation = match.Value;
+                if (fragment.PetitionHistory.Length > 0)
+                {
+                    string beforeHistory = citation.Substring(0, match.Groups["PetitionHistory"].Captures[0].Index - match.Index);
+                    if (beforeHistory.Count(c => c == '(') == beforeHistory.Count(c => c == ')'))
+                    {
+                        citation = beforeHistory;
+                    }
+                }
+                fragment.Title = citation.Trim().TrimEnd(',').Trim();
+                fragment.ShortAuthorityName = group("Title");
+                fragment.LongAuthorityName = fragment.Title;
+                string cite = string.Join(" ", new[] { group("Volume"), group("Reporter"), group("Page") }.Where(part => part.Length > 0));
+                fragment.Identifier = cite.Length > 0 ? cite : fragment.Title;
+                fragment.CaseType = group("Reporter").Length > 0 ? CaseType.Published : CaseType.Docket;
+            }
+        }
+
+        /// <summary>
+        /// Creates the state classes of the rule book's state (the template classes for a state
+        /// that has none); the case class sets the state's validation steps.
+        /// </summary>
+        private void CreateStateClasses()
+        {
+            StateRecord stateRecord = DAL.StateTable.SelectByStateCode(Common.StateCode) ?? new StateRecord();
+            m_StateCases = (IStateCaseAuthority)CreateStateClass(stateRecord, "Cases");
+            m_StateStatutes = (IStateStatuteAuthority)CreateStateClass(stateRecord, "Statutes");
+            m_StateRules = (IStateRuleAuthority)CreateStateClass(stateRecord, "Rules");
+        }
+
+        private object CreateStateClass(StateRecord stateRecord, string kind)
+        {
+            Type type = typeof(NormalizeCitation).Assembly.GetType($"CalvoVo.Classes.States.{stateRecord.StateAbbreviation}{kind}")
+                ?? typeof(NormalizeCitation).Assembly.GetType($"CalvoVo.Classes.States._ST_{kind}");
+            return Activator.CreateInstance(type, Global, stateRecord);
+        }
+
+        /// <summary>
+        /// Runs the rule book state's petition-history step for a case.
+        /// </summary>
+        internal void PetitionHistory(TextFragment fragment, IdentifierResult identifierResult)
+        {
+            if (m_StateCases == null) CreateStateClasses();
+            m_StateCases.PetitionHistory(fragment, identifierResult);
+        }
+
+        #endregion
+
+        #region Authorities
+
+        /// <summary>
+        /// Adds the text selected in Word as a manual citation: of the authority with the given
+        /// IdGUID, or of a new authority of the selected type when it is blank.
+        /// </summary>
+        public bool AddManualAuthority(CaseType caseType, string idGuid)
+        {
+            LogMessage(nameof(AddManualAuthority));
+            try
+            {
+                Range range = Common.Application.Selection.Range;
+                string text = range.Text?.Trim() ?? "";
+                if (text.Length < 2) return false;
+
+                IdentifierResult parent = Common.DocumentData.Result.Find(record => TOAGlobal.CompareString(record.IdGUID, idGuid));
+                AuthorityType authorityType = parent?.AuthorityType ?? Common.SelectedAuthorityType;
+                if (!TOAGlobal.IsValidAuthorityType(authorityType)) return false;
+
+                var fragment = new TextFragment
+                {
+                    Title = text,
+                    Identifier = parent?.Identifier ?? text,
+                    AuthorityType = authorityType,
+                    CaseType = caseType,
+                    StartRange = range.Start,
+                    EndRange = range.End,
+                    StoryType = range.StoryType,
+                    IdGUID = Guid.NewGuid().ToString()
+                };
+                CiteAuthority.CreateIdentifierList(new List<TextFragment> { fragment }, authorityType, true);
+                SaveDocumentData();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                LogMessage(nameof(AddManualAuthority), ex);
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Records which authority types have citations that are not removed.
+        /// </summary>
+        public void SetAuthoritiesExistFlags()
+        {
+            foreach (AuthorityListData item in Common.AuthorityList)
+            {
+                bool exists = Common.DocumentData.Result.Exists(record => record.AuthorityType == item.AuthorityType && !record.AuthorityRemoved);
+                Common.SetAuthorityExists(item.AuthorityType, exists);
+                item.DataExists = exists;
+            }
+        }
+
+        /// <summary>
+        /// Fills the authority list (the categories and their order) from the document's names.
+        /// </summary>
+        private void InitializeAuthorityList()
+        {
+            if (Common.DocumentData.AuthorityOrder.Count == 0)
+            {
+                Common.DocumentData.AuthorityOrder.AddRange(Enum.GetValues(typeof(AuthorityType)).Cast<AuthorityType>().Where(TOAGlobal.IsValidAuthorityType));
+            }
+
+            Common.AuthorityList.Clear();
+            foreach (AuthorityType authorityType in Common.DocumentData.AuthorityOrder)
+            {
+                var name = Common.DocumentData.AuthorityNames.Find(item => item.AuthorityType == authorityType);
+                string description = name?.TabTitle ?? TOAGlobal.DefaultAuthorityDescription(authorityType);
+                Common.AuthorityList.Add(new AuthorityListData(authorityType, description, name?.TabName ?? $"Authority{authorityType}", false, true)
+                {
+                    Selected = authorityType <= AuthorityType.ConstitutionalProvisions
+                });
+            }
+            if (Common.SelectedAuthorityType == AuthorityType.None)
+            {
+                Common.SelectedAuthorityType = Common.AuthorityList[0].AuthorityType;
+            }
+            SetAuthoritiesExistFlags();
+        }
+
+        #endregion
+
+        #region Document data
+
+        /// <summary>
+        /// Saves the document data in the document (a document variable), to be saved with it.
+        /// </summary>
+        public void SaveDocumentData()
+        {
+            string json = JsonConvert.SerializeObject(Common.DocumentData);
+            Variables variables = Common.Document.Variables;
+            if (variables.Cast<Variable>().Any(variable => variable.Name == DocumentDataVariable))
+            {
+                variables[DocumentDataVariable].Value = json;
+            }
+            else
+            {
+                variables.Add(DocumentDataVariable, json);
+            }
+        }
+
+        /// <summary>
+        /// Reads the document data saved in the document, if any.
+        /// </summary>
+        private void LoadDocumentData()
+        {
+            Variable variable = Common.Document.Variables.Cast<Variable>().FirstOrDefault(item => item.Name == DocumentDataVariable);
+            if (variable != null)
+            {
+                Common.DocumentData = JsonConvert.DeserializeObject<PersistentDocumentData>(variable.Value) ?? new PersistentDocumentData();
+            }
+        }
+
+        #endregion
+
+        #region Error-handling procedures
+
+        private void LogMessage(string procedureName, Exception ex = null)
+        {
+            TOAGlobal.LogMessage("TOAProcessing.cs", "TOAProcessing", procedureName, ex);
+        }
+
+        #endregion
+    }
+}
