@@ -14,6 +14,7 @@ namespace CalvoVo.Classes
     {
         private static List<StateNormalizeData> m_NormalizeTable;
         private static Regex m_LookupRegex = null;
+        private static int m_NormalizeStateCode;
 
         private readonly TOADAL.TOADataAccessLayer DAL = TOADAL.TOADataAccessLayer.Instance;
         private readonly TOAGlobal Global = null;
@@ -33,11 +34,13 @@ namespace CalvoVo.Classes
             LogMessage("NormalizeCitations");
             try
             {
-                // The table and lookup regex are static, so they are loaded once for the first
-                // state code seen and reused by every later instance.
-                if (m_NormalizeTable == null)
+                // The table and lookup regex are static, so they are loaded once per state code
+                // and reused by every later instance until the rule book changes.
+                if (m_NormalizeTable == null || m_NormalizeStateCode != Global.Common.StateCode)
                 {
+                    m_NormalizeStateCode = Global.Common.StateCode;
                     m_NormalizeTable = DAL.StateNormalizeTable.SelectByStateCode(Global.Common.StateCode);
+                    m_LookupRegex = null;
                 }
 
                 if (m_LookupRegex == null)

@@ -223,6 +223,21 @@ namespace GarlaDor.Classes
 
         #endregion
 
+        #region Rule book
+
+        /// <summary>
+        /// Chooses the rule book: stores the state in the settings and switches the state
+        /// options, so the next find uses that state's expressions and classes.
+        /// </summary>
+        public async Task SetRuleBook(int stateCode)
+        {
+            await DAL.SetCommon(Common);
+            await DAL.UpdateStateOptionData(stateCode);
+            CreateStateClasses();
+        }
+
+        #endregion
+
         #region Authorities
 
         /// <summary>

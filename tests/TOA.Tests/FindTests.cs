@@ -1,0 +1,96 @@
+using System.Linq;
+using CalvoVo.Classes;
+using Microsoft.Office.Interop.Word;
+using TOAAddInGlobals;
+using TOAAddInGlobals.Models;
+using WellaRio.Processing;
+using Xunit;
+
+namespace TOA.Tests
+{
+    /// <summary>
+    /// Finding the authorities of a brief and marking them in the document (jobs J3, J4, and the
+    /// back end of J6 and J7).
+    /// </summary>
+    [Collection("Database")]
+    public class FindTests
+    {
+        public FindTests(ReferenceDatabase database) { }
+
+        private static IdentifierResult Authority(TOACommon common, AuthorityType type, string identifier) =>
+            common.DocumentData.Result.Single(record => record.AuthorityType == type && record.Identifier == identifier);
+
+        [Fact]
+        public void FindListsEachAuthorityOnceWithEveryOccurrenceAndMarksThem()
+        {
+            var processing = BriefDocument.Open();
+            Assert.Equal(StatusCode.Success, processing.FindAuthorities().Result);
+            var common = processing.Common;
+            Document document = common.Document;
+
+            var roe = Authority(common, AuthorityType.FederalCases, "410 U.S. 113");
+            Assert.Equal(2, roe.Occurrences.Count);
+            Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", roe.TOAEntryTitle);
+            Assert.Equal(2, Authority(common, AuthorityType.FederalCases, "556 U.S. 662").Occurrences.Count);
+            Assert.Single(Authority(common, AuthorityType.FederalStatutes, "42 U.S.C. § 1983").Occurrences);
+            Authority(common, AuthorityType.FederalRules, "Fed. R. Civ. P. 12(b)(6)");
+            Authority(common, AuthorityType.ConstitutionalProvisions, "U.S. Const. amend. XIV");
+            Authority(common, AuthorityType.Regulations, "29 C.F.R. § 1910.1200");
+            Assert.Single(common.DocumentData.Result, record => record.AuthorityType == AuthorityType.Treatises);
+            Assert.DoesNotContain(common.DocumentData.Result, record => record.Identifier.Contains("3211"));
+
+            foreach (Occurrence occurrence in roe.Occurrences)
+            {
+                string name = processing.Global.BookmarkName(BookmarkType.Automated, AuthorityType.FederalCases, occurrence.BookmarkNumber);
+                Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", document.Bookmarks[name].Range.Text);
+                Field field = processing.Global.GetFieldByBookmarkNumber(AuthorityType.FederalCases, occurrence.BookmarkNumber);
+                Assert.Equal(" TA \\l \"Roe v. Wade, 410 U.S. 113 (1973)\" \\s \"410 U.S. 113\" \\c 1 ", field.Code.Text);
+                Assert.Equal(common.DocumentData.TOADefaultHighLightColor, document.Bookmarks[name].Range.Font.Color);
+            }
+            Assert.Contains(common.FoundAuthorityDataSource, record => record.IdGUID == roe.IdGUID);
+
+            int bookmarks = document.Bookmarks.Count, fields = document.Fields.Count, results = common.DocumentData.Result.Count;
+            processing.FindAuthorities().Wait();
+            Assert.Equal((bookmarks, fields, results), (document.Bookmarks.Count, document.Fields.Count, common.DocumentData.Result.Count));
+        }
+
+        [Fact]
+        public void AStateRuleBookFindsThatStatesCitationsAndNormalizesThem()
+        {
+            var processing = BriefDocument.Open(36);
+            processing.FindAuthorities().Wait();
+
+            var rule = processing.Common.DocumentData.Result.Single(record => record.AuthorityType == AuthorityType.StateRules);
+            Assert.Equal("N.Y. C.P.L.R. 3211", rule.Identifier);
+            Assert.Equal("CPLR 3211", processing.Common.Document.Bookmarks[processing.Global.BookmarkName(BookmarkType.Automated, AuthorityType.StateRules, rule.BookmarkNumber)].Range.Text);
+        }
+
+        [Fact]
+        public void AManualAuthorityFromTheSelectionJoinsTheList()
+        {
+            var processing = BriefDocument.Open();
+            var common = processing.Common;
+            string text = "the Due Process Clause";
+            int start = common.Document.Content.Text.IndexOf(text);
+            common.Application.Selection.SetRange(start, start + text.Length);
+            common.SelectedAuthorityType = AuthorityType.OtherAuthorities;
+
+            Assert.True(processing.AddManualAuthority(CaseType.Upper, ""));
+
+            var record = common.DocumentData.Result.Single(item => item.Identifier == text);
+            Assert.Equal(AuthorityType.OtherAuthorities, record.AuthorityType);
+            Assert.True(common.Document.Bookmarks.Exists(processing.Global.BookmarkName(BookmarkType.Manual, AuthorityType.OtherAuthorities, record.BookmarkNumber)));
+        }
+
+        [Fact]
+        public void APatternMadeFromExamplesFindsTheirLike()
+        {
+            var processing = BriefDocument.Open();
+            string pattern = processing.Global.CreateRegexPattern("Ashcroft v. Iqbal, 1 U.S. 2\r\n");
+
+            var found = processing.Global.ScanDocumentText(pattern).Select(fragment => fragment.Title).ToList();
+
+            Assert.Equal(new[] { "Ashcroft v. Iqbal, 556 U.S. 662", "Ashcroft v. Iqbal, 556 U.S. 662" }, found);
+        }
+    }
+}
