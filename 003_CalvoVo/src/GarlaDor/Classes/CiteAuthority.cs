@@ -109,8 +109,13 @@ namespace GarlaDor.Classes
 
         #region Private Methods
 
+        /// <summary>
+        /// A case's table entry is its citation as cited; other authorities are listed under
+        /// their normalized title, so that the forms they are cited in share one entry.
+        /// </summary>
         private IdentifierResult NewIdentifierResult(TextFragment fragment, string identifier, int bookmarkNumber)
         {
+            string entryTitle = TOAGlobal.IsCaseAuthority(fragment.AuthorityType) ? fragment.Title : identifier;
             return new IdentifierResult
             {
                 IdGUID = string.IsNullOrWhiteSpace(fragment.IdGUID) ? Guid.NewGuid().ToString() : fragment.IdGUID,
@@ -121,8 +126,8 @@ namespace GarlaDor.Classes
                 NormalizedTitle = fragment.NormalizedTitle,
                 NormalizedSection = fragment.NormalizedSection,
                 TitleOnBrief = string.IsNullOrWhiteSpace(fragment.ShortAuthorityName) ? fragment.Title : fragment.ShortAuthorityName,
-                FullTitle = fragment.Title,
-                TOAEntryTitle = fragment.Title,
+                FullTitle = entryTitle,
+                TOAEntryTitle = entryTitle,
                 CourtOnBrief = fragment.Court,
                 DateOnBrief = fragment.Date,
                 BookmarkNumber = bookmarkNumber,
