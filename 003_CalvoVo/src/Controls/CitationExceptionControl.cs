@@ -64,7 +64,7 @@ namespace CalvoVo.Controls
 
         private void LoadFields()
         {
-            ResolutionStatusImage image = TOAGlobal.ErrorLevelToDocumentStatusImage((ResolutionExceptionLevel)ResolutionException.ErrorLevel);
+            ResolutionStatusImage image = TOAGlobal.ErrorLevelToDocumentStatusImage((TOAAddInGlobals.ResolutionExceptionLevel)ResolutionException.ErrorLevel);
 
             // The enum value from ErrorLevelToDocumentStatusImage is used directly as a position
             // in ImageCollection, so its order must match the four images set in the designer.

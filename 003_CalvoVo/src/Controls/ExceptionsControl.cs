@@ -2,9 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraGrid.Columns;
-using ILSTechLibrary;
 using TOAAddInGlobals;
-using TOAAddInGlobals.Core.DataLayer;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
 namespace CalvoVo.Controls

@@ -597,7 +597,7 @@ namespace CalvoVo.Controls
         }
         private void RefreshSubGrids(IdentifierResult identifierResult)
         {
-            DetailBaseControl.RefreshGridDataSource(identifierResult);
+            DetailBaseControl.RefreshGridDataSource(identifierResult, m_SelectedTabPage);
         }
         /// <summary>
         /// Rebuilds Common.AuthorityList in two passes. The first pass adds the selected types in

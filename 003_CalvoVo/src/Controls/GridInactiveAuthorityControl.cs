@@ -56,19 +56,19 @@ namespace CalvoVo.Controls
                     var gridData = UpdateCitation(dialog.CurrentRecord);
                     if (gridData != null)
                     {
-                        UpdateCommonIdentifiers(dialog.IdentifierResults, gridData);
+                        UpdateCommonIdentifiers(new List<IdentifierResult>(dialog.IdentifierResults), gridData);
                     }
                 });
 
                 dialog.OnUpdateGridDatasource += new CitationResolverForm.UpdateGridEventHandler(() =>
                 {
-                    RefreshExceptionGridDataSource(dialog.IdentifierResults, true);
+                    RefreshExceptionGridDataSource(new List<IdentifierResult>(dialog.IdentifierResults), true);
                 });
 
                 // On Cancel the grid is not refreshed here, though corrections already applied
                 // through OnUpdateDatasource stay in the document.
                 if (dialog.ShowDialog() == DialogResult.Cancel) return;
-                RefreshExceptionGridDataSource(dialog.IdentifierResults, true);
+                RefreshExceptionGridDataSource(new List<IdentifierResult>(dialog.IdentifierResults), true);
             }
         }
 
@@ -223,7 +223,7 @@ namespace CalvoVo.Controls
         {
             var view = (GridView)sender;
             var resolutionException = (garrovio.Entities.ResolutionException)DXLibrary.DevExpressGrid.DXGrid.GetRowData(view, e.RowHandle);
-            e.Appearance.ForeColor = TOAGlobal.ResolutionTextColor(TOAGlobal.ErrorLevelToDocumentStatusImage((garrovio.Entities.ResolutionExceptionLevel)resolutionException.ErrorLevel));
+            e.Appearance.ForeColor = TOAGlobal.ResolutionTextColor(TOAGlobal.ErrorLevelToDocumentStatusImage((TOAAddInGlobals.ResolutionExceptionLevel)resolutionException.ErrorLevel));
         }
 
         private void View_CustomDrawCell(object sender, RowCellCustomDrawEventArgs e)

@@ -2,13 +2,9 @@ using System;
 using DevExpress.XtraEditors;
 using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.Commands;
-using TOADAL.QuickStart;
-using CalvoVo.CommonLibraries;
-using CalvoVo.Dialogs;
 using DevExpress.XtraEditors.ButtonPanel;
 using System.Windows.Forms;
 using TOAAddInGlobals;
-using TOAAddInLegacy;
 
 namespace CalvoVo.Controls
 {

@@ -7,6 +7,7 @@ using DevExpressForm = DXLibrary.DevExpressForm.DXForm;
 using DevExpressGrid = DXLibrary.DevExpressGrid.DXGrid;
 using TOAAddInGlobals;
 using static GarlaDor.Globals;
+using Models = TOAAddInGlobals.Models;
 
 
 public partial class AddAuthority : DevExpress.XtraEditors.XtraForm

@@ -1,13 +1,11 @@
 using System.Windows.Forms;
-using GarlaDor.Globals;
+using static GarlaDor.Globals;
 using garrovio.Entities;
 using DevExpress.Utils.Layout;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
 using DxButtons = DevExpress.XtraEditors.SimpleButton;
-using static WellaRio.Code.Functions;
-using static WellaRio.Processing;
-using static ILSTechLibrary.Functions;
+using WellaRio.Processing;
 using CalvoVo.Controls;
 using CalvoVo.Properties;
 using TOAAddInGlobals;
@@ -15,10 +13,8 @@ using TOAAddInGlobals.Models;
 using DevExpress.Utils;
 using Word = Microsoft.Office.Interop.Word;
 using WellaRio;
-using WellaRio.Models;
 using static DXLibrary.DevExpressForm.DXForm;
 using DevExpress.XtraEditors.DXErrorProvider;
-using TOAAddInGlobals.DAL;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -34,6 +30,15 @@ namespace CalvoVo.Forms
     /// follow.
     /// </summary>
     public event TOAGlobal.UpdateGridDataSourceEvent UpdateGridDataSourceEvent;
+
+    /// <summary>
+    /// For a host grid that keeps its own lists: raised before a record is written to the
+    /// document, and after the list changed.
+    /// </summary>
+    public delegate void UpdateDatasourceEventHandler();
+    public delegate void UpdateGridEventHandler();
+    public event UpdateDatasourceEventHandler OnUpdateDatasource;
+    public event UpdateGridEventHandler OnUpdateGridDatasource;
 
     private readonly TOAGlobal Global;
     private readonly TOACommon Common;
@@ -64,9 +69,14 @@ namespace CalvoVo.Forms
       Initialize(gridIndex);
     }
 
-    private BindingList<IdentifierResult> IdentifierResults { get; }
+    public CitationResolverForm(TOAGlobal global, List<IdentifierResult> identifierResults)
+      : this(global, 0, new BindingList<IdentifierResult>(identifierResults))
+    {
+    }
 
-    private IdentifierResult CurrentRecord { get; set; }
+    public BindingList<IdentifierResult> IdentifierResults { get; }
+
+    public IdentifierResult CurrentRecord { get; private set; }
 
 
     #region Navigation Procedures
@@ -289,11 +299,11 @@ namespace CalvoVo.Forms
           // shown; lower levels get no pane.
           if (controlSelector == ExceptionControl.None && resolutionException.ErrorLevel >= 3)
           {
-            AuthorityExceptionControl citationExceptionControl = new AuthorityExceptionControl(m_CurrentControlIndex, resolutionException) { Name = $"{m_CurrentControlIndex}" };
+            CitationExceptionControl citationExceptionControl = new CitationExceptionControl(m_CurrentControlIndex, resolutionException) { Name = $"{m_CurrentControlIndex}" };
             m_CurrentControlIndex++;
-            citationExceptionControl.IgnoreEvent += CitationExceptionControl_OnIgnoreEvent;
-            citationExceptionControl.ReplaceEvent += CitationExceptionControl_OnReplaceEvent;
-            citationExceptionControl.ShowViewer += CitationExceptionControl_OnShowViewer;
+            citationExceptionControl.OnIgnoreEvent += CitationExceptionControl_OnIgnoreEvent;
+            citationExceptionControl.OnReplaceEvent += CitationExceptionControl_OnReplaceEvent;
+            citationExceptionControl.OnShowViewer += CitationExceptionControl_OnShowViewer;
             citationExceptionControl.Dock = DockStyle.Top;
             citationExceptionControl.Width = StackPanel.Width;
             StackPanel.Controls.Add(citationExceptionControl);
@@ -514,12 +524,14 @@ namespace CalvoVo.Forms
         {
           ShowStatusScreen(true, message: "Resolving Citation...");
           IdentifierResult currentRecord = IdentifierResults[m_CurrentRecordIndex];
+          OnUpdateDatasource?.Invoke();
           Global.UpdateIdentifierList(UpdateCitation(currentRecord));
           IdentifierResults.RemoveAt(m_CurrentRecordIndex);
           // Re-clamps the index after the removal, so removing index 2 of 3 shows index 1. The
           // grid event below is raised with that corrected index.
           DisplayCurrentRecord();
           UpdateGridDataSourceEvent?.Invoke(m_CurrentRecordIndex, IdentifierResults);
+          OnUpdateGridDatasource?.Invoke();
         }
 
         if (IdentifierResults.Count == 0)
@@ -573,7 +585,7 @@ namespace CalvoVo.Forms
 
       try
       {
-        List<ResolutionException> resolutionExceptions = Global.GetResolutionErrorLevelExceptions(currentRecord, ResolutionExceptionLevel.Error);
+        List<ResolutionException> resolutionExceptions = Global.GetResolutionErrorLevelExceptions(currentRecord, TOAAddInGlobals.ResolutionExceptionLevel.Error);
         if (resolutionExceptions.Count == 0)
         {
           return currentRecord;

@@ -1,6 +1,6 @@
 namespace CalvoVo.Forms
 {
-    using GarlaDor.Globals;
+    using static GarlaDor.Globals;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using DXLibrary.DevExpressForm;
@@ -24,7 +24,7 @@ namespace CalvoVo.Forms
 
         readonly TOAGlobal Global;
         readonly TOACommon Common;
-        private readonly AuthorityControl m_AuthorityControl;
+        private readonly FoundAuthorityControl m_AuthorityControl;
         private readonly BindingList<XTextFragment> m_CitationsFound = new BindingList<XTextFragment>();
         private readonly BindingList<AuthorityListData> m_Authorites = new BindingList<AuthorityListData>();
         private AuthorityListData m_SelectedAuthorityRecord;
@@ -38,7 +38,7 @@ namespace CalvoVo.Forms
         public CiteCaptureForm
             (
                 TOAGlobal global,
-                AuthorityControl authorityControl
+                FoundAuthorityControl authorityControl
             )
         {
             InitializeComponent();
@@ -153,7 +153,7 @@ namespace CalvoVo.Forms
                 // Captured before the dialog so the tab position can be compared once the
                 // categories change.
                 var lastVisibleIndex = m_AuthorityControl.VisibleIndex;
-                using (SelectAuthoritiesForm f = new SelectAuthoritiesForm(Global))
+                using (SelectAuthorities f = new SelectAuthorities(Global, Common))
                 {
                     if (f.ShowDialog(this) == DialogResult.OK)
                     {

@@ -1,6 +1,6 @@
 using garrovio;
 using garrovio.Entities;
-using GarlaDor.Globals;
+using static GarlaDor.Globals;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraGrid.Views.Grid;
@@ -16,7 +16,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using TOAAddInGlobals;
 using static CalvoVo.Panes.CaseViewerTaskPane;
-using static TOAAddInGlobals.Models;
+using TOAAddInGlobals.Models;
 using static TOAAddInGlobals.TOAGlobal;
 
 namespace CalvoVo.Panes

@@ -81,7 +81,8 @@ namespace GarlaDor.Classes
                         PageNumber = fragment.PageNumber,
                         StartRange = fragment.StartRange,
                         EndRange = fragment.EndRange,
-                        FullTitle = fragment.Title
+                        FullTitle = fragment.Title,
+                        Authorities = fragment.Authorities ?? new List<Authority>()
                     };
                     record.Occurrences.Add(occurrence);
                     marks.Add((occurrence, record));

@@ -576,7 +576,7 @@ namespace GarlaDor.Classes
             SettingsRecord.EntriesParagraphSettings = tlParagraphSettings;
         }
 
-        private void ShowTOAMessageDialog()
+        internal void ShowTOAMessageDialog()
         {
             // The flag is set before the form is shown, so the dialog appears only while the flag
             // is still false.

@@ -190,6 +190,14 @@ namespace GarlaDor.Classes
                 string cite = string.Join(" ", new[] { group("Volume"), group("Reporter"), group("Page") }.Where(part => part.Length > 0));
                 fragment.Identifier = cite.Length > 0 ? cite : fragment.Title;
                 fragment.CaseType = group("Reporter").Length > 0 ? CaseType.Published : CaseType.Docket;
+                fragment.Authorities = new List<Authority>
+                {
+                    new Authority
+                    {
+                        AsCited = fragment.Title, RawText = fragment.Title, CleanText = fragment.Identifier, LookupText = fragment.Identifier,
+                        ParsedVolume = group("Volume"), ParsedReporter = group("Reporter"), FirstPage = group("Page"), DocPage = group("Pin")
+                    }
+                };
             }
         }
 
@@ -280,6 +288,31 @@ namespace GarlaDor.Classes
         }
 
         /// <summary>
+        /// Takes every mark of the add-in out of the document (bookmarks, TA fields, highlights)
+        /// and clears the document's authorities, so the next find starts anew.
+        /// </summary>
+        public void ResetAuthorities()
+        {
+            LogMessage(nameof(ResetAuthorities));
+            Document document = Common.Document;
+            foreach (Bookmark bookmark in document.Bookmarks.Cast<Bookmark>().Where(item => TOAGlobal.IsTOABookmark(item.Name)).ToList())
+            {
+                bookmark.Range.Font.Color = WdColor.wdColorAutomatic;
+                bookmark.Delete();
+            }
+            foreach (Field field in document.Fields.Cast<Field>().Where(item => item.Type == WdFieldType.wdFieldTOAEntry).ToList())
+            {
+                field.Delete();
+            }
+            Global.DocumentBookmarks.Clear();
+            Common.DocumentData.Result.Clear();
+            Common.DocumentData.RemovedResult.Clear();
+            SetAuthoritiesExistFlags();
+            Global.RefreshAuthorityDataSources();
+            SaveDocumentData();
+        }
+
+        /// <summary>
         /// Records which authority types have citations that are not removed.
         /// </summary>
         public void SetAuthoritiesExistFlags()
@@ -317,6 +350,43 @@ namespace GarlaDor.Classes
                 Common.SelectedAuthorityType = Common.AuthorityList[0].AuthorityType;
             }
             SetAuthoritiesExistFlags();
+        }
+
+        #endregion
+
+        #region Ribbon
+
+        /// <summary>
+        /// The state of the ribbon's controls for this document.
+        /// </summary>
+        public RibbonState RibbonState { get; } = new RibbonState();
+
+        /// <summary>
+        /// Raised when the ribbon state changed, for the ribbon to redraw.
+        /// </summary>
+        public event Action RibbonChanged;
+
+        /// <summary>
+        /// Sets the ribbon state from the licence and the document: without a licence only the
+        /// account controls are enabled.
+        /// </summary>
+        public void RibbonControlState()
+        {
+            bool licensed = Common.IsAuthorized;
+            bool found = Common.DocumentData.Result.Count > 0;
+            bool cases = Common.DocumentData.Result.Exists(record => TOAGlobal.IsCaseAuthority(record.AuthorityType) && !record.AuthorityRemoved);
+
+            RibbonState.RuleBook = Math.Max(Common.StateCode, 0);
+            RibbonState.FindEnabled = licensed;
+            RibbonState.SelectRuleBookEnabled = RibbonState.RuleBookEnabled = licensed;
+            RibbonState.ReviewEnabled = RibbonState.ResetEnabled = licensed && found;
+            RibbonState.ConfirmCaseEnabled = RibbonState.CaseViewerEnabled = licensed && cases;
+            RibbonState.FormatTableEnabled = licensed;
+            RibbonState.InsertTableEnabled = licensed && found;
+            RibbonState.UpdateTableEnabled = licensed && Common.Document.TablesOfAuthorities.Count > 0;
+            RibbonState.SettingsAccountEnabled = true;
+
+            RibbonChanged?.Invoke();
         }
 
         #endregion
