@@ -197,12 +197,12 @@ namespace SettingsDAL
                     CloseDatabase();
                 }
 
-                if (FileIO.FileExists(UserDatabaseFilename))     // Exists
+                if (!FileIO.FileExists(UserDatabaseFilename))     // Not Exist
                 {
-                    return StatusCode.DatabaseCreated;
+                    return StatusCode.NoDatabase;
                 }
                 
-                // Not Exist 
+                // Exists
                 return FileIO.DeleteFile(UserDatabaseFilename) ? StatusCode.DatabaseDeleted : StatusCode.Exception;
             }
 

@@ -1,6 +1,7 @@
 // Stand-in for the Word object model (Microsoft.Office.Interop.Word) over an in-memory document; not the vendor's code.
-// Application, its Documents (opened from plain text files, see Document.cs) and the Selection of the active
-// document (a live range of its main text, collapsed at the start when the document opens).
+// Application, its Documents (opened from plain text files, see Document.cs), the Selection of the active
+// document (a live range of its main text, collapsed at the start when the document opens) and the active
+// Window (the stand-in draws nothing, so a window only checks what it is asked to scroll to).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -20,6 +21,8 @@ namespace Microsoft.Office.Interop.Word
         public Document ActiveDocument => Active ?? throw new COMException("This command is not available because no document is open.");
 
         public Selection Selection => new Selection(ActiveDocument);
+
+        public Window ActiveWindow => new Window(ActiveDocument);
 
         public bool ScreenUpdating { get; set; } = true;
     }
@@ -88,5 +91,18 @@ namespace Microsoft.Office.Interop.Word
         public void SetRange(int Start, int End) => Span.SetRange(Start, End);
 
         public void Collapse(object Direction = null) => Span.Collapse(Direction);
+    }
+
+    public class Window
+    {
+        internal Window(Document document) => Document = document;
+
+        public Document Document { get; }
+
+        /// <summary>Word scrolls the window to show the range; the stand-in has no view, and checks the range is of its document.</summary>
+        public void ScrollIntoView(object Obj, object Start = null)
+        {
+            if (!(Obj is Range range) || range.Document != Document) throw new COMException("Type mismatch.");
+        }
     }
 }

@@ -20,6 +20,12 @@ namespace garrovio.Entities
         public string AsCited { get; set; } = "";
         public string AsFound { get; set; } = "";
         public TitleMetricsData TitleMetrics { get; set; } = null;
+        // The title the resolver applies, and how, as the title metrics hold them.
+        [JsonIgnore] public bool UseSelectedTitleOverride => TitleMetrics?.TitleExists == true;
+        [JsonIgnore] public string SelectedTitle => TitleMetrics?.Title ?? "";
+        [JsonIgnore] public bool UpdateDocument => TitleMetrics?.UpdateDocument == true;
+        [JsonIgnore] public bool IsItalic => TitleMetrics?.IsTitleItalic == true;
+        [JsonIgnore] public bool IsUnderline => TitleMetrics?.IsTitleUnderline == true;
     }
 
     [Serializable]

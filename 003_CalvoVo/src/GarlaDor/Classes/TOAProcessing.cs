@@ -106,7 +106,7 @@ namespace GarlaDor.Classes
             LogMessage(nameof(FindAuthorities));
             try
             {
-                await DAL.SetCommon(Common);
+                await DAL.SetCommon(Common).ConfigureAwait(false);
                 CreateStateClasses();
 
                 foreach (AuthorityType authorityType in m_FindOrder)
@@ -239,8 +239,8 @@ namespace GarlaDor.Classes
         /// </summary>
         public async Task SetRuleBook(int stateCode)
         {
-            await DAL.SetCommon(Common);
-            await DAL.UpdateStateOptionData(stateCode);
+            await DAL.SetCommon(Common).ConfigureAwait(false);
+            await DAL.UpdateStateOptionData(stateCode).ConfigureAwait(false);
             CreateStateClasses();
         }
 

@@ -1,0 +1,131 @@
+using System;
+using System.Windows.Forms;
+using garrovio;
+using garrovio.Entities;
+using TOAAddInGlobals;
+
+namespace CalvoVo.Forms
+{
+    /// <summary>
+    /// Signs the user in to the web API with a user name and password. The client stores the
+    /// licence it receives; the form only reports the outcome: it closes with OK when the sign-in
+    /// succeeds and otherwise shows why it was refused.
+    /// </summary>
+    public partial class SignInForm : Form
+    {
+        #region Class Constructors
+
+        public SignInForm()
+        {
+            InitializeComponent();
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        private void SignIn()
+        {
+            string userName = TextUserName.Text.Trim();
+            string password = TextPassword.Text;
+
+            if (string.IsNullOrWhiteSpace(userName) || string.IsNullOrEmpty(password))
+            {
+                ShowMessage("Please enter your user name and password.");
+                return;
+            }
+
+            Cursor cursor = Cursor.Current;
+            try
+            {
+                Cursor.Current = Cursors.WaitCursor;
+                ShowMessage("");
+
+                ApiClientImpl client = new ApiClientImpl(new Config(GarlaDor.Globals.BenchlyTOA.BenchlyEnvironment));
+                AuthStatus status = client.AuthenticateUser(userName, password);
+
+                if (status.Status == AuthStatusEnum.SUCCESS)
+                {
+                    DialogResult = DialogResult.OK;
+                    return;
+                }
+
+                ShowMessage(RefusalMessage(status));
+            }
+            catch (Exception ex)
+            {
+                LogMessage("SignIn", ex);
+                ShowMessage("The sign-in could not be completed: " + ex.Message);
+            }
+            finally
+            {
+                Cursor.Current = cursor;
+            }
+        }
+
+        /// <summary>
+        /// The refusal as a sentence followed by the client's status. The connection state is
+        /// reported first, since a refusal without a connection says nothing about the user name
+        /// or password.
+        /// </summary>
+        private static string RefusalMessage(AuthStatus status)
+        {
+            string reason;
+            switch (status.OnlineStatus)
+            {
+                case OnlineStatusEnum.NO_INTERNET_AVAILABLE:
+                    reason = "No internet connection is available. Please check the connection and try again.";
+                    break;
+                case OnlineStatusEnum.REMOTE_SERVER_UNAVAILABLE:
+                    reason = "The sign-in service cannot be reached. Please try again later.";
+                    break;
+                default:
+                    reason = (status.Status == AuthStatusEnum.FAILED_NO_STORED_CREDENTIALS)
+                        ? "No stored sign-in was found. Please enter your user name and password."
+                        : "The sign-in was refused. Please check your user name and password.";
+                    break;
+            }
+
+            return $"{reason} ({status.Status}, {status.OnlineStatus})";
+        }
+
+        private void ShowMessage(string message)
+        {
+            LabelMessage.Text = message;
+        }
+
+        private void ControlState()
+        {
+            ButtonSignIn.Enabled = !string.IsNullOrWhiteSpace(TextUserName.Text) && !string.IsNullOrEmpty(TextPassword.Text);
+        }
+
+        private void LogMessage(string procedureName, Exception ex = null) => TOAGlobal.LogMessage("SignInForm.cs", "SignInForm", procedureName, ex);
+
+        #endregion
+
+        #region Event Handlers
+
+        private void ButtonSignIn_Click(object sender, EventArgs e)
+        {
+            SignIn();
+        }
+
+        private void ButtonCancel_Click(object sender, EventArgs e)
+        {
+            DialogResult = DialogResult.Cancel;
+        }
+
+        private void TextCredentials_TextChanged(object sender, EventArgs e)
+        {
+            ControlState();
+        }
+
+        private void SignInForm_Shown(object sender, EventArgs e)
+        {
+            ControlState();
+            TextUserName.Focus();
+        }
+
+        #endregion
+    }
+}

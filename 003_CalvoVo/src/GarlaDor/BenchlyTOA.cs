@@ -1,0 +1,368 @@
+using CalvoVo.Controls;
+using DevExpress.XtraEditors;
+using DXLibrary.DevExpressForm;
+using CalvoVo.Forms;
+using CalvoVo.Panes;
+using GarlaDor.Classes;
+using GarlaDor.Controls;
+using garrovio;
+using garrovio.Entities;
+using Microsoft.Office.Core;
+using Microsoft.Office.Interop.Word;
+using Microsoft.Office.Tools;
+using SettingsDAL;
+using SettingsDAL.Classes;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading.Tasks;
+using TOAAddInGlobals;
+using TOAAddInGlobals.Models;
+using TOADAL;
+using WellaRio.Processing;
+
+namespace GarlaDor
+{
+    /// <summary>
+    /// The add-in: it starts and stops with Word, opens the settings and reference databases,
+    /// checks the licence, creates the processing object of each document, and runs the ribbon's
+    /// commands and task panes.
+    /// </summary>
+    public partial class BenchlyTOA
+    {
+        #region Private Members
+
+        /// <summary>
+        /// The folder of the table data files the reference database is built from.
+        /// </summary>
+        private const string TableDataFolder = "TableData";
+
+        /// <summary>
+        /// The task panes of one document.
+        /// </summary>
+        private class DocumentPanes
+        {
+            public CustomTaskPane FoundAuthorities;
+            public CustomTaskPane CaseViewer;
+            public CustomTaskPane FormatTable;
+        }
+
+        private readonly Dictionary<string, DocumentPanes> m_Panes = new Dictionary<string, DocumentPanes>(StringComparer.OrdinalIgnoreCase);
+        private CustomTaskPane m_QuickStartPane;
+        private bool m_IsAuthorized;
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        /// The host creates the add-in with its Word application and its task panes.
+        /// </summary>
+        public BenchlyTOA(Application application, CustomTaskPaneCollection customTaskPanes)
+        {
+            Application = application;
+            CustomTaskPanes = customTaskPanes;
+            Ribbon = new Ribbon(this);
+        }
+
+        #endregion
+
+        #region Properties
+
+        public Application Application { get; }
+        public CustomTaskPaneCollection CustomTaskPanes { get; }
+        public Ribbon Ribbon { get; }
+
+        /// <summary>
+        /// The environment of the web API: "dev" names this machine.
+        /// </summary>
+        public string BenchlyEnvironment { get; } = "dev";
+
+        /// <summary>
+        /// The processing object of the active document.
+        /// </summary>
+        public TOAProcessing Processing => TOAProcessing.GetInstance(TOAProcessing.ActiveDocumentId);
+
+        #endregion
+
+        #region Startup and Shutdown
+
+        /// <summary>
+        /// What the host asks for the add-in's ribbon.
+        /// </summary>
+        public IRibbonExtensibility CreateRibbonExtensibilityObject() => Ribbon;
+
+        /// <summary>
+        /// Opens the databases, checks the licence and sets up each open document.
+        /// </summary>
+        public async Task<StatusCode> Startup()
+        {
+            Globals.BenchlyTOA = this;
+
+            StatusCode status = await OpenDatabases().ConfigureAwait(false);
+            DXForm.StorageSectionName = SettingsCommon.DialogStatusSection;
+            DXForm.OnDialogLoad += DialogLoad;
+            DXForm.OnDialogSave += DialogSave;
+            m_IsAuthorized = CheckLicense();
+
+            foreach (Document document in Application.Documents)
+            {
+                DocumentOpened(document);
+            }
+            if (Application.Documents.Count > 0)
+            {
+                TOAProcessing.ActiveDocumentId = Application.ActiveDocument.FullName;
+            }
+            Processing?.RibbonControlState();
+            return status;
+        }
+
+        /// <summary>
+        /// Resets the settings when Account Settings asked for it, and closes the databases.
+        /// </summary>
+        public void Shutdown()
+        {
+            if (TOACommon.ResetSettingsOnClose)
+            {
+                SettingsDataAccessLayer.Instance.DeleteDatabase();
+            }
+            SettingsDataAccessLayer.Instance.CloseDatabase();
+            TOADataAccessLayer.Instance.CloseDatabase();
+        }
+
+        /// <summary>
+        /// Creates the processing object of a document Word has opened.
+        /// </summary>
+        public void DocumentOpened(Document document)
+        {
+            TOAProcessing processing = TOAProcessing.GetInstance(document.FullName) ?? new TOAProcessing(Application, document);
+            processing.Common.IsAuthorized = m_IsAuthorized;
+            processing.RibbonChanged += Ribbon.Invalidate;
+            int ruleBook = SettingsDataAccessLayer.Instance.GetSetting(SettingsCommon.DocumentSection, SettingsCommon.RuleBookKey, 0);
+            Task.Run(() => processing.SetRuleBook(ruleBook)).Wait();
+            processing.RibbonControlState();
+        }
+
+        /// <summary>
+        /// Opens the reference database, building it from the shipped table data files when it
+        /// is missing or older than them, and the settings database.
+        /// </summary>
+        private async Task<StatusCode> OpenDatabases()
+        {
+            TOADataAccessLayer dal = TOADataAccessLayer.Instance;
+            string tableDataFolder = TOAGlobal.ExecutingAssemblyFolder(TableDataFolder);
+
+            bool buildRequired = !File.Exists(dal.DatabaseFilename) ||
+                Directory.GetFiles(tableDataFolder).Any(file => File.GetLastWriteTime(file) > File.GetLastWriteTime(dal.DatabaseFilename));
+            if (buildRequired && await dal.OpenDatabase(true, tableDataFolder).ConfigureAwait(false) != StatusCode.Success)
+            {
+                return StatusCode.Fail;
+            }
+
+            StatusCode status = await dal.OpenDatabase().ConfigureAwait(false);
+            SettingsDataAccessLayer.Instance.OpenDatabase();
+            return status;
+        }
+
+        /// <summary>
+        /// A dialog the user chose not to see again is not shown; the stored answer is returned.
+        /// </summary>
+        private static void DialogLoad(string section, string key, XtraMessageBoxLoadArgs e)
+        {
+            SettingsDataAccessLayer settings = SettingsDataAccessLayer.Instance;
+            if (settings.SettingExists(section, key))
+            {
+                e.DialogResult = settings.GetSetting(section, key, System.Windows.Forms.DialogResult.None);
+                e.ShowMessage(false);
+            }
+        }
+
+        private static void DialogSave(string section, string key, XtraMessageBoxClosedArgs e)
+        {
+            if (e.DoNotShowAgain)
+            {
+                SettingsDataAccessLayer.Instance.SetSetting(section, key, e.DialogResult);
+            }
+        }
+
+        /// <summary>
+        /// The licence check: only a valid, activated licence authorizes the add-in.
+        /// </summary>
+        private bool CheckLicense()
+        {
+            try
+            {
+                var client = new ApiClientImpl(new Config(BenchlyEnvironment));
+                return client.ValidateLicense().Status == LicenseStatusEnum.SUCCESS;
+            }
+            catch (Exception ex)
+            {
+                TOAGlobal.LogMessage("BenchlyTOA.cs", "BenchlyTOA", nameof(CheckLicense), ex);
+                return false;
+            }
+        }
+
+        #endregion
+
+        #region Ribbon commands
+
+        /// <summary>
+        /// Runs a ribbon control's command for the active document. The database work runs off
+        /// the window's thread, which waits for it.
+        /// </summary>
+        internal void RunCommand(string controlId, bool pressed)
+        {
+            TOAProcessing processing = Processing;
+            if (processing == null && controlId != "SignIn" && controlId != "QuickStart") return;
+
+            switch (controlId)
+            {
+                case "SignIn":
+                    using (var form = new SignInForm()) form.ShowDialog();
+                    m_IsAuthorized = CheckLicense();
+                    if (processing != null) processing.Common.IsAuthorized = m_IsAuthorized;
+                    break;
+                case "SettingsAccount":
+                    using (var form = new AccountSettingsForm(processing.Global)) form.ShowDialog();
+                    break;
+                case "Find":
+                    Task.Run(() => processing.FindAuthorities()).Wait();
+                    ShowFoundAuthorities(processing, true);
+                    break;
+                case "Review":
+                    ShowFoundAuthorities(processing, pressed);
+                    break;
+                case "CiteCapture":
+                    using (var form = new CiteCaptureForm(processing.Global, FoundAuthoritiesControl(processing)))
+                        form.ShowDialog();
+                    RefreshFoundAuthorities(processing);
+                    break;
+                case "Reset":
+                    processing.ResetAuthorities();
+                    RefreshFoundAuthorities(processing);
+                    break;
+                case "ConfirmCase":
+                    ShowFoundAuthorities(processing, true);
+                    FoundAuthoritiesControl(processing).CheckAuthorities();
+                    break;
+                case "CaseViewer":
+                    ShowCaseViewer(processing, pressed);
+                    break;
+                case "FormatTable":
+                    ShowFormatTable(processing, pressed);
+                    break;
+                case "InsertTable":
+                    processing.InsertTableOfAuthorities();
+                    break;
+                case "UpdateTable":
+                    processing.UpdateTableOfAuthorities();
+                    break;
+                case "QuickStart":
+                    if (m_QuickStartPane == null)
+                    {
+                        m_QuickStartPane = CustomTaskPanes.Add(new GettingStartedTaskPane(), "Quick Start");
+                    }
+                    m_QuickStartPane.Visible = pressed;
+                    if (processing != null) processing.RibbonState.QuickStartChecked = pressed;
+                    break;
+            }
+            processing = Processing;
+            processing?.RibbonControlState();
+        }
+
+        /// <summary>
+        /// Chooses the rule book of the active document.
+        /// </summary>
+        internal void SetRuleBook(int stateCode)
+        {
+            TOAProcessing processing = Processing;
+            if (processing != null) Task.Run(() => processing.SetRuleBook(stateCode)).Wait();
+            Processing?.RibbonControlState();
+        }
+
+        #endregion
+
+        #region Task panes
+
+        private DocumentPanes Panes(TOAProcessing processing)
+        {
+            if (!m_Panes.TryGetValue(processing.DocumentId, out DocumentPanes panes))
+            {
+                panes = new DocumentPanes();
+                m_Panes[processing.DocumentId] = panes;
+            }
+            return panes;
+        }
+
+        private FoundAuthorityControl FoundAuthoritiesControl(TOAProcessing processing)
+        {
+            DocumentPanes panes = Panes(processing);
+            if (panes.FoundAuthorities == null)
+            {
+                var control = new FoundAuthorityControl();
+                control.Initialize(processing.Global, processing.Common);
+                panes.FoundAuthorities = CustomTaskPanes.Add(control, "Found Authorities");
+                panes.FoundAuthorities.Width = processing.Common.DocumentData.FindPanelWidth;
+            }
+            return (FoundAuthorityControl)panes.FoundAuthorities.Control;
+        }
+
+        private void ShowFoundAuthorities(TOAProcessing processing, bool visible)
+        {
+            FoundAuthorityControl control = FoundAuthoritiesControl(processing);
+            Panes(processing).FoundAuthorities.Visible = visible;
+            processing.RibbonState.ReviewChecked = visible;
+            if (visible)
+            {
+                RefreshFoundAuthorities(processing);
+            }
+        }
+
+        /// <summary>
+        /// Shows the document's categories and authorities in the found authorities pane.
+        /// </summary>
+        private void RefreshFoundAuthorities(TOAProcessing processing)
+        {
+            if (Panes(processing).FoundAuthorities == null) return;
+
+            FoundAuthorityControl control = FoundAuthoritiesControl(processing);
+            processing.SetAuthoritiesExistFlags();
+            control.SetTabNames();
+            control.SetSelected();
+            control.SetAuthorityTypeTab(true);
+        }
+
+        private void ShowCaseViewer(TOAProcessing processing, bool visible)
+        {
+            DocumentPanes panes = Panes(processing);
+            if (panes.CaseViewer == null)
+            {
+                panes.CaseViewer = CustomTaskPanes.Add(new CaseViewerTaskPane(processing.Common), "Case Viewer");
+            }
+            panes.CaseViewer.Visible = visible;
+            processing.RibbonState.CaseViewerChecked = visible;
+            if (visible)
+            {
+                var caseViewer = (CaseViewerTaskPane)panes.CaseViewer.Control;
+                caseViewer.LoadDataSource(TabPageType.ShowAll);
+                caseViewer.ShowCurrentDocument();
+            }
+        }
+
+        private void ShowFormatTable(TOAProcessing processing, bool visible)
+        {
+            DocumentPanes panes = Panes(processing);
+            if (panes.FormatTable == null)
+            {
+                var control = new FormatTOAControl();
+                panes.FormatTable = CustomTaskPanes.Add(control, "Format Table");
+                new TOAFormatProfileSettings(processing.Common, control).LoadTOASettings();
+            }
+            panes.FormatTable.Visible = visible;
+            processing.RibbonState.FormatTableChecked = visible;
+        }
+
+        #endregion
+    }
+}
