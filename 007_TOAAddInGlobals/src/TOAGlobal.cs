@@ -93,11 +93,12 @@ namespace TOAAddInGlobals
         }
 
         /// <summary>
-        /// The full path of a file in the add-in's folder.
+        /// The full path of a file in the add-in's folder (where it is installed, not the shadow
+        /// copy it may run from).
         /// </summary>
         public static string ExecutingAssemblyFolder(string relativePath)
         {
-            return Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), relativePath);
+            return Path.Combine(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath), relativePath);
         }
 
         public static bool IsCaseAuthority(AuthorityType authorityType) =>

@@ -34,7 +34,7 @@ namespace WordHost
 
         private readonly Word.Application m_Word;
         private readonly Word.Document m_Document;
-        private readonly ToolStrip m_Ribbon = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden };
+        private readonly ToolStrip m_Ribbon = new ToolStrip { Dock = DockStyle.Top, GripStyle = ToolStripGripStyle.Hidden, LayoutStyle = ToolStripLayoutStyle.Flow };
         private readonly RichTextBox m_Text = new RichTextBox { Dock = DockStyle.Fill, ReadOnly = true, HideSelection = false, Font = new Font(FontFamily.GenericSerif, 11F) };
         private readonly TabControl m_Panes = new TabControl { Dock = DockStyle.Right, Width = 520, Visible = false };
         private readonly List<RibbonControl> m_Controls = new List<RibbonControl>();
