@@ -287,8 +287,8 @@ namespace DevExpress.XtraBars.Navigation
 
         public AccordionControl()
         {
-            AutoScroll = true;
             Elements = new AccordionControlElementCollection(this);
+            AutoScroll = true;
             Appearance.AccordionControl.Changed += (s, e) => Appearance.AccordionControl.ApplyTo(this);
         }
 

@@ -63,6 +63,8 @@ namespace TOA.Tests
             Document document = processing.Common.Document;
             var roe = processing.Common.DocumentData.Result.Single(record => record.Identifier == "410 U.S. 113");
 
+            // The found authorities pane may reorder the categories after the TA fields were written.
+            processing.Common.AuthorityList.Reverse();
             Assert.Equal(StatusCode.Success, processing.InsertTableOfAuthorities());
             foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList()) form.Close();
 
@@ -70,7 +72,8 @@ namespace TOA.Tests
             Assert.StartsWith("TABLE OF AUTHORITIES\r", text);
             Assert.Contains("Federal Cases\r", text);
             Assert.Contains("Roe v. Wade, 410 U.S. 113 (1973)\t", text);
-            Assert.Contains("Federal Statutes\r", text);
+            Assert.Contains("Federal Rules\rFed. R. Civ. P. 12(b)(6)\t", text);
+            Assert.Contains("Federal Statutes\r42 U.S.C. § 1983\t", text);
             Assert.True(text.IndexOf("Roe v. Wade, 410 U.S. 113 (1973)\t") < text.IndexOf("MEMORANDUM OF LAW"));
 
             processing.Global.RemoveAuthorities(roe, false);

@@ -396,7 +396,7 @@ namespace CalvoVo.Controls
                 ActiveBaseControl.FocusActiveTab();
                 ActiveBaseControl.Initialize(Global, Common);
                 ExceptionsControl.InitializeGrid(ExceptionsControl.FormGrid, Global, Common);
-                DetailBaseControl.InitializeTreeList(DetailBaseControl.FormTreeList, Global, Common);
+                DetailBaseControl.InitializeGrid(DetailBaseControl.FormGrid, Global, Common);
 
                 StatusCode statusCode = Global.RefreshAuthorityDataSources();
                 // On failure the page is hidden and the detail grid emptied, rather than showing
@@ -598,6 +598,7 @@ namespace CalvoVo.Controls
         private void RefreshSubGrids(IdentifierResult identifierResult)
         {
             DetailBaseControl.RefreshGridDataSource(identifierResult, m_SelectedTabPage);
+            ExceptionsControl.FormGrid.DataSource = identifierResult.ResolutionExceptions;
         }
         /// <summary>
         /// Rebuilds Common.AuthorityList in two passes. The first pass adds the selected types in

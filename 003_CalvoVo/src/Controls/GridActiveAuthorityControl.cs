@@ -409,15 +409,17 @@ namespace CalvoVo.Controls
         #endregion
 
         /// <summary>
-        /// Level 0 nodes are authorities and deeper nodes are occurrences. Node Id is 0-based,
-        /// while the row numbers set by ChangeSerialNoOfItems start at 1.
+        /// Level 0 nodes are authorities and deeper nodes are occurrences. An authority is found
+        /// by the row number its node shows: removed authorities keep their numbers but have no
+        /// node.
         /// </summary>
         private void TreeList_RowClick(Object sender, DevExpress.XtraTreeList.RowClickEventArgs e)
         {
             if (e.Node != null && e.Node.Level == 0)
             {
                 GridType = GridType.Identifier;
-                SelectRow(e.Node.Id + 1);
+                SelectRow(Convert.ToInt32(e.Node.GetValue(ColumnNumber)));
+                MasterRowChanged();
                 // Clicking the expand button should not reload the tree, because reloading would
                 // undo the expand.
                 if (e.HitInfo.HitInfoType.ToString() != "Button")

@@ -560,6 +560,7 @@ namespace CalvoVo.Controls
 
                 if (m_TreeList != null)
                     m_TreeList.DataSource = OccurrenceDataSource;
+                m_Grid.DataSource = OccurrenceDataSource;
 
                 return OccurrenceDataSource.Count > 0;
             }
@@ -611,16 +612,22 @@ namespace CalvoVo.Controls
             }
         }
 
+        /// <summary>
+        /// Tells the listeners which identifier a row click made current, where a tree list and
+        /// not a grid view took the click.
+        /// </summary>
+        internal void MasterRowChanged() => OnMasterGridRowChanged?.Invoke(Common.CurrentIdentifierRecord);
+
         internal void SelectRow(int handle)
         {
-            if (!m_TreeList.Enabled)
+            if (m_TreeList?.Enabled == false)
                 return;
 
             // The first selection repaints the tree before AllowSelection turns on, so selection
             // styling appears.
             if (!AllowSelection)
             {
-                m_TreeList.Invalidate();
+                m_TreeList?.Invalidate();
             }
 
             AllowSelection = true;
@@ -669,8 +676,7 @@ namespace CalvoVo.Controls
             }
             else if (GridType == GridType.Occurrence)
             {
-                // Occurrence grids depend on CurrentOccurrenceRecord having been set before the
-                // row is selected.
+                Common.CurrentOccurrenceRecord = (Occurrence)DXGrid.GetRowData(m_GridView, handle);
                 Global.GotoBookmark(BookmarkType.Authority, Common.CurrentOccurrenceRecord.AuthorityType, Common.CurrentOccurrenceRecord.BookmarkNumber);
                 Global.ScrollSelectionIntoView();
             }

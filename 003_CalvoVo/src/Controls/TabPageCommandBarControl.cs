@@ -412,6 +412,7 @@ namespace CalvoVo.Controls
             this.ButtonIgnoreExceptions.TabIndex = 1;
             this.ButtonIgnoreExceptions.Text = "Ignore Selected";
             this.ButtonIgnoreExceptions.UseVisualStyleBackColor = false;
+            this.ButtonIgnoreExceptions.Click += new System.EventHandler(this.ButtonIgnoreExceptions_Click);
             // 
             // PanelExceptionSelectAll
             // 

@@ -139,6 +139,7 @@ namespace GarlaDor
             TOAProcessing processing = TOAProcessing.GetInstance(document.FullName) ?? new TOAProcessing(Application, document);
             processing.Common.IsAuthorized = m_IsAuthorized;
             processing.RibbonChanged += Ribbon.Invalidate;
+            processing.CaseDocumentRequested += (paneState, record, visible) => ShowCaseDocument(processing, record, visible);
             int ruleBook = SettingsDataAccessLayer.Instance.GetSetting(SettingsCommon.DocumentSection, SettingsCommon.RuleBookKey, 0);
             Task.Run(() => processing.SetRuleBook(ruleBook)).Wait();
             processing.RibbonControlState();
@@ -245,6 +246,7 @@ namespace GarlaDor
                 case "ConfirmCase":
                     ShowFoundAuthorities(processing, true);
                     FoundAuthoritiesControl(processing).CheckAuthorities();
+                    FoundAuthoritiesControl(processing).CitationExceptions = processing.Common.ExceptionDataSource.Count > 0;
                     break;
                 case "CaseViewer":
                     ShowCaseViewer(processing, pressed);
@@ -302,10 +304,29 @@ namespace GarlaDor
             {
                 var control = new FoundAuthorityControl();
                 control.Initialize(processing.Global, processing.Common);
+                control.OnAuthorityCheckStateChanged += (sender, e) => processing.RibbonControlState();
+                control.OnDetailCheckStateChanged += (sender, e) => processing.RibbonControlState();
+                control.OnActiveHiddenTabChanged += tabPage => processing.RibbonControlState();
+                control.OnSelectAuthorityClick += (sender, e) => SelectAuthorities(processing, control);
                 panes.FoundAuthorities = CustomTaskPanes.Add(control, "Found Authorities");
                 panes.FoundAuthorities.Width = processing.Common.DocumentData.FindPanelWidth;
             }
             return (FoundAuthorityControl)panes.FoundAuthorities.Control;
+        }
+
+        /// <summary>
+        /// The category picker of the pane's "+" button: chooses and renames the categories.
+        /// </summary>
+        private static void SelectAuthorities(TOAProcessing processing, FoundAuthorityControl control)
+        {
+            using (var form = new SelectAuthorities(processing.Global, processing.Common))
+            {
+                if (form.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+                {
+                    control.SetTabNames(form.Result);
+                    control.SetAuthorityTypeTab(true);
+                }
+            }
         }
 
         private void ShowFoundAuthorities(TOAProcessing processing, bool visible)
@@ -338,7 +359,10 @@ namespace GarlaDor
             DocumentPanes panes = Panes(processing);
             if (panes.CaseViewer == null)
             {
-                panes.CaseViewer = CustomTaskPanes.Add(new CaseViewerTaskPane(processing.Common), "Case Viewer");
+                var caseViewer = new CaseViewerTaskPane(processing.Common);
+                caseViewer.OnUpdateShowAllGridPosition += idGUID => CaseViewerPositionChanged(processing, idGUID);
+                caseViewer.OnUpdateExceptionsGridPosition += idGUID => CaseViewerPositionChanged(processing, idGUID);
+                panes.CaseViewer = CustomTaskPanes.Add(caseViewer, "Case Viewer");
             }
             panes.CaseViewer.Visible = visible;
             processing.RibbonState.CaseViewerChecked = visible;
@@ -348,6 +372,30 @@ namespace GarlaDor
                 caseViewer.LoadDataSource(TabPageType.ShowAll);
                 caseViewer.ShowCurrentDocument();
             }
+        }
+
+        /// <summary>
+        /// Shows a case's opinion in the case viewer, as the resolver asks.
+        /// </summary>
+        private void ShowCaseDocument(TOAProcessing processing, IdentifierResult record, bool visible)
+        {
+            ShowCaseViewer(processing, visible);
+            if (visible && record != null)
+            {
+                ((CaseViewerTaskPane)Panes(processing).CaseViewer.Control).DocumentPosition(record.IdGUID);
+            }
+        }
+
+        /// <summary>
+        /// Keeps the document and the current record in step with the case the viewer shows.
+        /// </summary>
+        private static void CaseViewerPositionChanged(TOAProcessing processing, string idGUID)
+        {
+            IdentifierResult record = processing.Common.DocumentData.Result.Find(item => TOAGlobal.CompareString(item.IdGUID, idGUID));
+            if (record == null) return;
+
+            processing.Common.CurrentIdentifierRecord = record;
+            processing.Global.GotoBookmark(BookmarkType.Authority, record.AuthorityType, record.BookmarkNumber);
         }
 
         private void ShowFormatTable(TOAProcessing processing, bool visible)

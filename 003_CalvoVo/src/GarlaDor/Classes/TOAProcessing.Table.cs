@@ -1,6 +1,7 @@
 using Microsoft.Office.Interop.Word;
 using System;
 using System.Linq;
+using System.Text.RegularExpressions;
 using TOAAddInGlobals;
 using TOAAddInGlobals.Models;
 using WellaRio.Processing;
@@ -29,6 +30,7 @@ namespace GarlaDor.Classes
                 settings.LoadTOASettings();
                 TOAFormatProfileRecord profile = settings.SettingsRecord;
                 Document document = Common.Document;
+                SetTOACategories();
 
                 ApplyProfileStyle(document, "Heading 1", profile.TableFontSettings);
                 ApplyProfileStyle(document, "TOA Heading", profile.SectionsFontSettings);
@@ -44,7 +46,6 @@ namespace GarlaDor.Classes
                 foreach (AuthorityListData item in Common.AuthorityList)
                 {
                     category++;
-                    Global.SetWordTOACategory(document, category, item.AuthorityDescription);
                     if (!Common.DocumentData.Result.Exists(record => record.AuthorityType == item.AuthorityType && !record.AuthorityRemoved)) continue;
 
                     position = InsertParagraph(document, position, "", "Table of Authorities");
@@ -72,11 +73,41 @@ namespace GarlaDor.Classes
         public StatusCode UpdateTableOfAuthorities()
         {
             LogMessage(nameof(UpdateTableOfAuthorities));
+            SetTOACategories();
             foreach (TableOfAuthorities table in Common.Document.TablesOfAuthorities.Cast<TableOfAuthorities>().ToList())
             {
                 table.Update();
             }
             return StatusCode.Success;
+        }
+
+        /// <summary>
+        /// The categories follow the authority list, whose order the found authorities pane may
+        /// have changed since the TA fields were written: each category is named after its entry,
+        /// and each TA field points at its authority's category.
+        /// </summary>
+        private void SetTOACategories()
+        {
+            int index = 0;
+            foreach (AuthorityListData item in Common.AuthorityList)
+            {
+                Global.SetWordTOACategory(Common.Document, ++index, item.AuthorityDescription);
+            }
+
+            foreach (IdentifierResult record in Common.DocumentData.Result)
+            {
+                string category = Global.TOAEntryNumber(record.AuthorityType).ToString();
+                foreach (Occurrence occurrence in record.Occurrences)
+                {
+                    Field field = Global.GetFieldByBookmarkNumber(record.AuthorityType, occurrence.BookmarkNumber);
+                    Match number = field == null ? Match.Empty : Regex.Match(field.Code.Text, @"\\c\s+(\d+)");
+                    if (!number.Success || number.Groups[1].Value == category) continue;
+
+                    Range code = field.Code;
+                    code.SetRange(code.Start + number.Groups[1].Index, code.Start + number.Groups[1].Index + number.Groups[1].Length);
+                    code.Text = category;
+                }
+            }
         }
 
         /// <summary>

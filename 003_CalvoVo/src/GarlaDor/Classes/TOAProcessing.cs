@@ -335,8 +335,9 @@ namespace GarlaDor.Classes
                 Common.DocumentData.AuthorityOrder.AddRange(Enum.GetValues(typeof(AuthorityType)).Cast<AuthorityType>().Where(TOAGlobal.IsValidAuthorityType));
             }
 
+            // Word has 16 categories, so the list holds the first 16 types of the order.
             Common.AuthorityList.Clear();
-            foreach (AuthorityType authorityType in Common.DocumentData.AuthorityOrder)
+            foreach (AuthorityType authorityType in Common.DocumentData.AuthorityOrder.Take(TOACommon.MaxCategoryIndex))
             {
                 var name = Common.DocumentData.AuthorityNames.Find(item => item.AuthorityType == authorityType);
                 string description = name?.TabTitle ?? TOAGlobal.DefaultAuthorityDescription(authorityType);

@@ -1,0 +1,593 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using CalvoVo.Controls;
+using CalvoVo.Forms;
+using CalvoVo.Panes;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraTab;
+using DevExpress.XtraTreeList;
+using garrovio.Entities;
+using garrovio.Utils;
+using GarlaDor;
+using GarlaDor.Classes;
+using GarlaDor.Controls;
+using Microsoft.Office.Interop.Word;
+using Microsoft.Office.Tools;
+using Application = System.Windows.Forms.Application;
+using TOAAddInGlobals;
+using TOAAddInGlobals.Models;
+using WebService;
+using WellaRio.Processing;
+using Xunit;
+
+namespace TOA.Tests
+{
+    /// <summary>
+    /// The screens of the review jobs (J5 to J11) through their own controls, on the sample brief
+    /// as the processing object finds it, under Xvfb.
+    /// </summary>
+    [Collection("Database")]
+    public class UiTests
+    {
+        public UiTests(ReferenceDatabase database) { }
+
+        /// <summary>
+        /// The found authorities pane on a form, set up as the start sets it up and refreshes it,
+        /// on the brief after Find.
+        /// </summary>
+        private sealed class Pane : IDisposable
+        {
+            public TOAProcessing Processing { get; }
+            public TOACommon Common => Processing.Common;
+            public TOAGlobal Global => Processing.Global;
+            public FoundAuthorityControl Control { get; }
+            public Form Form { get; }
+
+            /// <summary>
+            /// The document is opened and searched before any control exists: a control installs
+            /// the window's synchronization context on the thread, which the waits on the
+            /// processing object's tasks would block. Dispose puts the earlier context back.
+            /// </summary>
+            private readonly SynchronizationContext m_Context = SynchronizationContext.Current;
+
+            /// <param name="edit">Runs before Find (changes the brief, starts the add-in).</param>
+            /// <param name="prepare">Works on the result before the pane is shown.</param>
+            public Pane(Action<TOAProcessing> edit = null, Action<TOAProcessing> prepare = null)
+            {
+                Processing = BriefDocument.Open();
+                edit?.Invoke(Processing);
+                Assert.Equal(StatusCode.Success, Processing.FindAuthorities().Result);
+                prepare?.Invoke(Processing);
+
+                Control = new FoundAuthorityControl { Dock = DockStyle.Fill };
+                Form = new Form { Width = 600, Height = 800 };
+                Control.Initialize(Global, Common);
+                Control.OnAuthorityCheckStateChanged += (sender, e) => Processing.RibbonControlState();
+                Control.OnDetailCheckStateChanged += (sender, e) => Processing.RibbonControlState();
+                Control.OnActiveHiddenTabChanged += tabPage => Processing.RibbonControlState();
+                Form.Controls.Add(Control);
+                Form.Show();
+
+                Refresh();
+            }
+
+            /// <summary>As BenchlyTOA.RefreshFoundAuthorities.</summary>
+            public void Refresh()
+            {
+                Processing.SetAuthoritiesExistFlags();
+                Control.SetTabNames();
+                Control.SetSelected();
+                Control.SetAuthorityTypeTab(true);
+                Application.DoEvents();
+            }
+
+            public XtraTabPage Page(AuthorityType authorityType) => Control.GetTabPage(authorityType);
+
+            /// <summary>Shows a category's tab, as clicking its header does.</summary>
+            public void Select(AuthorityType authorityType)
+            {
+                Control.SelectedTabPage = Page(authorityType);
+                Application.DoEvents();
+            }
+
+            /// <summary>The tree of the shown category.</summary>
+            public TreeList Tree => Descendants(Control.ActiveBaseControl).OfType<TreeList>().First();
+
+            /// <summary>The titles of the shown category's rows.</summary>
+            public List<string> Titles => Enumerable.Range(0, Tree.Nodes.Count).Select(i => Tree.Nodes[i].GetDisplayText("FoundAuthorityTitle")).ToList();
+
+            /// <summary>A control of the shown category's tree (its command bar's buttons).</summary>
+            public Control TreeControl(string name) =>
+                Descendants(Descendants(Control.ActiveBaseControl).OfType<GridActiveAuthorityControl>().First()).Single(control => control.Name == name);
+
+            public IdentifierResult Authority(string identifier) => Common.DocumentData.Result.Single(record => record.Identifier == identifier);
+
+            public void Dispose()
+            {
+                Form.Close();
+                Form.Dispose();
+                SynchronizationContext.SetSynchronizationContext(m_Context);
+            }
+        }
+
+        /// <summary>
+        /// The web API stand-in on a free port, and in the run's scratch licence folder the
+        /// case-service address a successful sign-in would store, pointing at it (as in
+        /// ReviewTests). Both go when disposed.
+        /// </summary>
+        private sealed class CaseService : IDisposable
+        {
+            private readonly StandInServer m_Server;
+            private readonly string m_LicenceFile = new Config("dev").LicenseFilePath;
+            private readonly string m_EarlierLicence;
+
+            public CaseService()
+            {
+                string scratch = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+                Assert.False(string.IsNullOrEmpty(scratch), "Run the tests with tests/run, which points XDG_DATA_HOME at a scratch folder.");
+                Assert.StartsWith(scratch, m_LicenceFile);
+                m_EarlierLicence = File.Exists(m_LicenceFile) ? File.ReadAllText(m_LicenceFile) : null;
+
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                m_Server = new StandInServer(port);
+                m_Server.Start();
+
+                var webService = new WebServiceUrlInfo.Builder().withUrl($"http://localhost:{port}").withToken("sample-token").build();
+                new FileUtils(new Config("dev")).StoreLicenseAndWebInfo(null, webService, null, null);
+            }
+
+            public void Dispose()
+            {
+                if (m_EarlierLicence == null) File.Delete(m_LicenceFile); else File.WriteAllText(m_LicenceFile, m_EarlierLicence);
+                m_Server.Dispose();
+            }
+        }
+
+        /// <summary>Misspells the first citation of Roe v. Wade.</summary>
+        private static void MisspellRoe(TOAProcessing processing)
+        {
+            Document document = processing.Common.Document;
+            int at = document.Content.Text.IndexOf("Roe v. Wade");
+            document.Range(at, at + "Roe v. Wade".Length).Text = "Roe v. Wadde";
+        }
+
+        /// <summary>
+        /// Starts the add-in on the brief as Word does; the stand-in refuses the licence, so the
+        /// document stays unauthorized.
+        /// </summary>
+        private static void StartAddIn(TOAProcessing processing)
+        {
+            var addIn = new BenchlyTOA(processing.Common.Application, new CustomTaskPaneCollection());
+            Assert.Equal(StatusCode.Success, addIn.Startup().Result);
+            Assert.Same(processing, addIn.Processing);
+            Assert.False(processing.Common.IsAuthorized);
+        }
+
+        /// <summary>Pumps the window messages until the condition holds (at most 20 seconds).</summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime until = DateTime.Now.AddSeconds(20);
+            while (!condition() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>Checks Roe v. Wade online, which gives its misspelling as an exception.</summary>
+        private static void CheckRoe(TOAProcessing processing) =>
+            processing.CheckAuthority(processing.Common.DocumentData.Result.Single(record => record.Identifier == "410 U.S. 113"));
+
+        private static IEnumerable<Control> Descendants(Control control) =>
+            control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
+
+        private static object Field(object target, string field) =>
+            target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(target);
+
+        /// <summary>The row objects a grid shows.</summary>
+        private static List<object> Rows(GridControl grid)
+        {
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)grid.MainView;
+            return Enumerable.Range(0, view.RowCount).Select(view.GetRow).ToList();
+        }
+
+        /// <summary>Clicks a control as the mouse does (a button through PerformClick).</summary>
+        private static void Click(Control control)
+        {
+            if (control is IButtonControl button) button.PerformClick();
+            else typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+            Application.DoEvents();
+        }
+
+        /// <summary>Clicks the row of a tree list whose title is given.</summary>
+        private static void ClickRow(TreeList tree, string title)
+        {
+            var view = tree.Controls.OfType<TreeView>().Single();
+            TreeNode node = view.Nodes[Enumerable.Range(0, tree.Nodes.Count).Single(i => tree.Nodes[i].GetDisplayText("FoundAuthorityTitle") == title)];
+            var bounds = node.Bounds;
+            var args = new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
+            typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { args });
+            Application.DoEvents();
+        }
+
+        /// <summary>Presses and releases a key on a tree list.</summary>
+        private static void PressKey(TreeList tree, Keys key)
+        {
+            var view = tree.Controls.OfType<TreeView>().Single();
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new KeyEventArgs(key) });
+            Application.DoEvents();
+        }
+
+        /// <summary>The table a grid shows its rows in.</summary>
+        private static DataGridView Table(GridControl grid) => grid.Controls.OfType<DataGridView>().Single();
+
+        /// <summary>Clicks a row of a grid, as the mouse does.</summary>
+        private static void ClickRow(GridControl grid, int row)
+        {
+            DataGridView table = Table(grid);
+            var mouse = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
+            foreach (string handler in new[] { "OnCellMouseDown", "OnCellMouseClick" })
+            {
+                typeof(DataGridView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(table, new object[] { new DataGridViewCellMouseEventArgs(0, row, 5, 5, mouse) });
+            }
+            Application.DoEvents();
+        }
+
+        /// <summary>
+        /// Runs an action while a timer waits for the first form of a type to be shown and hands it
+        /// to the answer, which closes it. A failing answer closes the form and its failure is
+        /// reported; a dialog of another kind still open after 20 seconds is closed, so the run
+        /// does not hang on it.
+        /// </summary>
+        private static void WhenShown<TForm>(Action show, Action<TForm> answer) where TForm : Form
+        {
+            bool answered = false;
+            Exception failure = null;
+            int ticks = 0;
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    var form = Application.OpenForms.OfType<TForm>().FirstOrDefault(f => f.Visible);
+                    if (form == null)
+                    {
+                        if (++ticks > 200)
+                            foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) dialog.Close();
+                        return;
+                    }
+                    timer.Stop();
+                    answered = true;
+                    try
+                    {
+                        answer(form);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ex;
+                        form.Close();
+                    }
+                };
+                timer.Start();
+                show();
+            }
+            if (failure != null) ExceptionDispatchInfo.Capture(failure).Throw();
+            Assert.True(answered, typeof(TForm).Name + " was not shown");
+        }
+
+        /// <summary>Answers the first message box shown while the action runs.</summary>
+        private static void Answering(DialogResult result, Action show) =>
+            WhenShown<XtraMessageBoxForm>(show, box => box.Controls.OfType<SimpleButton>().Single(b => b.DialogResult == result).PerformClick());
+
+        [Fact]
+        public void ThePaneShowsATabPerFoundCategoryWithItsAuthorities()
+        {
+            using (var pane = new Pane())
+            {
+                var found = pane.Common.DocumentData.Result.GroupBy(record => record.AuthorityType).ToList();
+                var shown = pane.Control.Tabs.TabPages.Where(page => page.PageVisible).ToList();
+                Assert.Equal(found.Select(group => group.Key).OrderBy(type => type), shown.Select(pane.Control.GetAuthorityType).OrderBy(type => type));
+
+                foreach (var category in found)
+                {
+                    pane.Select(category.Key);
+                    Assert.Equal(TOAGlobal.DefaultAuthorityDescription(category.Key), pane.Page(category.Key).Text);
+                    Assert.Equal(category.Select(record => record.TOAEntryTitle), pane.Titles);
+                }
+            }
+        }
+
+        [Fact]
+        public void CheckedAuthoritiesAreRemovedFromThePaneAndTheDocument()
+        {
+            using (var pane = new Pane())
+            {
+                var document = pane.Common.Document;
+                pane.Select(AuthorityType.FederalCases);
+                var roe = pane.Authority("410 U.S. 113");
+                var iqbal = pane.Authority("556 U.S. 662");
+                var brown = pane.Authority("347 U.S. 483");
+
+                ClickRow(pane.Tree, roe.TOAEntryTitle);
+                ClickRow(pane.Tree, iqbal.TOAEntryTitle);
+                Assert.True(roe.Selected && iqbal.Selected && !brown.Selected);
+
+                Answering(DialogResult.Yes, () => Click(pane.TreeControl("PictureDeleteView")));
+
+                Assert.Equal(new[] { brown.TOAEntryTitle }, pane.Titles.Intersect(new[] { roe.TOAEntryTitle, iqbal.TOAEntryTitle, brown.TOAEntryTitle }));
+                foreach (Occurrence occurrence in roe.Occurrences.Concat(iqbal.Occurrences))
+                {
+                    Assert.False(document.Bookmarks.Exists(pane.Global.BookmarkName(BookmarkType.Automated, occurrence.AuthorityType, occurrence.BookmarkNumber)));
+                }
+                Assert.DoesNotContain(document.Fields.Cast<Field>(), field => field.Code.Text.Contains("410 U.S. 113") || field.Code.Text.Contains("556 U.S. 662"));
+                Assert.Contains(document.Fields.Cast<Field>(), field => field.Code.Text.Contains("347 U.S. 483"));
+
+                ClickRow(pane.Tree, brown.TOAEntryTitle);
+                Assert.True(brown.Selected);
+                Answering(DialogResult.Yes, () => Click(pane.TreeControl("PictureDeleteView")));
+                Assert.DoesNotContain(brown.TOAEntryTitle, pane.Titles);
+            }
+        }
+
+        [Fact]
+        public void ClickingAnAuthorityListsItsOtherCitationsAndExceptionsAndClickingACitationSelectsItInTheDocument()
+        {
+            using (new CaseService())
+            using (var pane = new Pane(MisspellRoe, CheckRoe))
+            {
+                pane.Select(AuthorityType.FederalCases);
+                var roe = pane.Authority("410 U.S. 113");
+                // The two grids below the tabs; the designer leaves their panel out of the pane.
+                GridControl citations = ((DetailBaseControl)Field(pane.Control, "DetailBaseControl")).FormGrid;
+                GridControl exceptions = ((ExceptionsControl)Field(pane.Control, "ExceptionsControl")).FormGrid;
+
+                ClickRow(pane.Tree, roe.TOAEntryTitle);
+
+                Occurrence second = roe.Occurrences[1];
+                Assert.Equal(new object[] { second }, Rows(citations));
+                var misspelled = (ResolutionException)Assert.Single(Rows(exceptions));
+                Assert.Same(roe.ResolutionExceptions.Single(), misspelled);
+
+                ClickRow(citations, 0);
+
+                Selection selection = pane.Common.Application.Selection;
+                Assert.Same(second, pane.Common.CurrentOccurrenceRecord);
+                Assert.Equal(pane.Common.Document.Bookmarks[pane.Global.BookmarkName(BookmarkType.Automated, second.AuthorityType, second.BookmarkNumber)].Start, selection.Start);
+                Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", selection.Text);
+
+                ClickRow(exceptions, 0);
+                Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", selection.Text);
+            }
+        }
+
+        [Fact]
+        public void TheCategoryPickerRenamesACategoryInThePaneAndInTheDocument()
+        {
+            using (var pane = new Pane())
+            using (var capture = new CiteCaptureForm(pane.Global, pane.Control))
+            {
+                capture.Show();
+                Application.DoEvents();
+
+                WhenShown<SelectAuthorities>(() => Click((Control)Field(capture, "ButtonAuthorities")), picker =>
+                {
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(picker, "GridViewAuthorities");
+                    view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(row => ((AuthorityListData)view.GetRow(row)).AuthorityType == AuthorityType.Treatises);
+                    view.FocusedColumn = view.Columns["AuthorityDescription"];
+                    DataGridView table = Table((GridControl)Field(picker, "GridAuthorities"));
+                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new KeyEventArgs(Keys.F2) });
+                    table.EditingControl.Text = "Learned Treatises";
+                    table.EndEdit();
+                    Click((Control)Field(picker, "ButtonSelect"));
+                });
+
+                Assert.Equal("Learned Treatises", pane.Page(AuthorityType.Treatises).Text);
+                Assert.Equal("Learned Treatises", pane.Common.Document.TablesOfAuthoritiesCategories[pane.Global.TOAEntryNumber(AuthorityType.Treatises)].Name);
+                Assert.Equal("Learned Treatises", pane.Common.DocumentData.AuthorityNames.Single(name => name.AuthorityType == AuthorityType.Treatises).TabTitle);
+                capture.Close();
+            }
+        }
+
+        [Fact]
+        public void F2RenamesTheCheckedAuthorityInThePaneAndItsTAFields()
+        {
+            using (var pane = new Pane())
+            {
+                pane.Select(AuthorityType.FederalCases);
+                var roe = pane.Authority("410 U.S. 113");
+                ClickRow(pane.Tree, roe.TOAEntryTitle);
+
+                WhenShown<EditorForm>(() => PressKey(pane.Tree, Keys.F2), editor =>
+                {
+                    var title = (Control)Field(editor, "TextTitle");
+                    Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", title.Text);
+                    title.Text = "Jane Roe v. Wade, 410 U.S. 113 (1973)";
+                    Click((Control)Field(editor, "ButtonSave"));
+                });
+
+                Assert.Contains("Jane Roe v. Wade, 410 U.S. 113 (1973)", pane.Titles);
+                Assert.DoesNotContain("Roe v. Wade, 410 U.S. 113 (1973)", pane.Titles);
+                foreach (Occurrence occurrence in roe.Occurrences)
+                {
+                    Assert.Contains("\\l \"Jane Roe v. Wade, 410 U.S. 113 (1973)\"", pane.Global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber).Code.Text);
+                }
+            }
+        }
+
+        [Fact]
+        public void MovingACheckedCitationPutsItUnderTheChosenCategory()
+        {
+            using (var pane = new Pane())
+            {
+                var regulation = pane.Authority("29 C.F.R. § 1910.1200");
+                Occurrence occurrence = regulation.Occurrences.Single();
+                pane.Select(AuthorityType.Regulations);
+                ClickRow(pane.Tree, regulation.TOAEntryTitle);
+
+                WhenShown<MoveCitations>(() => Click(pane.TreeControl("btnMove")), dialog =>
+                {
+                    var categories = (ListBox)Field(dialog, "ListBoxAuthorities");
+                    categories.SelectedItem = categories.Items.Cast<AuthorityListData>().Single(item => item.AuthorityType == AuthorityType.FederalStatutes);
+                    Click((Control)Field(dialog, "ButtonMove"));
+                });
+
+                Assert.Empty(pane.Titles);
+                pane.Select(AuthorityType.FederalStatutes);
+                Assert.Contains(regulation.TOAEntryTitle, pane.Titles);
+                Assert.Equal(AuthorityType.FederalStatutes, regulation.AuthorityType);
+                string mark = pane.Global.BookmarkName(BookmarkType.Automated, AuthorityType.FederalStatutes, occurrence.BookmarkNumber);
+                Assert.Equal("29 C.F.R. § 1910.1200", pane.Common.Document.Bookmarks[mark].Range.Text);
+                Assert.EndsWith("\\c " + pane.Global.TOAEntryNumber(AuthorityType.FederalStatutes), pane.Global.GetFieldByBookmarkNumber(AuthorityType.FederalStatutes, occurrence.BookmarkNumber).Code.Text.TrimEnd());
+            }
+        }
+
+        [Fact]
+        public void TheCitationResolverAppliesTheFoundSpellingToTheDocument()
+        {
+            using (new CaseService())
+            using (var pane = new Pane(MisspellRoe, CheckRoe))
+            {
+                var roe = pane.Authority("410 U.S. 113");
+                pane.Select(AuthorityType.FederalCases);
+                // CitationExceptions, which the host sets after the online check, shows the Exceptions tab.
+                pane.Control.CitationExceptions = true;
+                Application.DoEvents();
+                var exceptionsTab = Descendants(pane.Control.ActiveBaseControl).OfType<GridInactiveAuthorityControl>().Single();
+                Assert.Equal(new object[] { roe }, Rows(exceptionsTab.FormGrid));
+
+                WhenShown<CitationResolverForm>(() => Click(Descendants(exceptionsTab).Single(control => control.Name == "ButtonResolveExceptions")), resolver =>
+                {
+                    var exception = Descendants(resolver).OfType<CitationExceptionControl>().Single();
+                    Click(Descendants(exception).Single(control => control.Name == "ButtonReplace"));
+                    Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", ((Control)Field(resolver, "MemoProposedChangesText")).Text);
+                    Click((Control)Field(resolver, "ButtonApplyChanges"));
+                });
+
+                string text = pane.Common.Document.Content.Text;
+                Assert.Contains("limits. Roe v. Wade, 410 U.S. 113 (1973). Even", text);
+                Assert.DoesNotContain("Wadde", text);
+                foreach (Occurrence occurrence in roe.Occurrences)
+                {
+                    Assert.Contains("\\l \"Roe v. Wade, 410 U.S. 113 (1973)\"", pane.Global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber).Code.Text);
+                }
+                Assert.True(roe.ResolutionExceptions.Single().ManuallyResolved);
+            }
+        }
+
+        [Fact]
+        public void CiteCaptureFindsTextLikeTheExamplesAndLeavesOutWhatWasFound()
+        {
+            using (var pane = new Pane())
+            using (var capture = new CiteCaptureForm(pane.Global, pane.Control))
+            {
+                capture.Show();
+                Application.DoEvents();
+
+                // Two examples typed in: a state rule the federal rule book does not find, and a
+                // federal rule it found.
+                ((DXLibrary.DevExpressForm.DXGridEntry)Field(capture, "GridCitationsToFind")).InitializeText = "CPLR 1\r\nFed. R. Civ. P. 1";
+                Click((Control)Field(capture, "ButtonFindMatches"));
+
+                var matches = ((SelectCitationsControl)Field(capture, "GridSelectCitations"));
+                var fragment = (TextFragment)Assert.Single(Rows((GridControl)Field(matches, "Grid")));
+                Assert.Equal("CPLR 3211", fragment.Title);
+                Assert.True(fragment.Selected);
+                Assert.Equal("CPLR 3211", pane.Common.Document.Range(fragment.StartRange, fragment.EndRange).Text);
+                capture.Close();
+            }
+        }
+
+        [Fact]
+        public void AFormatProfileIsSavedLoadedIntoThePaneAndDeleted()
+        {
+            TOAProcessing processing = BriefDocument.Open();
+            SynchronizationContext context = SynchronizationContext.Current;
+            using (var form = new Form { Width = 500, Height = 900 })
+            {
+                try
+                {
+                    // The pane as the start opens it, then the user's choices saved under a new profile.
+                    var pane = new FormatTOAControl { Dock = DockStyle.Fill };
+                    form.Controls.Add(pane);
+                    form.Show();
+                    var settings = new TOAFormatProfileSettings(processing.Common, pane);
+                    settings.LoadTOASettings();
+                    pane.TbTitle.Text = "AUTHORITIES CITED";
+                    pane.CbUsePassim.Checked = false;
+                    pane.RgTOAPosition.SelectedIndex = 0;
+                    settings.CurrentTOAFormatProfile = "Brief";
+                    Assert.Equal(StatusCode.Passed, settings.SaveSettings());
+
+                    // Opened again, the pane shows the document's profile.
+                    form.Controls.Remove(pane);
+                    var reopened = new FormatTOAControl { Dock = DockStyle.Fill };
+                    form.Controls.Add(reopened);
+                    var loaded = new TOAFormatProfileSettings(processing.Common, reopened);
+                    Assert.Equal("Brief", loaded.CurrentTOAFormatProfile);
+                    Assert.Contains("Brief", loaded.TOAFormatProfiles);
+                    Assert.Equal(StatusCode.Passed, loaded.LoadSettings());
+                    Assert.Equal(("AUTHORITIES CITED", false, 0), (reopened.TbTitle.Text, reopened.CbUsePassim.Checked, reopened.RgTOAPosition.SelectedIndex));
+
+                    // Deleted, it is no longer offered and the document goes back to the default profile.
+                    Assert.Equal(StatusCode.Passed, loaded.DeleteProfile());
+                    var afterDelete = new TOAFormatProfileSettings(processing.Common);
+                    Assert.DoesNotContain("Brief", afterDelete.TOAFormatProfiles);
+                    Assert.Equal(SettingsDAL.Classes.SettingsCommon.DefaultProfileKey, afterDelete.CurrentTOAFormatProfile);
+                }
+                finally
+                {
+                    form.Close();
+                    SynchronizationContext.SetSynchronizationContext(context);
+                }
+            }
+        }
+
+        [Fact]
+        public void TheCaseViewerShowsTheOpinionOfEachCaseFromTheCaseService()
+        {
+            using (new CaseService())
+            using (var pane = new Pane(StartAddIn))
+            using (var form = new Form { Width = 600, Height = 800 })
+            {
+                pane.Select(AuthorityType.FederalCases);
+                var twombly = pane.Authority("550 U.S. 544");
+                Assert.Same(twombly, pane.Common.CurrentIdentifierRecord);
+
+                // As the start shows the pane: the cases, at the current one.
+                var viewer = new CaseViewerTaskPane(pane.Common) { Dock = DockStyle.Fill };
+                form.Controls.Add(viewer);
+                form.Show();
+                var opinion = ((Control)Field(viewer, "RichEditDocumentViewer"));
+                var title = (Control)Field(viewer, "MemoTitle");
+                bool Shown(string text) => !(bool)Field(viewer, "m_DocumentRendering") && opinion.Text.Contains(text);
+                viewer.LoadDataSource(TabPageType.ShowAll);
+                viewer.ShowCurrentDocument();
+                WaitFor(() => Shown("Document has not been resolved"));
+                Assert.Equal(ResolutionStatus.NotFound, twombly.ResolutionStatus);
+
+                // Next, past Iqbal (not in the case service), to Roe v. Wade.
+                Click((Control)Field(viewer, "ButtonNextDocument"));
+                WaitFor(() => Shown("Document has not been resolved") && pane.Authority("556 U.S. 662").ResolutionStatus == ResolutionStatus.NotFound);
+                Click((Control)Field(viewer, "ButtonNextDocument"));
+                WaitFor(() => Shown("Roe v. Wade"));
+
+                Assert.StartsWith("<html><body><h1>Roe v. Wade</h1><p>410 U.S. 113 (1973)</p>", ((DevExpress.XtraRichEdit.RichEditControl)opinion).Document.HtmlText);
+                Assert.Equal("Roe v. Wade - 410 U.S. 113, 93 S. Ct. 705, 35 L. Ed. 2d 147", title.Text);
+                form.Close();
+            }
+        }
+    }
+}
