@@ -104,7 +104,8 @@ namespace TOAAddInGlobals
         }
 
         /// <summary>
-        /// The TA field that belongs to a citation's bookmark: the field at the bookmark's end.
+        /// The TA field that belongs to a citation's bookmark: the field at the bookmark's end, or
+        /// the last one inside it once the bookmark was moved over a wider selection.
         /// </summary>
         public Field GetFieldByBookmarkNumber(AuthorityType authorityType, int number)
         {
@@ -113,9 +114,11 @@ namespace TOAAddInGlobals
             {
                 return null;
             }
-            int end = Common.Document.Bookmarks[bookmarkName].End;
-            return Common.Document.Fields.Cast<Field>()
-                .FirstOrDefault(field => field.Type == WdFieldType.wdFieldTOAEntry && field.Result.Start == end);
+            Range range = Common.Document.Bookmarks[bookmarkName].Range;
+            var fields = Common.Document.Fields.Cast<Field>()
+                .Where(field => field.Type == WdFieldType.wdFieldTOAEntry && field.Result.Start >= range.Start && field.Result.Start <= range.End)
+                .ToList();
+            return fields.FirstOrDefault(field => field.Result.Start == range.End) ?? fields.LastOrDefault();
         }
 
         /// <summary>
