@@ -33,6 +33,7 @@ namespace WordHost
 
             System.Windows.Forms.Application.Run(window);
 
+            addIn.DocumentBeforeSave(document);
             document.Save();
             addIn.Shutdown();
             return 0;

@@ -146,6 +146,14 @@ namespace GarlaDor
         }
 
         /// <summary>
+        /// Stores the document's data in it before Word saves it.
+        /// </summary>
+        public void DocumentBeforeSave(Document document)
+        {
+            TOAProcessing.GetInstance(document.FullName)?.SaveDocumentData();
+        }
+
+        /// <summary>
         /// Opens the reference database, building it from the shipped table data files when it
         /// is missing or older than them, and the settings database.
         /// </summary>
