@@ -55,6 +55,23 @@ namespace TOA.Tests
         }
 
         [Fact]
+        public void TheAuthoritiesAndTheirMarksAreSavedWithTheDocument()
+        {
+            var processing = BriefDocument.Open();
+            processing.FindAuthorities().Wait();
+            Document document = processing.Common.Document;
+            int results = processing.Common.DocumentData.Result.Count, bookmarks = document.Bookmarks.Count, fields = document.Fields.Count;
+            document.Save();
+
+            var reopened = new Application().Documents.Open(document.FullName);
+            var again = new GarlaDor.Classes.TOAProcessing(reopened.Application, reopened);
+
+            Assert.Equal(results, again.Common.DocumentData.Result.Count);
+            Assert.Equal((bookmarks, fields), (reopened.Bookmarks.Count, reopened.Fields.Count));
+            Assert.True(again.Common.GetAuthorityExists(AuthorityType.FederalCases));
+        }
+
+        [Fact]
         public void AStateRuleBookFindsThatStatesCitationsAndNormalizesThem()
         {
             var processing = BriefDocument.Open(36);
