@@ -43,8 +43,6 @@ namespace TOAAddInGlobals
 
         public static string CurrentVersionNumber => Assembly.GetExecutingAssembly().GetName().Version.ToString();
 
-        private const string LogFolder = @"Cyvitia\Logs";
-
         #endregion
 
         #region Main
@@ -77,11 +75,11 @@ namespace TOAAddInGlobals
         }
 
         /// <summary>
-        /// Starts writing the log to a file in the user's log folder.
+        /// Starts writing the log to a file in the Logs folder beside the user's settings.
         /// </summary>
         public static void LogToDisk()
         {
-            Log.LogToDisk(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), LogFolder));
+            Log.LogToDisk(Path.Combine(SettingsDAL.SettingsDataAccessLayer.Instance.UserDataFolder, "Logs"));
         }
 
         /// <summary>
