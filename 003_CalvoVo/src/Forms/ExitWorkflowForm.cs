@@ -1,35 +1,13 @@
-using System;
-using System.Windows.Forms;
-
 namespace CalvoVo.Forms
 {
     /// <summary>
     /// Dialog shown when the device activation is left without activating this computer.
     /// </summary>
-    public partial class ExitWorkflowForm : Form
+    public class ExitWorkflowForm : MessageForm
     {
-        #region Class Constructors
-
-        public ExitWorkflowForm()
+        public ExitWorkflowForm() : base("Activation Cancelled", "This computer is not activated",
+            "The features of the add-in stay unavailable on this computer. To activate it later, sign in again from Account Settings and sign out one of the other computers.", "Close")
         {
-            InitializeComponent();
         }
-
-        #endregion
-
-        #region Event Handlers
-
-        private void ButtonClose_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private void ExitWorkflowForm_Shown(object sender, EventArgs e)
-        {
-            // Shown without an owner, so it is brought to the front above the document.
-            BringToFront();
-        }
-
-        #endregion
     }
 }

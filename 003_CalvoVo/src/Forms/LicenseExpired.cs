@@ -1,36 +1,14 @@
-using System;
-using System.Windows.Forms;
-
 namespace CalvoVo.Forms
 {
     /// <summary>
     /// Dialog shown when this computer was activated but the licence's expiration date has
     /// passed, so the add-in's features stay locked.
     /// </summary>
-    public partial class LicenseExpired : Form
+    public class LicenseExpired : MessageForm
     {
-        #region Class Constructors
-
-        public LicenseExpired()
+        public LicenseExpired() : base("Licence Expired", "Your licence has expired",
+            "The features of the add-in stay unavailable until the licence is renewed. Please renew the subscription, then sign in again from Account Settings.", "Close")
         {
-            InitializeComponent();
         }
-
-        #endregion
-
-        #region Event Handlers
-
-        private void ButtonClose_Click(object sender, EventArgs e)
-        {
-            Close();
-        }
-
-        private void LicenseExpired_Shown(object sender, EventArgs e)
-        {
-            // Shown without an owner, so it is brought to the front above the document.
-            BringToFront();
-        }
-
-        #endregion
     }
 }

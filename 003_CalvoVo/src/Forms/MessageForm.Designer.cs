@@ -1,6 +1,6 @@
 namespace CalvoVo.Forms
 {
-    partial class LicenseExpired
+    partial class MessageForm
     {
         /// <summary>
         /// Required designer variable.
@@ -41,7 +41,6 @@ namespace CalvoVo.Forms
             this.LabelHeading.Name = "LabelHeading";
             this.LabelHeading.Size = new System.Drawing.Size(472, 37);
             this.LabelHeading.TabIndex = 0;
-            this.LabelHeading.Text = "Your licence has expired";
             // 
             // LabelMessage
             // 
@@ -50,7 +49,6 @@ namespace CalvoVo.Forms
             this.LabelMessage.Name = "LabelMessage";
             this.LabelMessage.Size = new System.Drawing.Size(470, 80);
             this.LabelMessage.TabIndex = 1;
-            this.LabelMessage.Text = "The features of the add-in stay unavailable until the licence is renewed. Please renew the subscription, then sign in again from Account Settings.";
             // 
             // ButtonClose
             // 
@@ -66,7 +64,7 @@ namespace CalvoVo.Forms
             this.ButtonClose.UseVisualStyleBackColor = false;
             this.ButtonClose.Click += new System.EventHandler(this.ButtonClose_Click);
             // 
-            // LicenseExpired
+            // MessageForm
             // 
             this.AcceptButton = this.ButtonClose;
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
@@ -80,11 +78,10 @@ namespace CalvoVo.Forms
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.MaximizeBox = false;
             this.MinimizeBox = false;
-            this.Name = "LicenseExpired";
+            this.Name = "MessageForm";
             this.ShowIcon = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.Text = "Licence Expired";
-            this.Shown += new System.EventHandler(this.LicenseExpired_Shown);
+            this.Shown += new System.EventHandler(this.MessageForm_Shown);
             this.ResumeLayout(false);
         }
 
