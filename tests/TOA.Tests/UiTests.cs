@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
@@ -16,7 +13,6 @@ using DevExpress.XtraGrid;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using garrovio.Entities;
-using garrovio.Utils;
 using GarlaDor;
 using GarlaDor.Classes;
 using GarlaDor.Controls;
@@ -25,7 +21,6 @@ using Microsoft.Office.Tools;
 using Application = System.Windows.Forms.Application;
 using TOAAddInGlobals;
 using TOAAddInGlobals.Models;
-using WebService;
 using WellaRio.Processing;
 using Xunit;
 
@@ -116,42 +111,6 @@ namespace TOA.Tests
                 Form.Close();
                 Form.Dispose();
                 SynchronizationContext.SetSynchronizationContext(m_Context);
-            }
-        }
-
-        /// <summary>
-        /// The web API stand-in on a free port, and in the run's scratch licence folder the
-        /// case-service address a successful sign-in would store, pointing at it (as in
-        /// ReviewTests). Both go when disposed.
-        /// </summary>
-        private sealed class CaseService : IDisposable
-        {
-            private readonly StandInServer m_Server;
-            private readonly string m_LicenceFile = new Config("dev").LicenseFilePath;
-            private readonly string m_EarlierLicence;
-
-            public CaseService()
-            {
-                string scratch = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-                Assert.False(string.IsNullOrEmpty(scratch), "Run the tests with tests/run, which points XDG_DATA_HOME at a scratch folder.");
-                Assert.StartsWith(scratch, m_LicenceFile);
-                m_EarlierLicence = File.Exists(m_LicenceFile) ? File.ReadAllText(m_LicenceFile) : null;
-
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-                probe.Stop();
-                m_Server = new StandInServer(port);
-                m_Server.Start();
-
-                var webService = new WebServiceUrlInfo.Builder().withUrl($"http://localhost:{port}").withToken("sample-token").build();
-                new FileUtils(new Config("dev")).StoreLicenseAndWebInfo(null, webService, null, null);
-            }
-
-            public void Dispose()
-            {
-                if (m_EarlierLicence == null) File.Delete(m_LicenceFile); else File.WriteAllText(m_LicenceFile, m_EarlierLicence);
-                m_Server.Dispose();
             }
         }
 
