@@ -59,17 +59,11 @@ namespace TOAAddInGlobals
         public List<AuthorityListData> AuthorityList { get; } = new List<AuthorityListData>();
         public AuthorityType SelectedAuthorityType { get; set; } = AuthorityType.None;
 
-        private readonly HashSet<AuthorityType> m_AuthoritiesExist = new HashSet<AuthorityType>();
-
         /// <summary>
-        /// True when the last find or change left at least one authority of this type.
+        /// True when the document has an authority of this type that is not removed.
         /// </summary>
-        public bool GetAuthorityExists(AuthorityType authorityType) => m_AuthoritiesExist.Contains(authorityType);
-
-        public void SetAuthorityExists(AuthorityType authorityType, bool exists)
-        {
-            if (exists) m_AuthoritiesExist.Add(authorityType); else m_AuthoritiesExist.Remove(authorityType);
-        }
+        public bool GetAuthorityExists(AuthorityType authorityType) =>
+            DocumentData.Result.Exists(record => record.AuthorityType == authorityType && !record.AuthorityRemoved);
 
         #endregion
 

@@ -16,6 +16,7 @@ namespace GarlaDor.Classes
     {
         #region Private Members
 
+        private readonly TOAProcessing m_Processing;
         private readonly TOAGlobal Global;
         private readonly TOACommon Common;
 
@@ -23,10 +24,11 @@ namespace GarlaDor.Classes
 
         #region Constructor
 
-        public CiteAuthority(TOAGlobal global, TOACommon common)
+        public CiteAuthority(TOAProcessing processing)
         {
-            Global = global;
-            Common = common;
+            m_Processing = processing;
+            Global = processing.Global;
+            Common = processing.Common;
         }
 
         #endregion
@@ -89,7 +91,7 @@ namespace GarlaDor.Classes
 
                     if (TOAGlobal.IsCaseAuthority(authorityType) && !string.IsNullOrWhiteSpace(fragment.PetitionHistory))
                     {
-                        TOAProcessing.GetInstance(TOAProcessing.ActiveDocumentId)?.PetitionHistory(fragment, record);
+                        m_Processing.PetitionHistory(fragment, record);
                         record.IsPetitionHistory = record.PetitionHistories.Count > 0;
                     }
                 }

@@ -72,7 +72,7 @@ namespace GarlaDor.Classes
         {
             Common = new TOACommon { Application = application, Document = document };
             Global = new TOAGlobal(Common);
-            CiteAuthority = new CiteAuthority(Global, Common);
+            CiteAuthority = new CiteAuthority(this);
             DocumentId = document.FullName;
 
             LoadDocumentData();
@@ -313,15 +313,13 @@ namespace GarlaDor.Classes
         }
 
         /// <summary>
-        /// Records which authority types have citations that are not removed.
+        /// Marks in the authority list which types have citations that are not removed.
         /// </summary>
         public void SetAuthoritiesExistFlags()
         {
             foreach (AuthorityListData item in Common.AuthorityList)
             {
-                bool exists = Common.DocumentData.Result.Exists(record => record.AuthorityType == item.AuthorityType && !record.AuthorityRemoved);
-                Common.SetAuthorityExists(item.AuthorityType, exists);
-                item.DataExists = exists;
+                item.DataExists = Common.GetAuthorityExists(item.AuthorityType);
             }
         }
 
