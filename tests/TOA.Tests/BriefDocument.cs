@@ -13,13 +13,20 @@ namespace TOA.Tests
     {
         public static TOAProcessing Open(int ruleBook = 0)
         {
-            string copy = Path.Combine(Path.GetTempPath(), "brief-" + Guid.NewGuid().ToString("N") + ".txt");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleBrief.txt"), copy);
-            var application = new Application();
-            Document document = application.Documents.Open(copy);
-            var processing = new TOAProcessing(application, document);
+            Document document = OpenDocument();
+            var processing = new TOAProcessing(document.Application, document);
             processing.SetRuleBook(ruleBook).Wait();
             return processing;
+        }
+
+        /// <summary>
+        /// A copy of the brief, opened in a new Word stand-in.
+        /// </summary>
+        public static Document OpenDocument()
+        {
+            string copy = Path.Combine(Path.GetTempPath(), "brief-" + Guid.NewGuid().ToString("N") + ".txt");
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleBrief.txt"), copy);
+            return new Application().Documents.Open(copy);
         }
     }
 }

@@ -31,10 +31,8 @@ namespace TOA.Tests
         [Fact]
         public void StartingOnTheBriefOpensBothDatabasesAndRefusedLicenceLeavesOnlyTheAccountControls()
         {
-            string copy = Path.Combine(Path.GetTempPath(), "brief-" + Guid.NewGuid().ToString("N") + ".txt");
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SampleBrief.txt"), copy);
-            var word = new Application();
-            Document document = word.Documents.Open(copy);
+            Document document = BriefDocument.OpenDocument();
+            Application word = document.Application;
 
             var addIn = new BenchlyTOA(word, new CustomTaskPaneCollection());
             Assert.Equal(StatusCode.Success, addIn.Startup().Result);
