@@ -17,14 +17,26 @@ namespace TOA.Tests
     internal sealed class CaseService : IDisposable
     {
         private readonly StandInServer m_Server;
-        private readonly string m_LicenceFile = new Config("dev").LicenseFilePath;
+        private readonly string m_LicenceFile = LicenceFile;
         private readonly string m_EarlierLicence;
+
+        /// <summary>
+        /// The licence file of the "dev" client, which must be in the run's scratch data folder.
+        /// </summary>
+        public static string LicenceFile
+        {
+            get
+            {
+                string scratch = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
+                Assert.False(string.IsNullOrEmpty(scratch), "Run the tests with tests/run, which points XDG_DATA_HOME at a scratch folder.");
+                string licenceFile = new Config("dev").LicenseFilePath;
+                Assert.StartsWith(scratch, licenceFile);
+                return licenceFile;
+            }
+        }
 
         public CaseService()
         {
-            string scratch = Environment.GetEnvironmentVariable("XDG_DATA_HOME");
-            Assert.False(string.IsNullOrEmpty(scratch), "Run the tests with tests/run, which points XDG_DATA_HOME at a scratch folder.");
-            Assert.StartsWith(scratch, m_LicenceFile);
             m_EarlierLicence = File.Exists(m_LicenceFile) ? File.ReadAllText(m_LicenceFile) : null;
 
             var probe = new TcpListener(IPAddress.Loopback, 0);

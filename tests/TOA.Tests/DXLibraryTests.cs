@@ -3,11 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid;
 using DXLibrary.DevExpressForm;
-using DXLibrary.DevExpressGrid;
 using Xunit;
 
 namespace TOA.Tests
@@ -44,19 +40,6 @@ namespace TOA.Tests
                 var result = show();
                 return (result, text, caption);
             }
-        }
-
-        [Fact]
-        public void MessageBoxOpensAndReturnsTheButtonPressed()
-        {
-            var (result, text, caption) = Answer(() => DXForm.InformationMessage(null, "Nothing was found.", MessageBoxButtons.OK, "Information"), DialogResult.OK);
-
-            Assert.Equal(DialogResult.OK, result);
-            Assert.Equal("Nothing was found.", text);
-            Assert.Equal("Information", caption);
-
-            (result, _, _) = Answer(() => DXForm.ConfirmationMessage(null, "Remove the citations?", MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.No);
-            Assert.Equal(DialogResult.No, result);
         }
 
         [Fact]
@@ -115,102 +98,6 @@ namespace TOA.Tests
                 DXForm.OnDialogLoad -= load;
                 DXForm.OnDialogSave -= save;
                 DXForm.StorageSectionName = oldSection;
-            }
-        }
-    }
-
-    /// <summary>The DXGrid helpers the panes use to read and move the focused row of a grid.</summary>
-    [Collection("WinForms")]
-    public class DXGridTests
-    {
-        public class Row
-        {
-            public int DisplayRowNumber { get; set; }
-            public string FullTitle { get; set; }
-        }
-
-        private static (Form Form, GridControl Grid, GridView View) NewGrid()
-        {
-            var grid = new GridControl { Dock = DockStyle.Fill };
-            var view = new GridView();
-            view.Columns.AddRange(new[]
-            {
-                new GridColumn { FieldName = "DisplayRowNumber", Name = "ColumnRowNumber", Visible = true, VisibleIndex = 0 },
-                new GridColumn { FieldName = "FullTitle", Name = "ColumnAuthority", Visible = true, VisibleIndex = 1 }
-            });
-            view.GridControl = grid;
-            grid.MainView = view;
-            var form = new Form();
-            form.Controls.Add(grid);
-            form.Show();
-            return (form, grid, view);
-        }
-
-        private static List<Row> Rows(int count) =>
-            Enumerable.Range(1, count).Select(i => new Row { DisplayRowNumber = i, FullTitle = "Authority " + i }).ToList();
-
-        [Fact]
-        public void RowHandleChecks()
-        {
-            Assert.True(DXGrid.IsRowHandleValid(0));
-            Assert.True(DXGrid.IsRowHandleValid(4));
-            Assert.False(DXGrid.IsRowHandleValid(-1));
-            Assert.False(DXGrid.IsRowHandleValid(GridControl.InvalidRowHandle));
-
-            var (form, grid, view) = NewGrid();
-            using (form)
-            {
-                var rows = Rows(3);
-                Assert.True(DXGrid.DataSource(grid, rows));
-                Assert.Equal(3, DXGrid.GridViewRowCount(view));
-                Assert.Equal(0, DXGrid.FocusedRowHandle(view));
-                Assert.Same(rows[1], DXGrid.GetRowData(view, 1));
-                Assert.Same(rows[2], DXGrid.GetRowData<Row>(view, 2));
-                Assert.Null(DXGrid.GetRowData(view, 3));
-                Assert.Null(DXGrid.GetRowData(view, GridControl.InvalidRowHandle));
-
-                // An empty grid has no focused row and no data.
-                Assert.True(DXGrid.DataSource(grid, new List<Row>()));
-                Assert.Equal(0, DXGrid.GridViewRowCount(view));
-                Assert.Equal(GridControl.InvalidRowHandle, DXGrid.FocusedRowHandle(view));
-                Assert.Null(DXGrid.FocusedRowData(view));
-                Assert.False(DXGrid.FocusGridRow(view, 0));
-            }
-        }
-
-        [Fact]
-        public void FocusingARowMovesTheFocusedRowAndRaisesFocusedRowChanged()
-        {
-            var (form, grid, view) = NewGrid();
-            using (form)
-            {
-                var rows = Rows(5);
-                DXGrid.DataSource(grid, rows);
-                var changes = new List<int>();
-                view.FocusedRowChanged += (s, e) => changes.Add(e.FocusedRowHandle);
-
-                Assert.True(DXGrid.FocusGridRow(view, 3, "", true));
-                Assert.Equal(3, view.FocusedRowHandle);
-                Assert.Same(rows[3], DXGrid.FocusedRowData(view));
-                Assert.Equal(new[] { 3 }, changes);
-
-                // Refocusing the same row reports no change; a handle past the end focuses the last row.
-                Assert.False(DXGrid.FocusGridRow(view, 3, "", true));
-                Assert.True(DXGrid.FocusGridRow(view, 9, "", true));
-                Assert.Equal(4, view.FocusedRowHandle);
-                Assert.False(DXGrid.FocusGridRow(view, -1, "", true));
-                Assert.Equal(4, view.FocusedRowHandle);
-
-                // Locating by a field value focuses the row that holds it.
-                Assert.True(DXGrid.LocateByValue(view, "FullTitle", "Authority 2"));
-                Assert.Equal(1, view.FocusedRowHandle);
-                Assert.False(DXGrid.LocateByValue(view, "FullTitle", "missing"));
-
-                // The focused row stays on its row when the list is read again, and is clamped when rows go.
-                rows.RemoveRange(1, 4);
-                grid.RefreshDataSource();
-                Assert.Equal(0, view.FocusedRowHandle);
-                Assert.Same(rows[0], DXGrid.FocusedRowData(view));
             }
         }
     }

@@ -1,6 +1,9 @@
 using System.Linq;
 using CalvoVo.Classes;
+using GarlaDor;
 using Microsoft.Office.Interop.Word;
+using SettingsDAL;
+using SettingsDAL.Classes;
 using TOAAddInGlobals;
 using TOAAddInGlobals.Models;
 using WellaRio.Processing;
@@ -33,9 +36,9 @@ namespace TOA.Tests
             Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", roe.TOAEntryTitle);
             Assert.Equal(2, Authority(common, AuthorityType.FederalCases, "556 U.S. 662").Occurrences.Count);
             Assert.Single(Authority(common, AuthorityType.FederalStatutes, "42 U.S.C. § 1983").Occurrences);
-            Authority(common, AuthorityType.FederalRules, "Fed. R. Civ. P. 12(b)(6)");
-            Authority(common, AuthorityType.ConstitutionalProvisions, "U.S. Const. amend. XIV");
-            Authority(common, AuthorityType.Regulations, "29 C.F.R. § 1910.1200");
+            Assert.Equal(new[] { "Fed. R. Civ. P. 12(b)(6)", "U.S. Const. amend. XIV", "29 C.F.R. § 1910.1200" },
+                new[] { AuthorityType.FederalRules, AuthorityType.ConstitutionalProvisions, AuthorityType.Regulations }
+                    .Select(type => common.DocumentData.Result.Single(record => record.AuthorityType == type).Identifier));
             Assert.Single(common.DocumentData.Result, record => record.AuthorityType == AuthorityType.Treatises);
             Assert.DoesNotContain(common.DocumentData.Result, record => record.Identifier.Contains("3211"));
 
@@ -72,14 +75,30 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void AStateRuleBookFindsThatStatesCitationsAndNormalizesThem()
+        public void ARuleBookChosenOnTheRibbonFindsThatStatesCitationsAndNormalizesThem()
         {
-            var processing = BriefDocument.Open(36);
-            processing.FindAuthorities().Wait();
+            using (var addIn = new AddIn())
+            {
+                Ribbon ribbon = addIn.Instance.Ribbon;
+                var ruleBook = new AddIn.RibbonControl("RuleBook");
+                int newYork = Enumerable.Range(0, ribbon.GetItemCount(ruleBook)).Single(i => ribbon.GetItemLabel(ruleBook, i).StartsWith("New York"));
+                ribbon.OnRuleBookSelected(ruleBook, "", newYork);
+                try
+                {
+                    Assert.Equal(newYork, ribbon.GetSelectedItemIndex(ruleBook));
+                    Assert.Equal(36, addIn.Processing.Common.StateOptionData.StateCode);
+                    Assert.Equal(36, SettingsDataAccessLayer.Instance.GetSetting(SettingsCommon.DocumentSection, SettingsCommon.RuleBookKey, 0));
 
-            var rule = processing.Common.DocumentData.Result.Single(record => record.AuthorityType == AuthorityType.StateRules);
-            Assert.Equal("N.Y. C.P.L.R. 3211", rule.Identifier);
-            Assert.Equal("CPLR 3211", processing.Common.Document.Bookmarks[processing.Global.BookmarkName(BookmarkType.Automated, AuthorityType.StateRules, rule.BookmarkNumber)].Range.Text);
+                    addIn.Click("Find");
+                    var rule = addIn.Processing.Common.DocumentData.Result.Single(record => record.AuthorityType == AuthorityType.StateRules);
+                    Assert.Equal("N.Y. C.P.L.R. 3211", rule.Identifier);
+                    Assert.Equal("CPLR 3211", addIn.Document.Bookmarks[addIn.Processing.Global.BookmarkName(BookmarkType.Automated, AuthorityType.StateRules, rule.BookmarkNumber)].Range.Text);
+                }
+                finally
+                {
+                    ribbon.OnRuleBookSelected(ruleBook, "", 0);
+                }
+            }
         }
 
         [Fact]

@@ -17,9 +17,8 @@ namespace TOA.Tests
     {
         private static ApiClientImpl NewClient()
         {
-            var config = new Config("dev");
-            if (File.Exists(config.LicenseFilePath)) File.Delete(config.LicenseFilePath);
-            return new ApiClientImpl(config);
+            if (File.Exists(CaseService.LicenceFile)) File.Delete(CaseService.LicenceFile);
+            return new ApiClientImpl(new Config("dev"));
         }
 
         [Fact]
@@ -42,7 +41,7 @@ namespace TOA.Tests
         public void DamagedLicenceFileIsRefused()
         {
             var client = NewClient();
-            var path = new Config("dev").LicenseFilePath;
+            var path = CaseService.LicenceFile;
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             File.WriteAllText(path, "not a licence file");
 

@@ -1,29 +1,23 @@
-using System;
-using System.IO;
-using SettingsDAL;
-using TOADAL;
+using GarlaDor;
+using Microsoft.Office.Interop.Word;
+using Microsoft.Office.Tools;
 using WellaRio.Processing;
 using Xunit;
 
 namespace TOA.Tests
 {
     /// <summary>
-    /// Builds the reference database once for the run from the shipped table data files, as the
-    /// add-in does when its database is missing, and opens it and the settings database.
+    /// Starts the add-in once for the run with no document open, as Word starts it: it builds the
+    /// reference database from the shipped table data files (the run's data folder is new, so the
+    /// database is missing) and opens it and the settings database.
     /// </summary>
     public class ReferenceDatabase
     {
-        public static string TableDataFolder => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TableData");
-
-        public StatusCode BuildStatus { get; }
-        public StatusCode OpenStatus { get; }
+        public StatusCode StartStatus { get; }
 
         public ReferenceDatabase()
         {
-            var dal = TOADataAccessLayer.Instance;
-            BuildStatus = dal.OpenDatabase(true, TableDataFolder).Result;
-            OpenStatus = dal.OpenDatabase().Result;
-            SettingsDataAccessLayer.Instance.OpenDatabase();
+            StartStatus = new BenchlyTOA(new Application(), new CustomTaskPaneCollection()).Startup().Result;
         }
     }
 
