@@ -9,19 +9,11 @@ namespace CalvoVo.Forms
     /// </summary>
     public partial class InsertTOAForm : DevExpress.XtraEditors.XtraForm
     {
-        #region Class Global Variables
-
-        private readonly TOACommon Common = null;
-
-        #endregion
-
         #region Class Constructors
 
         public InsertTOAForm(TOACommon common)
         {
             InitializeComponent();
-
-            Common = common;
         }
 
         #endregion

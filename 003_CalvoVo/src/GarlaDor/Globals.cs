@@ -1,7 +1,7 @@
 namespace GarlaDor
 {
     /// <summary>
-    /// The add-in object, as the add-in's parts reach it. CyvitiaTOA is the older name of the
+    /// The add-in object, as the add-in's parts reach it: both names the code uses reach the
     /// same object.
     /// </summary>
     public static class Globals
