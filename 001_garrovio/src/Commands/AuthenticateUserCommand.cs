@@ -16,12 +16,8 @@ namespace garrovio.Commands
         /// </summary>
         public static AuthResponseWrapper AuthenticateUser(RestClient client, AuthenticationPayload authenticationPayload)
         {
-            // A fresh client built from default Config is used only for the connectivity check,
-            // separate from the given client.
-            Config config = new Config();
-            RestClient unauthenticatedClient = new RestClient(config);
             AuthResponseWrapper.Builder authResponseWrapperBuilder = new AuthResponseWrapper.Builder();
-            if (unauthenticatedClient.IsConnectedToInternet())
+            if (client.IsConnectedToInternet())
             {
                 AuthStatus.Builder authStatusBuilder = new AuthStatus.Builder()
                     .withOnlineStatus(OnlineStatusEnum.INTERNET_AVAILABLE);
