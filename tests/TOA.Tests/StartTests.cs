@@ -43,7 +43,7 @@ namespace TOA.Tests
 
             Ribbon ribbon = addIn.Ribbon;
             Assert.Contains("id=\"Find\"", ribbon.GetCustomUI("Microsoft.Word.Document"));
-            Assert.True(ribbon.GetEnabled(new Control("SignIn")));
+            Assert.DoesNotContain("id=\"SignIn\"", ribbon.GetCustomUI("Microsoft.Word.Document"));
             Assert.True(ribbon.GetEnabled(new Control("SettingsAccount")));
             foreach (string job in new[] { "Find", "RuleBook", "Review", "CiteCapture", "ConfirmCase", "CaseViewer", "FormatTable", "InsertTable", "UpdateTable", "Reset" })
             {

@@ -223,17 +223,14 @@ namespace GarlaDor
         internal void RunCommand(string controlId, bool pressed)
         {
             TOAProcessing processing = Processing;
-            if (processing == null && controlId != "SignIn" && controlId != "QuickStart") return;
+            if (processing == null && controlId != "QuickStart") return;
 
             switch (controlId)
             {
-                case "SignIn":
-                    using (var form = new SignInForm()) form.ShowDialog();
-                    m_IsAuthorized = CheckLicense();
-                    if (processing != null) processing.Common.IsAuthorized = m_IsAuthorized;
-                    break;
                 case "SettingsAccount":
                     using (var form = new AccountSettingsForm(processing.Global)) form.ShowDialog();
+                    m_IsAuthorized = CheckLicense();
+                    processing.Common.IsAuthorized = m_IsAuthorized;
                     break;
                 case "Find":
                     Task.Run(() => processing.FindAuthorities()).Wait();

@@ -65,11 +65,10 @@ namespace GarlaDor
         public bool GetEnabled(IRibbonControl control)
         {
             RibbonState state = m_AddIn.Processing?.RibbonState;
-            if (state == null) return control.Id == "SignIn";
+            if (state == null) return false;
 
             switch (control.Id)
             {
-                case "SignIn": return true;
                 case "SettingsAccount": return state.SettingsAccountEnabled;
                 case "RuleBook": return state.RuleBookEnabled;
                 case "Find": return state.FindEnabled;
