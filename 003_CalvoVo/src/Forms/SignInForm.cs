@@ -2,14 +2,17 @@ using System;
 using System.Windows.Forms;
 using garrovio;
 using garrovio.Entities;
+using SettingsDAL;
+using SettingsDAL.Classes;
 using TOAAddInGlobals;
 
 namespace CalvoVo.Forms
 {
     /// <summary>
     /// Signs the user in to the web API with a user name and password. The client stores the
-    /// licence it receives; the form only reports the outcome: it closes with OK when the sign-in
-    /// succeeds and otherwise shows why it was refused.
+    /// licence it receives; the form stores the user name, leads the licence's state to its
+    /// activation screens and closes with OK when the sign-in succeeds, and otherwise shows why it
+    /// was refused.
     /// </summary>
     public partial class SignInForm : Form
     {
@@ -29,12 +32,6 @@ namespace CalvoVo.Forms
             string userName = TextUserName.Text.Trim();
             string password = TextPassword.Text;
 
-            if (string.IsNullOrWhiteSpace(userName) || string.IsNullOrEmpty(password))
-            {
-                ShowMessage("Please enter your user name and password.");
-                return;
-            }
-
             Cursor cursor = Cursor.Current;
             try
             {
@@ -46,6 +43,8 @@ namespace CalvoVo.Forms
 
                 if (status.Status == AuthStatusEnum.SUCCESS)
                 {
+                    SettingsDataAccessLayer.Instance.SetSetting(SettingsCommon.ApplicationSection, SettingsCommon.UserNameKey, userName);
+                    ActivateLicence(client);
                     DialogResult = DialogResult.OK;
                     return;
                 }
@@ -60,6 +59,28 @@ namespace CalvoVo.Forms
             finally
             {
                 Cursor.Current = cursor;
+            }
+        }
+
+        /// <summary>
+        /// Leads the signed-in licence where its state says: an expired licence is shown as
+        /// such; one not activated on this computer is activated, and when the device limit is
+        /// reached the activation dialog lets the user sign out another computer.
+        /// </summary>
+        private static void ActivateLicence(ApiClientImpl client)
+        {
+            LicenseStatusEnum licence = client.ValidateLicense().Status;
+            if (licence == LicenseStatusEnum.LICENSE_EXPIRED)
+            {
+                using (var expired = new LicenseExpired()) expired.ShowDialog();
+            }
+            else if (licence == LicenseStatusEnum.VALID_LICENSE_NOT_ACTIVATED && !client.ActivateDevice())
+            {
+                LicenseManifest manifest = client.GetLicense(true);
+                if (manifest.Devices.Count >= manifest.MaxDevices)
+                {
+                    using (var activation = new ActivationForm(client)) activation.ShowDialog();
+                }
             }
         }
 
