@@ -239,18 +239,21 @@ namespace TOAAddInGlobals
         #region Scanning the document
 
         /// <summary>
-        /// Every match of a pattern in the document, paragraph by paragraph.
+        /// Every match of a pattern in the document, paragraph by paragraph, outside the tables
+        /// of authorities.
         /// </summary>
         public IEnumerable<TextFragment> ScanDocumentText(string pattern)
         {
             var regex = new Regex(pattern);
             var fragments = new List<TextFragment>();
             int paragraphNumber = 0;
+            var tables = Common.Document.TablesOfAuthorities.Cast<TableOfAuthorities>().Select(table => table.Range).ToList();
 
             foreach (Paragraph paragraph in Common.Document.Paragraphs)
             {
                 paragraphNumber++;
                 Range range = paragraph.Range;
+                if (tables.Exists(table => range.Start >= table.Start && range.Start < table.End)) continue;
                 foreach (Match match in regex.Matches(range.Text))
                 {
                     if (match.Length == 0) continue;

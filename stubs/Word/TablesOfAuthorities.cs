@@ -83,6 +83,13 @@ namespace Microsoft.Office.Interop.Word
             }
         }
 
+        /// <summary>"passim" for five pages or more (the \p switch); setting it rewrites the field code.</summary>
+        public bool Passim
+        {
+            get => FieldSwitches.Parse(Field.CodeText).ContainsKey('p');
+            set { if (value != Passim) Field.Code.Text = value ? Field.CodeText + " \\p" : Field.CodeText.Replace(" \\p", ""); }
+        }
+
         public void Update() => Field.Update();
 
         public void Delete() => Field.Delete();

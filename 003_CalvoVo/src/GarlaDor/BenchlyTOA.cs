@@ -46,6 +46,7 @@ namespace GarlaDor
             public CustomTaskPane FoundAuthorities;
             public CustomTaskPane CaseViewer;
             public CustomTaskPane FormatTable;
+            public TOAFormatProfileSettings FormatSettings;
         }
 
         private readonly Dictionary<string, DocumentPanes> m_Panes = new Dictionary<string, DocumentPanes>(StringComparer.OrdinalIgnoreCase);
@@ -263,9 +264,11 @@ namespace GarlaDor
                     ShowFormatTable(processing, pressed);
                     break;
                 case "InsertTable":
+                    Panes(processing).FormatSettings?.SaveSettings();
                     processing.InsertTableOfAuthorities();
                     break;
                 case "UpdateTable":
+                    Panes(processing).FormatSettings?.SaveSettings();
                     processing.UpdateTableOfAuthorities();
                     break;
                 case "QuickStart":
@@ -413,7 +416,16 @@ namespace GarlaDor
             {
                 var control = new FormatTOAControl();
                 panes.FormatTable = CustomTaskPanes.Add(control, "Format Table");
-                new TOAFormatProfileSettings(processing.Common, control).LoadTOASettings();
+                panes.FormatSettings = new TOAFormatProfileSettings(processing.Common, control);
+                if (panes.FormatSettings.LoadTOASettings() == StatusCode.InitializationNeedsToBeRun)
+                {
+                    panes.FormatSettings.LoadSettings();
+                }
+                // The pane's settings are kept in the current profile when it is closed.
+                panes.FormatTable.VisibleChanged += (sender, e) =>
+                {
+                    if (!panes.FormatTable.Visible) panes.FormatSettings.SaveSettings();
+                };
             }
             panes.FormatTable.Visible = visible;
             processing.RibbonState.FormatTableChecked = visible;

@@ -223,12 +223,12 @@ namespace GarlaDor.Classes
                 if (!DeserializeSettingRecord(CurrentTOAFormatProfile))
 				{
 					SettingsRecord = new TOAFormatProfileRecord();
-					// Builds defaults from the document's styles, then SaveSettings copies the
-					// panel into the record when a panel is attached and stores it under the
-					// current profile name. The panel is not filled from this record here; the
-					// status tells the caller that setup still has to run.
+					// Builds defaults from the document's styles and stores them under the
+					// current profile name without reading the panel. The panel is not filled
+					// from this record here; the status tells the caller that setup still has
+					// to run.
 					SetTOAFormDefaults();
-					SaveSettings();
+					SaveInstallationSettings();
 
 					status = StatusCode.InitializationNeedsToBeRun;
 				}

@@ -1,5 +1,6 @@
 using Microsoft.Office.Interop.Word;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
 using TOAAddInGlobals;
@@ -26,20 +27,15 @@ namespace GarlaDor.Classes
             LogMessage(nameof(InsertTableOfAuthorities));
             try
             {
-                var settings = new TOAFormatProfileSettings(Common);
-                settings.LoadTOASettings();
+                TOAFormatProfileSettings settings = LoadProfile();
                 TOAFormatProfileRecord profile = settings.SettingsRecord;
                 Document document = Common.Document;
                 SetTOACategories();
 
-                ApplyProfileStyle(document, "Heading 1", profile.TableFontSettings);
-                ApplyProfileStyle(document, "TOA Heading", profile.SectionsFontSettings);
-                ApplyProfileStyle(document, "Table of Authorities", profile.EntriesFontSettings);
-
                 int position = profile.TOAPosition == 1 ? 0 : Common.Application.Selection.Start;
                 if (profile.IncludeTitle && !string.IsNullOrWhiteSpace(profile.Title))
                 {
-                    position = InsertParagraph(document, position, profile.Title, "Heading 1");
+                    position = InsertParagraph(document, position, profile.Title, profile.TableStyleSettings.StyleName);
                 }
 
                 int category = 0;
@@ -48,9 +44,10 @@ namespace GarlaDor.Classes
                     category++;
                     if (!Common.DocumentData.Result.Exists(record => record.AuthorityType == item.AuthorityType && !record.AuthorityRemoved)) continue;
 
-                    position = InsertParagraph(document, position, "", "Table of Authorities");
+                    position = InsertParagraph(document, position, "", profile.EntriesStyleSettings.StyleName);
                     Range range = document.Range(position - 1, position - 1);
                     TableOfAuthorities table = document.TablesOfAuthorities.Add(range, category, Passim: profile.UsePassim, KeepEntryFormatting: true, IncludeCategoryHeader: true);
+                    FormatTableText(table, profile);
                     position = table.Range.End + 1;
                 }
 
@@ -68,17 +65,118 @@ namespace GarlaDor.Classes
         }
 
         /// <summary>
-        /// Rebuilds each table of authorities in the document in place from the TA fields.
+        /// Rebuilds each table of authorities in the document in place from the TA fields, with
+        /// the profile as it now is.
         /// </summary>
         public StatusCode UpdateTableOfAuthorities()
         {
             LogMessage(nameof(UpdateTableOfAuthorities));
+            TOAFormatProfileRecord profile = LoadProfile().SettingsRecord;
             SetTOACategories();
             foreach (TableOfAuthorities table in Common.Document.TablesOfAuthorities.Cast<TableOfAuthorities>().ToList())
             {
+                table.Passim = profile.UsePassim;
                 table.Update();
+                FormatTableText(table, profile);
             }
             return StatusCode.Success;
+        }
+
+        /// <summary>
+        /// The document's format profile; the styles of the table's title, headings and entries
+        /// get its fonts and paragraph settings.
+        /// </summary>
+        private TOAFormatProfileSettings LoadProfile()
+        {
+            var settings = new TOAFormatProfileSettings(Common);
+            settings.LoadTOASettings();
+            TOAFormatProfileRecord profile = settings.SettingsRecord;
+            ApplyProfileStyle(Common.Document, profile.TableStyleSettings, profile.TableFontSettings, profile.TableParagraphSettings);
+            ApplyProfileStyle(Common.Document, profile.SectionsStyleSettings, profile.SectionsFontSettings, profile.SectionsParagraphSettings);
+            ApplyProfileStyle(Common.Document, profile.EntriesStyleSettings, profile.EntriesFontSettings, profile.EntriesParagraphSettings);
+            return settings;
+        }
+
+        /// <summary>
+        /// Does on one category's table what Word's field can't: the profile's styles on its
+        /// heading and entries, pin cites removed, line breaks in the entries, the entries in the
+        /// order they are first cited, and statutes and rules under the name of their code.
+        /// </summary>
+        private void FormatTableText(TableOfAuthorities table, TOAFormatProfileRecord profile)
+        {
+            Document document = Common.Document;
+            List<Range> paragraphs = table.Range.Paragraphs.Cast<Paragraph>().Select(paragraph => paragraph.Range).ToList();
+            List<Range> entries = paragraphs.Where(paragraph => paragraph.Text.Contains("\t")).ToList();
+            if (entries.Count == 0) return;
+            paragraphs.Except(entries).ToList().ForEach(paragraph => paragraph.Style = profile.SectionsStyleSettings.StyleName);
+
+            // Where each long citation is first cited: its first TA field.
+            var firstCited = new Dictionary<string, int>();
+            foreach (Field field in document.Fields.Cast<Field>().Where(item => item.Type == WdFieldType.wdFieldTOAEntry).OrderByDescending(item => item.Result.Start))
+            {
+                firstCited[Regex.Match(field.Code.Text, "\\\\l \"([^\"]*)\"").Groups[1].Value] = field.Result.Start;
+            }
+
+            var order = new List<(Range Entry, int Cited, string Name)>();
+            foreach (Range entry in entries)
+            {
+                string title = entry.Text.Substring(0, entry.Text.IndexOf('\t'));
+                IdentifierResult record = Common.DocumentData.Result.Find(item => item.TOAEntryTitle.Replace("\"", "'").Trim() == title);
+                order.Add((entry, firstCited.TryGetValue(title, out int cited) ? cited : int.MaxValue, record?.NormalizedTitle ?? ""));
+                entry.Style = profile.EntriesStyleSettings.StyleName;
+                if (record != null) EditEntry(entry, title, record.Identifier, profile);
+            }
+
+            // The entries are copied in their order after the heading, then the alphabetical ones
+            // Word built are deleted.
+            AuthorityType authorityType = Common.AuthorityList[table.Category - 1].AuthorityType;
+            bool subgroup = profile.SubgroupStatutesAndRules && (authorityType == AuthorityType.FederalStatutes || authorityType == AuthorityType.StateStatutes ||
+                authorityType == AuthorityType.FederalRules || authorityType == AuthorityType.StateRules);
+            int position = entries[0].Start;
+            foreach (var group in (profile.EntrySortOrder == 1 ? order.OrderBy(item => item.Cited) : order.AsEnumerable()).GroupBy(item => subgroup ? item.Name : ""))
+            {
+                if (subgroup) position = InsertParagraph(document, position, group.Key, profile.SectionsStyleSettings.StyleName);
+                foreach (var item in group)
+                {
+                    Range copy = document.Range(position, position);
+                    copy.FormattedText = item.Entry.FormattedText;
+                    position = copy.End;
+                }
+            }
+            entries.ForEach(entry => entry.Text = "");
+        }
+
+        /// <summary>
+        /// Removes the pin cites after an entry's citation and puts the profile's line breaks in
+        /// it: after the case name, after the citation, before the petition history and before
+        /// each case in it.
+        /// </summary>
+        private void EditEntry(Range entry, string title, string identifier, TOAFormatProfileRecord profile)
+        {
+            int cite = title.IndexOf(identifier, StringComparison.Ordinal);
+            if (cite < 0) return;
+
+            var edits = new List<(int At, int Length, string Text)>();
+            if (profile.EntriesLineBreakAfterTitle && cite > 0 && title[cite - 1] == ' ') edits.Add((cite - 1, 1, "\v"));
+            int end = cite + identifier.Length;
+            Match pins = Regex.Match(title.Substring(end), @"^(?:,[ ](?:at[ ])?\*?\d+(?:[-\u2013]\*?\d+)?(?![ ]?\w))+");
+            if (profile.RemovePinCitesInTOA && pins.Length > 0) edits.Add((end, pins.Length, ""));
+            end += pins.Length;
+            if (profile.EntriesLineBreakAfterCitation && end < title.Length && title[end] == ' ') edits.Add((end, 1, "\v"));
+
+            // A petition history starts with one of the rule book's phrases after a comma.
+            string history = string.Join("|", (DAL.PetitionHistoryTable.SelectByStateId(Math.Max(Common.StateCode, 0)).lines ?? new List<string>())
+                .Where(line => line.Trim().Length > 0).Select(line => Regex.Escape(line.Trim())));
+            int phrase = 0;
+            foreach (Match before in Regex.Matches(title.Substring(end), history.Length == 0 ? "(?!)" : $", (?={history})"))
+            {
+                if (phrase++ == 0 ? profile.EntriesLineBreakBeforePetitionHistory : profile.EntriesLineBreakBeforeEachCase) edits.Add((end + before.Index + 1, 1, "\v"));
+            }
+
+            foreach (var (at, length, text) in edits.OrderByDescending(edit => edit.At))
+            {
+                Common.Document.Range(entry.Start + at, entry.Start + at + length).Text = text;
+            }
         }
 
         /// <summary>
@@ -122,13 +220,26 @@ namespace GarlaDor.Classes
         }
 
         /// <summary>
-        /// Gives a style of the table the profile's font.
+        /// Gives a style of the table the profile's paragraph settings and font.
         /// </summary>
-        private static void ApplyProfileStyle(Document document, string styleName, FontSettings font)
+        private static void ApplyProfileStyle(Document document, StyleSettings style, FontSettings font, ParagraphSettings paragraph)
         {
+            Style wordStyle = document.Styles[style.StyleName];
+            if (paragraph != null)
+            {
+                ParagraphFormat format = wordStyle.ParagraphFormat;
+                format.SpaceBefore = paragraph.SpaceBeforePoints;
+                format.SpaceAfter = paragraph.SpaceAfterPoints;
+                format.LeftIndent = (float)(paragraph.LeftIndentInches * 72);
+                format.RightIndent = (float)(paragraph.RightIndentInches * 72);
+                format.FirstLineIndent = (float)(-paragraph.HangingIndentInches * 72);
+                format.Alignment = (WdParagraphAlignment)paragraph.Alignment;
+                format.LineSpacingRule = paragraph.LineSpacingRule == TextLineSpacingRule.Double ? WdLineSpacing.wdLineSpaceDouble
+                    : paragraph.LineSpacingRule == TextLineSpacingRule.OnePtFive ? WdLineSpacing.wdLineSpace1pt5 : WdLineSpacing.wdLineSpaceSingle;
+            }
             if (font == null || string.IsNullOrWhiteSpace(font.Font)) return;
 
-            Font styleFont = document.Styles[styleName].Font;
+            Font styleFont = wordStyle.Font;
             styleFont.Name = font.Font;
             if (font.FontSize > 0) styleFont.Size = font.FontSize;
             styleFont.Bold = font.IsBold ? 1 : 0;

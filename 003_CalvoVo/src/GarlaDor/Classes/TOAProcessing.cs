@@ -148,12 +148,18 @@ namespace GarlaDor.Classes
         }
 
         /// <summary>
-        /// True when the text overlaps a citation the add-in has already marked.
+        /// True when the text overlaps a citation the add-in has already marked: where its
+        /// bookmark now is, or where a removed citation was.
         /// </summary>
         private bool IsMarked(TextFragment fragment)
         {
             return Common.DocumentData.Result.SelectMany(record => record.Occurrences).Any(occurrence =>
-                occurrence.StoryType == fragment.StoryType && occurrence.StartRange < fragment.EndRange && occurrence.EndRange > fragment.StartRange);
+            {
+                string name = Global.BookmarkName(BookmarkType.All, occurrence.AuthorityType, occurrence.BookmarkNumber);
+                Range range = Common.Document.Bookmarks.Exists(name) ? Common.Document.Bookmarks[name].Range : null;
+                return occurrence.StoryType == fragment.StoryType &&
+                    (range?.Start ?? occurrence.StartRange) < fragment.EndRange && (range?.End ?? occurrence.EndRange) > fragment.StartRange;
+            });
         }
 
         /// <summary>
@@ -381,7 +387,7 @@ namespace GarlaDor.Classes
             RibbonState.ReviewEnabled = RibbonState.ResetEnabled = licensed && found;
             RibbonState.ConfirmCaseEnabled = RibbonState.CaseViewerEnabled = licensed && cases;
             RibbonState.FormatTableEnabled = licensed;
-            RibbonState.InsertTableEnabled = licensed && found;
+            RibbonState.InsertTableEnabled = licensed && found && Common.Document.TablesOfAuthorities.Count == 0;
             RibbonState.UpdateTableEnabled = licensed && Common.Document.TablesOfAuthorities.Count > 0;
             RibbonState.SettingsAccountEnabled = true;
 
