@@ -49,7 +49,6 @@ namespace TOA.Tests
                 pane.CbRemovePinCitesInTOA.Checked = true;
                 addIn.Click("InsertTable");
 
-                Console.WriteLine(addIn.Document.Content.Text.Replace('\r', '\n'));
                 Assert.Contains("Federal Cases\rBell Atl. Corp. v. Twombly,\v550 U.S. 544 (2007)\t1\rAshcroft v. Iqbal,\v556 U.S. 662 (2009)\t1\rRoe v. Wade,", addIn.Document.Content.Text);
             }
         }

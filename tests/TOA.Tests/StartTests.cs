@@ -67,15 +67,15 @@ namespace TOA.Tests
             string text = document.Content.Text;
             Assert.StartsWith("TABLE OF AUTHORITIES\r", text);
             Assert.Contains("Federal Cases\r", text);
-            Assert.Contains("Roe v. Wade, 410 U.S. 113 (1973)\t", text);
+            Assert.Contains("Roe v. Wade,\v410 U.S. 113 (1973)\t", text);
             Assert.Contains("Federal Rules\rFed. R. Civ. P. 12(b)(6)\t", text);
             Assert.Contains("Federal Statutes\r42 U.S.C. § 1983\t", text);
-            Assert.True(text.IndexOf("Roe v. Wade, 410 U.S. 113 (1973)\t") < text.IndexOf("MEMORANDUM OF LAW"));
+            Assert.True(text.IndexOf("Roe v. Wade,\v410 U.S. 113 (1973)\t") < text.IndexOf("MEMORANDUM OF LAW"));
 
             processing.Global.RemoveAuthorities(roe, false);
             processing.UpdateTableOfAuthorities();
-            Assert.DoesNotContain("Roe v. Wade, 410 U.S. 113 (1973)\t", document.Content.Text);
-            Assert.Contains("Brown v. Board of Education, 347 U.S. 483 (1954)\t", document.Content.Text);
+            Assert.DoesNotContain("Roe v. Wade,\v410 U.S. 113 (1973)\t", document.Content.Text);
+            Assert.Contains("Brown v. Board of Education,\v347 U.S. 483 (1954)\t", document.Content.Text);
         }
     }
 }
