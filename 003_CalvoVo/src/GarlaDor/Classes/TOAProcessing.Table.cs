@@ -11,7 +11,8 @@ namespace GarlaDor.Classes
 {
     /// <summary>
     /// Inserting and updating the table of authorities (job J12). Word builds each category's
-    /// section from the TA fields; the profile gives the position, the title and the styles.
+    /// section from the TA fields; the profile gives the position, the title and the styles, and
+    /// its options that Word's field can't express are done on the section's text.
     /// </summary>
     public partial class TOAProcessing
     {
