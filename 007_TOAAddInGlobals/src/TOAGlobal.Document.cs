@@ -104,8 +104,9 @@ namespace TOAAddInGlobals
         }
 
         /// <summary>
-        /// The TA field that belongs to a citation's bookmark: the field at the bookmark's end, or
-        /// the last one inside it once the bookmark was moved over a wider selection.
+        /// The TA field that belongs to a citation's bookmark: the field at the bookmark's end, the
+        /// last one inside it once the bookmark was moved over a wider selection, or the first one
+        /// after it once it was moved over a narrower one.
         /// </summary>
         public Field GetFieldByBookmarkNumber(AuthorityType authorityType, int number)
         {
@@ -116,9 +117,10 @@ namespace TOAAddInGlobals
             }
             Range range = Common.Document.Bookmarks[bookmarkName].Range;
             var fields = Common.Document.Fields.Cast<Field>()
-                .Where(field => field.Type == WdFieldType.wdFieldTOAEntry && field.Result.Start >= range.Start && field.Result.Start <= range.End)
+                .Where(field => field.Type == WdFieldType.wdFieldTOAEntry && field.Result.Start >= range.Start)
                 .ToList();
-            return fields.FirstOrDefault(field => field.Result.Start == range.End) ?? fields.LastOrDefault();
+            return fields.FirstOrDefault(field => field.Result.Start == range.End)
+                ?? fields.LastOrDefault(field => field.Result.Start <= range.End) ?? fields.FirstOrDefault();
         }
 
         /// <summary>

@@ -37,14 +37,15 @@ namespace CalvoVo.Controls
         }
 
         /// <summary>
-        /// Takes the chosen categories and their names, then names the tabs from them.
+        /// Takes the categories the user ticked and their names, then names the tabs from them;
+        /// an unticked category is no longer shown.
         /// </summary>
         public void SetTabNames(List<AuthorityListData> selectedAuthorities)
         {
             foreach (AuthorityListData item in Common.AuthorityList)
             {
                 AuthorityListData selected = selectedAuthorities.Find(record => record.AuthorityType == item.AuthorityType);
-                item.Selected = selected != null;
+                item.Selected = item.Visible = selected?.Selected ?? false;
                 if (selected != null) item.AuthorityDescription = selected.AuthorityDescription;
             }
             SetTabNames();

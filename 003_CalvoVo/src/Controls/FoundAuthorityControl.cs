@@ -192,19 +192,19 @@ namespace CalvoVo.Controls
                 int i = 1;
                 // Pages are hidden first so that any type with no entry in Common.AuthorityList
                 // stays hidden. Entries that are present become visible only when DataExists is
-                // set.
+                // set and the category is shown (Visible, the category picker's choice).
                 HideAllTabs();
 
                 foreach (AuthorityListData authorityList in Common.AuthorityList)
                 {
-                    // The page is picked by position AuthorityType - 1, so this relies on the tab
-                    // collection still being in its enum-based layout when it runs. Call it before
-                    // pages are reordered by SetAuthorityOrder or ResequenceTabOrder.
-                    XtraTabPage page = TabControlFind.TabPages[(int)authorityList.AuthorityType - 1];
+                    // The page is found by its type's tab name, which this gives it, so it holds
+                    // after SetAuthorityOrder or ResequenceTabOrder reordered the pages. Before the
+                    // first naming the pages are still in their enum-based layout.
+                    XtraTabPage page = GetTabPage(authorityList.AuthorityType) ?? TabControlFind.TabPages[(int)authorityList.AuthorityType - 1];
 
                     page.Text = authorityList.AuthorityDescription;
                     page.Tag = (int)authorityList.AuthorityType;
-                    page.PageVisible = authorityList.DataExists;
+                    page.PageVisible = authorityList.DataExists && authorityList.Visible;
                     page.Name = authorityList.TabName;
 
                     //Add TOA category to hide document bookmarks

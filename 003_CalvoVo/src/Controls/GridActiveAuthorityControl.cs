@@ -662,6 +662,7 @@ namespace CalvoVo.Controls
 
             if (identifier != null)
             {
+                Global.HighlightRange(Common.Document.Bookmarks[bookmarkName].Range, Microsoft.Office.Interop.Word.WdColor.wdColorAutomatic);
                 Global.RemoveBookmarkByName(bookmarkName);
                 Microsoft.Office.Interop.Word.Bookmark bmTOA = Common.Document.Bookmarks.Add(bookmarkName, range);
                 Global.DocumentBookmarks.Add(bmTOA);

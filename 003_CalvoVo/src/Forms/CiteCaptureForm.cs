@@ -230,7 +230,7 @@ namespace CalvoVo.Forms
                 // The screen is disabled while citations are created and re-enabled in the finally
                 // block, even on failure.
                 Global.ScreenState(false);
-                CyvitiaTOA.Processing.CiteAuthority.CreateIdentifierList(m_CitationsFound.ToList(), m_SelectedAuthorityRecord.AuthorityType);
+                CyvitiaTOA.Processing.CiteAuthority.CreateIdentifierList(m_CitationsFound.Where(item => item.Selected).ToList(), m_SelectedAuthorityRecord.AuthorityType);
                 Global.RefreshAuthorityDataSources();
 
                 CyvitiaTOA.Processing.SetAuthoritiesExistFlags();

@@ -252,7 +252,10 @@ namespace GarlaDor
                     RefreshFoundAuthorities(processing);
                     break;
                 case "ConfirmCase":
+                    // The refresh shows the first category; the one the user is on is checked.
+                    AuthorityType checkedType = processing.Common.SelectedAuthorityType;
                     ShowFoundAuthorities(processing, true);
+                    FoundAuthoritiesControl(processing).SelectedTabPage = FoundAuthoritiesControl(processing).GetTabPage(checkedType);
                     FoundAuthoritiesControl(processing).CheckAuthorities();
                     FoundAuthoritiesControl(processing).CitationExceptions = processing.Common.ExceptionDataSource.Count > 0;
                     break;
