@@ -9,15 +9,16 @@ using CalvoVo.Controls;
 using CalvoVo.Forms;
 using CalvoVo.Panes;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid;
 using DevExpress.XtraTab;
+using DevExpress.XtraTab.Buttons;
 using DevExpress.XtraTreeList;
 using garrovio.Entities;
 using GarlaDor;
 using GarlaDor.Classes;
 using GarlaDor.Controls;
 using Microsoft.Office.Interop.Word;
-using Microsoft.Office.Tools;
 using Application = System.Windows.Forms.Application;
 using TOAAddInGlobals;
 using TOAAddInGlobals.Models;
@@ -36,53 +37,32 @@ namespace TOA.Tests
         public UiTests(ReferenceDatabase database) { }
 
         /// <summary>
-        /// The found authorities pane on a form, set up as the start sets it up and refreshes it,
-        /// on the brief after Find.
+        /// The add-in on the brief after the ribbon's Find, with the Found Authorities pane Find shows.
         /// </summary>
-        private sealed class Pane : IDisposable
+        private sealed class Found : IDisposable
         {
-            public TOAProcessing Processing { get; }
+            public AddIn AddIn { get; } = new AddIn();
+            public TOAProcessing Processing => AddIn.Processing;
             public TOACommon Common => Processing.Common;
             public TOAGlobal Global => Processing.Global;
-            public FoundAuthorityControl Control { get; }
-            public Form Form { get; }
+            public FoundAuthorityControl Control => AddIn.Pane<FoundAuthorityControl>("Found Authorities");
 
-            /// <summary>
-            /// The document is opened and searched before any control exists: a control installs
-            /// the window's synchronization context on the thread, which the waits on the
-            /// processing object's tasks would block. Dispose puts the earlier context back.
-            /// </summary>
-            private readonly SynchronizationContext m_Context = SynchronizationContext.Current;
-
-            /// <param name="edit">Runs before Find (changes the brief, starts the add-in).</param>
-            /// <param name="prepare">Works on the result before the pane is shown.</param>
-            public Pane(Action<TOAProcessing> edit = null, Action<TOAProcessing> prepare = null)
+            /// <param name="edit">Runs before Find (changes the brief).</param>
+            /// <param name="prepare">Works on the result, then the pane is shown again.</param>
+            public Found(Action<TOAProcessing> edit = null, Action<TOAProcessing> prepare = null)
             {
-                Processing = BriefDocument.Open();
                 edit?.Invoke(Processing);
-                Assert.Equal(StatusCode.Success, Processing.FindAuthorities().Result);
-                prepare?.Invoke(Processing);
-
-                Control = new FoundAuthorityControl { Dock = DockStyle.Fill };
-                Form = new Form { Width = 600, Height = 800 };
-                Control.Initialize(Global, Common);
-                Control.OnAuthorityCheckStateChanged += (sender, e) => Processing.RibbonControlState();
-                Control.OnDetailCheckStateChanged += (sender, e) => Processing.RibbonControlState();
-                Control.OnActiveHiddenTabChanged += tabPage => Processing.RibbonControlState();
-                Form.Controls.Add(Control);
-                Form.Show();
-
-                Refresh();
+                AddIn.Click("Find");
+                if (prepare == null) return;
+                prepare(Processing);
+                ShowAgain();
             }
 
-            /// <summary>As BenchlyTOA.RefreshFoundAuthorities.</summary>
-            public void Refresh()
+            /// <summary>Toggles Found Authorities off and on, which refreshes the pane.</summary>
+            public void ShowAgain()
             {
-                Processing.SetAuthoritiesExistFlags();
-                Control.SetTabNames();
-                Control.SetSelected();
-                Control.SetAuthorityTypeTab(true);
-                Application.DoEvents();
+                AddIn.Click("Review", false);
+                AddIn.Click("Review", true);
             }
 
             public XtraTabPage Page(AuthorityType authorityType) => Control.GetTabPage(authorityType);
@@ -94,8 +74,8 @@ namespace TOA.Tests
                 Application.DoEvents();
             }
 
-            /// <summary>The tree of the shown category.</summary>
-            public TreeList Tree => Descendants(Control.ActiveBaseControl).OfType<TreeList>().First();
+            /// <summary>The tree on the shown tab.</summary>
+            public TreeList Tree => Descendants(Control.SelectedTabPage).OfType<TreeList>().First();
 
             /// <summary>The titles of the shown category's rows.</summary>
             public List<string> Titles => Enumerable.Range(0, Tree.Nodes.Count).Select(i => Tree.Nodes[i].GetDisplayText("FoundAuthorityTitle")).ToList();
@@ -106,12 +86,7 @@ namespace TOA.Tests
 
             public IdentifierResult Authority(string identifier) => Common.DocumentData.Result.Single(record => record.Identifier == identifier);
 
-            public void Dispose()
-            {
-                Form.Close();
-                Form.Dispose();
-                SynchronizationContext.SetSynchronizationContext(m_Context);
-            }
+            public void Dispose() => AddIn.Dispose();
         }
 
         /// <summary>Misspells the first citation of Roe v. Wade.</summary>
@@ -120,18 +95,6 @@ namespace TOA.Tests
             Document document = processing.Common.Document;
             int at = document.Content.Text.IndexOf("Roe v. Wade");
             document.Range(at, at + "Roe v. Wade".Length).Text = "Roe v. Wadde";
-        }
-
-        /// <summary>
-        /// Starts the add-in on the brief as Word does; the stand-in refuses the licence, so the
-        /// document stays unauthorized.
-        /// </summary>
-        private static void StartAddIn(TOAProcessing processing)
-        {
-            var addIn = new BenchlyTOA(processing.Common.Application, new CustomTaskPaneCollection());
-            Assert.Equal(StatusCode.Success, addIn.Startup().Result);
-            Assert.Same(processing, addIn.Processing);
-            Assert.False(processing.Common.IsAuthorized);
         }
 
         /// <summary>Pumps the window messages until the condition holds (at most 20 seconds).</summary>
@@ -189,6 +152,10 @@ namespace TOA.Tests
             typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { new KeyEventArgs(key) });
             Application.DoEvents();
         }
+
+        /// <summary>The row of the category picker's grid that holds a category.</summary>
+        private static int Row(DevExpress.XtraGrid.Views.Grid.GridView view, AuthorityType authorityType) =>
+            Enumerable.Range(0, view.RowCount).Single(row => ((AuthorityListData)view.GetRow(row)).AuthorityType == authorityType);
 
         /// <summary>The table a grid shows its rows in.</summary>
         private static DataGridView Table(GridControl grid) => grid.Controls.OfType<DataGridView>().Single();
@@ -252,19 +219,23 @@ namespace TOA.Tests
             WhenShown<XtraMessageBoxForm>(show, box => box.Controls.OfType<SimpleButton>().Single(b => b.DialogResult == result).PerformClick());
 
         [Fact]
-        public void ThePaneShowsATabPerFoundCategoryWithItsAuthorities()
+        public void ThePaneShowsATabPerFoundCategoryWithItsAuthoritiesAlsoWhenShownAgain()
         {
-            using (var pane = new Pane())
+            using (var pane = new Found())
             {
                 var found = pane.Common.DocumentData.Result.GroupBy(record => record.AuthorityType).ToList();
-                var shown = pane.Control.Tabs.TabPages.Where(page => page.PageVisible).ToList();
-                Assert.Equal(found.Select(group => group.Key).OrderBy(type => type), shown.Select(pane.Control.GetAuthorityType).OrderBy(type => type));
-
-                foreach (var category in found)
+                foreach (bool again in new[] { false, true })
                 {
-                    pane.Select(category.Key);
-                    Assert.Equal(TOAGlobal.DefaultAuthorityDescription(category.Key), pane.Page(category.Key).Text);
-                    Assert.Equal(category.Select(record => record.TOAEntryTitle), pane.Titles);
+                    if (again) pane.ShowAgain();
+                    var shown = pane.Control.Tabs.TabPages.Where(page => page.PageVisible).ToList();
+                    Assert.Equal(found.Select(group => group.Key).OrderBy(type => type), shown.Select(pane.Control.GetAuthorityType).OrderBy(type => type));
+
+                    foreach (var category in found)
+                    {
+                        pane.Select(category.Key);
+                        Assert.Equal(TOAGlobal.DefaultAuthorityDescription(category.Key), pane.Control.SelectedTabPage.Text);
+                        Assert.Equal(category.Select(record => record.TOAEntryTitle), pane.Titles);
+                    }
                 }
             }
         }
@@ -272,7 +243,7 @@ namespace TOA.Tests
         [Fact]
         public void CheckedAuthoritiesAreRemovedFromThePaneAndTheDocument()
         {
-            using (var pane = new Pane())
+            using (var pane = new Found())
             {
                 var document = pane.Common.Document;
                 pane.Select(AuthorityType.FederalCases);
@@ -305,7 +276,7 @@ namespace TOA.Tests
         public void ClickingAnAuthorityListsItsOtherCitationsAndExceptionsAndClickingACitationSelectsItInTheDocument()
         {
             using (new CaseService())
-            using (var pane = new Pane(MisspellRoe, CheckRoe))
+            using (var pane = new Found(MisspellRoe, CheckRoe))
             {
                 pane.Select(AuthorityType.FederalCases);
                 var roe = pane.Authority("410 U.S. 113");
@@ -335,35 +306,54 @@ namespace TOA.Tests
         [Fact]
         public void TheCategoryPickerRenamesACategoryInThePaneAndInTheDocument()
         {
-            using (var pane = new Pane())
-            using (var capture = new CiteCaptureForm(pane.Global, pane.Control))
+            using (var pane = new Found())
             {
-                capture.Show();
-                Application.DoEvents();
-
-                WhenShown<SelectAuthorities>(() => Click((Control)Field(capture, "ButtonAuthorities")), picker =>
+                WhenShown<CiteCaptureForm>(() => pane.AddIn.Click("CiteCapture"), capture =>
                 {
-                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(picker, "GridViewAuthorities");
-                    view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).Single(row => ((AuthorityListData)view.GetRow(row)).AuthorityType == AuthorityType.Treatises);
-                    view.FocusedColumn = view.Columns["AuthorityDescription"];
-                    DataGridView table = Table((GridControl)Field(picker, "GridAuthorities"));
-                    typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new KeyEventArgs(Keys.F2) });
-                    table.EditingControl.Text = "Learned Treatises";
-                    table.EndEdit();
-                    Click((Control)Field(picker, "ButtonSelect"));
+                    WhenShown<SelectAuthorities>(() => Click((Control)Field(capture, "ButtonAuthorities")), picker =>
+                    {
+                        var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(picker, "GridViewAuthorities");
+                        view.FocusedRowHandle = Row(view, AuthorityType.Treatises);
+                        view.FocusedColumn = view.Columns["AuthorityDescription"];
+                        DataGridView table = Table((GridControl)Field(picker, "GridAuthorities"));
+                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(table, new object[] { new KeyEventArgs(Keys.F2) });
+                        table.EditingControl.Text = "Learned Treatises";
+                        table.EndEdit();
+                        Click((Control)Field(picker, "ButtonSelect"));
+                    });
+                    capture.Close();
                 });
 
                 Assert.Equal("Learned Treatises", pane.Page(AuthorityType.Treatises).Text);
                 Assert.Equal("Learned Treatises", pane.Common.Document.TablesOfAuthoritiesCategories[pane.Global.TOAEntryNumber(AuthorityType.Treatises)].Name);
                 Assert.Equal("Learned Treatises", pane.Common.DocumentData.AuthorityNames.Single(name => name.AuthorityType == AuthorityType.Treatises).TabTitle);
-                capture.Close();
+            }
+        }
+
+        [Fact]
+        public void ACategoryUntickedInThePanesCategoryPickerStaysHidden()
+        {
+            using (var pane = new Found())
+            {
+                Button plus = Descendants(pane.Control).OfType<Button>().Single(button => button.Tag is CustomHeaderButton header && header.Kind == ButtonPredefines.Plus);
+                WhenShown<SelectAuthorities>(() => Click(plus), picker =>
+                {
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)Field(picker, "GridViewAuthorities");
+                    ClickRow((GridControl)Field(picker, "GridAuthorities"), Row(view, AuthorityType.Regulations));
+                    Click((Control)Field(picker, "ButtonSelect"));
+                });
+
+                Assert.False(pane.Page(AuthorityType.Regulations).PageVisible);
+                Assert.True(pane.Page(AuthorityType.FederalRules).PageVisible);
+                pane.ShowAgain();
+                Assert.False(pane.Page(AuthorityType.Regulations).PageVisible);
             }
         }
 
         [Fact]
         public void F2RenamesTheCheckedAuthorityInThePaneAndItsTAFields()
         {
-            using (var pane = new Pane())
+            using (var pane = new Found())
             {
                 pane.Select(AuthorityType.FederalCases);
                 var roe = pane.Authority("410 U.S. 113");
@@ -387,9 +377,32 @@ namespace TOA.Tests
         }
 
         [Fact]
+        public void AddingAnAuthorityOverAFoundOneMovesItsBookmarkTAFieldAndHighlightToTheSelection()
+        {
+            using (var pane = new Found())
+            {
+                pane.Select(AuthorityType.FederalCases);
+                var roe = pane.Authority("410 U.S. 113");
+                Document document = pane.Common.Document;
+                string mark = pane.Global.BookmarkName(BookmarkType.All, AuthorityType.FederalCases, roe.Occurrences[0].BookmarkNumber);
+                int start = document.Bookmarks[mark].Start, end = document.Bookmarks[mark].End;
+                document.Range(start, start + "Roe v. Wade".Length).Select();
+
+                Answering(DialogResult.Yes, () => Click(pane.TreeControl("btnAddAuthority")));
+
+                Assert.Equal("Roe v. Wade", document.Bookmarks[mark].Range.Text);
+                Assert.Contains("Roe v. Wade", pane.Titles);
+                var fields = document.Fields.Cast<Field>().Where(field => field.Code.Text.Contains("\\s \"410 U.S. 113\"")).ToList();
+                Assert.Equal(roe.Occurrences.Count, fields.Count);
+                Assert.All(fields, field => Assert.Contains("\\l \"Roe v. Wade\"", field.Code.Text));
+                Assert.Equal(WdColor.wdColorAutomatic, document.Range(start + "Roe v. Wade".Length, end).Font.Color);
+            }
+        }
+
+        [Fact]
         public void MovingACheckedCitationPutsItUnderTheChosenCategory()
         {
-            using (var pane = new Pane())
+            using (var pane = new Found())
             {
                 var regulation = pane.Authority("29 C.F.R. § 1910.1200");
                 Occurrence occurrence = regulation.Occurrences.Single();
@@ -417,7 +430,7 @@ namespace TOA.Tests
         public void TheCitationResolverAppliesTheFoundSpellingToTheDocument()
         {
             using (new CaseService())
-            using (var pane = new Pane(MisspellRoe, CheckRoe))
+            using (var pane = new Found(MisspellRoe, CheckRoe))
             {
                 var roe = pane.Authority("410 U.S. 113");
                 pane.Select(AuthorityType.FederalCases);
@@ -449,68 +462,82 @@ namespace TOA.Tests
         [Fact]
         public void CiteCaptureFindsTextLikeTheExamplesAndLeavesOutWhatWasFound()
         {
-            using (var pane = new Pane())
-            using (var capture = new CiteCaptureForm(pane.Global, pane.Control))
+            using (var pane = new Found())
             {
-                capture.Show();
-                Application.DoEvents();
+                WhenShown<CiteCaptureForm>(() => pane.AddIn.Click("CiteCapture"), capture =>
+                {
+                    // Two examples typed in: a state rule the federal rule book does not find, and a
+                    // federal rule it found.
+                    ((DXLibrary.DevExpressForm.DXGridEntry)Field(capture, "GridCitationsToFind")).InitializeText = "CPLR 1\r\nFed. R. Civ. P. 1";
+                    Click((Control)Field(capture, "ButtonFindMatches"));
 
-                // Two examples typed in: a state rule the federal rule book does not find, and a
-                // federal rule it found.
-                ((DXLibrary.DevExpressForm.DXGridEntry)Field(capture, "GridCitationsToFind")).InitializeText = "CPLR 1\r\nFed. R. Civ. P. 1";
-                Click((Control)Field(capture, "ButtonFindMatches"));
+                    var matches = ((SelectCitationsControl)Field(capture, "GridSelectCitations"));
+                    var fragment = (TextFragment)Assert.Single(Rows((GridControl)Field(matches, "Grid")));
+                    Assert.Equal("CPLR 3211", fragment.Title);
+                    Assert.True(fragment.Selected);
+                    Assert.Equal("CPLR 3211", pane.Common.Document.Range(fragment.StartRange, fragment.EndRange).Text);
+                    capture.Close();
+                });
+            }
+        }
 
-                var matches = ((SelectCitationsControl)Field(capture, "GridSelectCitations"));
-                var fragment = (TextFragment)Assert.Single(Rows((GridControl)Field(matches, "Grid")));
-                Assert.Equal("CPLR 3211", fragment.Title);
-                Assert.True(fragment.Selected);
-                Assert.Equal("CPLR 3211", pane.Common.Document.Range(fragment.StartRange, fragment.EndRange).Text);
-                capture.Close();
+        [Fact]
+        public void CiteCaptureAddsOnlyTheTickedMatches()
+        {
+            using (var pane = new Found())
+            {
+                WhenShown<CiteCaptureForm>(() => pane.AddIn.Click("CiteCapture"), capture =>
+                {
+                    ((DXLibrary.DevExpressForm.DXGridEntry)Field(capture, "GridCitationsToFind")).InitializeText = "CPLR 1\r\nDue Process Clause";
+                    Click((Control)Field(capture, "ButtonFindMatches"));
+                    var matches = (GridControl)Field((SelectCitationsControl)Field(capture, "GridSelectCitations"), "Grid");
+                    Assert.Equal(new[] { "Due Process Clause", "CPLR 3211" }, Rows(matches).Cast<TextFragment>().Select(fragment => fragment.Title));
+
+                    ClickRow(matches, 0);
+                    var categories = (ListBox)Field(capture, "ListBoxAuthorities");
+                    categories.SelectedItem = categories.Items.Cast<AuthorityListData>().Single(item => item.AuthorityType == AuthorityType.Treatises);
+                    Click((Control)Field(capture, "ButtonApply"));
+                });
+
+                pane.Select(AuthorityType.Treatises);
+                Assert.Contains("CPLR 3211", pane.Titles);
+                Assert.DoesNotContain("Due Process Clause", pane.Titles);
             }
         }
 
         [Fact]
         public void AFormatProfileIsSavedLoadedIntoThePaneAndDeleted()
         {
-            TOAProcessing processing = BriefDocument.Open();
-            SynchronizationContext context = SynchronizationContext.Current;
-            using (var form = new Form { Width = 500, Height = 900 })
+            using (var addIn = new AddIn())
             {
-                try
-                {
-                    // The pane as the start opens it, then the user's choices saved under a new profile.
-                    var pane = new FormatTOAControl { Dock = DockStyle.Fill };
-                    form.Controls.Add(pane);
-                    form.Show();
-                    var settings = new TOAFormatProfileSettings(processing.Common, pane);
-                    settings.LoadTOASettings();
-                    pane.TbTitle.Text = "AUTHORITIES CITED";
-                    pane.CbUsePassim.Checked = false;
-                    pane.RgTOAPosition.SelectedIndex = 0;
-                    settings.CurrentTOAFormatProfile = "Brief";
-                    Assert.Equal(StatusCode.Passed, settings.SaveSettings());
+                TOAProcessing processing = addIn.Processing;
+                // The pane as the ribbon opens it, then the user's choices saved under a new profile.
+                addIn.Click("FormatTable", true);
+                var pane = addIn.Pane<FormatTOAControl>("Format Table");
+                Form form = pane.FindForm();
+                var settings = new TOAFormatProfileSettings(processing.Common, pane);
+                settings.LoadTOASettings();
+                pane.TbTitle.Text = "AUTHORITIES CITED";
+                pane.CbUsePassim.Checked = false;
+                pane.RgTOAPosition.SelectedIndex = 0;
+                settings.CurrentTOAFormatProfile = "Brief";
+                Assert.Equal(StatusCode.Passed, settings.SaveSettings());
 
-                    // Opened again, the pane shows the document's profile.
-                    form.Controls.Remove(pane);
-                    var reopened = new FormatTOAControl { Dock = DockStyle.Fill };
-                    form.Controls.Add(reopened);
-                    var loaded = new TOAFormatProfileSettings(processing.Common, reopened);
-                    Assert.Equal("Brief", loaded.CurrentTOAFormatProfile);
-                    Assert.Contains("Brief", loaded.TOAFormatProfiles);
-                    Assert.Equal(StatusCode.Passed, loaded.LoadSettings());
-                    Assert.Equal(("AUTHORITIES CITED", false, 0), (reopened.TbTitle.Text, reopened.CbUsePassim.Checked, reopened.RgTOAPosition.SelectedIndex));
+                // Opened again, the pane shows the document's profile.
+                form.Controls.Remove(pane);
+                var reopened = new FormatTOAControl { Dock = DockStyle.Fill };
+                form.Controls.Add(reopened);
+                var loaded = new TOAFormatProfileSettings(processing.Common, reopened);
+                Assert.Equal("Brief", loaded.CurrentTOAFormatProfile);
+                Assert.Contains("Brief", loaded.TOAFormatProfiles);
+                Assert.Equal(StatusCode.Passed, loaded.LoadSettings());
+                Assert.Equal(("AUTHORITIES CITED", false, 0), (reopened.TbTitle.Text, reopened.CbUsePassim.Checked, reopened.RgTOAPosition.SelectedIndex));
 
-                    // Deleted, it is no longer offered and the document goes back to the default profile.
-                    Assert.Equal(StatusCode.Passed, loaded.DeleteProfile());
-                    var afterDelete = new TOAFormatProfileSettings(processing.Common);
-                    Assert.DoesNotContain("Brief", afterDelete.TOAFormatProfiles);
-                    Assert.Equal(SettingsDAL.Classes.SettingsCommon.DefaultProfileKey, afterDelete.CurrentTOAFormatProfile);
-                }
-                finally
-                {
-                    form.Close();
-                    SynchronizationContext.SetSynchronizationContext(context);
-                }
+                // Deleted, it is no longer offered and the document goes back to the default profile.
+                Assert.Equal(StatusCode.Passed, loaded.DeleteProfile());
+                var afterDelete = new TOAFormatProfileSettings(processing.Common);
+                Assert.DoesNotContain("Brief", afterDelete.TOAFormatProfiles);
+                Assert.Equal(SettingsDAL.Classes.SettingsCommon.DefaultProfileKey, afterDelete.CurrentTOAFormatProfile);
             }
         }
 
@@ -518,22 +545,18 @@ namespace TOA.Tests
         public void TheCaseViewerShowsTheOpinionOfEachCaseFromTheCaseService()
         {
             using (new CaseService())
-            using (var pane = new Pane(StartAddIn))
-            using (var form = new Form { Width = 600, Height = 800 })
+            using (var pane = new Found())
             {
                 pane.Select(AuthorityType.FederalCases);
                 var twombly = pane.Authority("550 U.S. 544");
                 Assert.Same(twombly, pane.Common.CurrentIdentifierRecord);
 
-                // As the start shows the pane: the cases, at the current one.
-                var viewer = new CaseViewerTaskPane(pane.Common) { Dock = DockStyle.Fill };
-                form.Controls.Add(viewer);
-                form.Show();
+                // As the ribbon shows the pane: the cases, at the current one.
+                pane.AddIn.Click("CaseViewer", true);
+                var viewer = pane.AddIn.Pane<CaseViewerTaskPane>("Case Viewer");
                 var opinion = ((Control)Field(viewer, "RichEditDocumentViewer"));
                 var title = (Control)Field(viewer, "MemoTitle");
                 bool Shown(string text) => !(bool)Field(viewer, "m_DocumentRendering") && opinion.Text.Contains(text);
-                viewer.LoadDataSource(TabPageType.ShowAll);
-                viewer.ShowCurrentDocument();
                 WaitFor(() => Shown("Document has not been resolved"));
                 Assert.Equal(ResolutionStatus.NotFound, twombly.ResolutionStatus);
 
@@ -545,7 +568,6 @@ namespace TOA.Tests
 
                 Assert.StartsWith("<html><body><h1>Roe v. Wade</h1><p>410 U.S. 113 (1973)</p>", ((DevExpress.XtraRichEdit.RichEditControl)opinion).Document.HtmlText);
                 Assert.Equal("Roe v. Wade - 410 U.S. 113, 93 S. Ct. 705, 35 L. Ed. 2d 147", title.Text);
-                form.Close();
             }
         }
     }
