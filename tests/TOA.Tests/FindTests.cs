@@ -12,8 +12,8 @@ using Xunit;
 namespace TOA.Tests
 {
     /// <summary>
-    /// Finding the authorities of a brief and marking them in the document (jobs J3, J4, and the
-    /// back end of J6 and J7).
+    /// Finding the authorities of a brief and marking them in the document, by the rule book, by
+    /// hand from the selection and by example.
     /// </summary>
     [Collection("Database")]
     public class FindTests

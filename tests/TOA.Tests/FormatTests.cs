@@ -7,7 +7,7 @@ using Xunit;
 namespace TOA.Tests
 {
     /// <summary>
-    /// The Format Table pane and the table it formats (J11, J12), through the ribbon.
+    /// The Format Table pane and the table it formats, through the ribbon.
     /// </summary>
     [Collection("Database")]
     public class FormatTests : IDisposable

@@ -9,7 +9,7 @@ using Xunit;
 namespace TOA.Tests
 {
     /// <summary>
-    /// Sign-in (J2) as the user reaches it: Account Settings, Change Account, against the web API
+    /// Sign-in as the user reaches it: Account Settings, Change Account, against the web API
     /// stand-in on the port the add-in's "dev" environment names.
     /// </summary>
     [Collection("Database")]

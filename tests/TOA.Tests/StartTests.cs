@@ -12,7 +12,7 @@ using Xunit;
 namespace TOA.Tests
 {
     /// <summary>
-    /// The start (J1): the add-in as the host creates it, and the table it inserts (J12).
+    /// The start: the add-in as the host creates it, and the table it inserts.
     /// </summary>
     [Collection("Database")]
     public class StartTests

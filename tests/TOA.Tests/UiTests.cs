@@ -28,8 +28,8 @@ using Xunit;
 namespace TOA.Tests
 {
     /// <summary>
-    /// The screens of the review jobs (J5 to J11) through their own controls, on the sample brief
-    /// as the processing object finds it, under Xvfb.
+    /// The review screens through their own controls, on the sample brief as the add-in finds it,
+    /// under Xvfb.
     /// </summary>
     [Collection("Database")]
     public class UiTests

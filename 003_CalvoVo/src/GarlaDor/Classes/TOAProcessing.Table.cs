@@ -10,7 +10,7 @@ using WellaRio.Processing;
 namespace GarlaDor.Classes
 {
     /// <summary>
-    /// Inserting and updating the table of authorities (job J12). Word builds each category's
+    /// Inserting and updating the table of authorities. Word builds each category's
     /// section from the TA fields; the profile gives the position, the title and the styles, and
     /// its options that Word's field can't express are done on the section's text.
     /// </summary>
