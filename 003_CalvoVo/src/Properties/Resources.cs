@@ -3,9 +3,9 @@ using System.Drawing;
 namespace CalvoVo.Properties
 {
     /// <summary>
-    /// The add-in's images. The original art is not part of the project, so each one is a blank
-    /// (transparent) placeholder of the size it is shown at. Like a resource manager, every read
-    /// gives a new image.
+    /// The add-in's images. The original art is not part of the project, so each one is a plain
+    /// placeholder, a flat grey square of the size it is shown at, so a control that shows nothing
+    /// but its image stays visible. Like a resource manager, every read gives a new image.
     /// </summary>
     internal class Resources
     {
@@ -35,7 +35,12 @@ namespace CalvoVo.Properties
 
         #region Private Methods
 
-        private static Bitmap Placeholder(int width, int height) => new Bitmap(width, height);
+        private static Bitmap Placeholder(int width, int height)
+        {
+            Bitmap bitmap = new Bitmap(width, height);
+            using (Graphics graphics = Graphics.FromImage(bitmap)) graphics.Clear(Color.DarkGray);
+            return bitmap;
+        }
 
         #endregion
     }
