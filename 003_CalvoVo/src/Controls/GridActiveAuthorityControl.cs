@@ -516,7 +516,8 @@ namespace CalvoVo.Controls
 
         /// <summary>
         /// Editing is switched on only for this double-click. TreeList_FocusedNodeChanged turns it
-        /// off again once focus moves to another node.
+        /// off again once focus moves to another node. The title shown is kept, as F2 keeps it,
+        /// for TreeList_ValidateNode.
         /// </summary>
         private void TreeList_DoubleClick(Object sender, EventArgs e)
         {
@@ -524,6 +525,7 @@ namespace CalvoVo.Controls
             tlTreeList.OptionsBehavior.Editable = true;
             TreeListHitInfo treeListHitInfo = tlTreeList.CalcHitInfo(tlTreeList.PointToClient(Control.MousePosition));
             TreeListNode node = treeListHitInfo.Node;
+            selectedItem = Convert.ToString(node?.GetValue(ColumnDescription));
             tlTreeList.SetFocusedNode(node);
             tlTreeList.SelectNode(node);
             tlTreeList.ShowEditor();
@@ -545,16 +547,10 @@ namespace CalvoVo.Controls
             e.Valid = !string.IsNullOrEmpty((string)e.Node.GetValue(ColumnDescription));
             if (e.Valid)
             {
-                // Every entry whose FullTitle equals the title saved when F2 was pressed is
-                // renamed. Entries that share the same title are all renamed together.
-                foreach (IdentifierResult item in Common.DocumentData.Result)
-                {
-                    if (item.FullTitle == selectedItem)
-                    {
-                        item.FullTitle = (string)e.Node.GetValue(ColumnDescription);
-                        RefreshTreeDataSource(Common.DocumentData.Result, true);
-                    }
-                }
+                // The edit ends as the F2 editor's does: every entry with the title saved at the
+                // double-click (or F2) takes the new one, with its TA fields, and the tree is
+                // reloaded.
+                EditorForm.UpdateTitle(this, Global, Common, selectedItem, (string)e.Node.GetValue(ColumnDescription));
             }
         }
 
@@ -637,6 +633,7 @@ namespace CalvoVo.Controls
                         {
                             return false;
                         }
+                        RefreshTreeDataSource(Common.FoundAuthorityDataSource, true);
                     }
                 }
 
@@ -936,6 +933,7 @@ namespace CalvoVo.Controls
             this.TreeList.CalcNodeDragImageIndex += new DevExpress.XtraTreeList.CalcNodeDragImageIndexEventHandler(this.TreeList_CalcNodeDragImageIndex);
             this.TreeList.DragDrop += new System.Windows.Forms.DragEventHandler(this.TreeList_DragDrop);
             this.TreeList.KeyUp += new System.Windows.Forms.KeyEventHandler(this.TreeList_KeyUp);
+            this.TreeList.DoubleClick += new System.EventHandler(this.TreeList_DoubleClick);
             // 
             // ColumnNumber
             // 

@@ -9,9 +9,9 @@ namespace CalvoVo.Forms
 {
     /// <summary>
     /// F2 editor of the found-authorities tree: renames the title of the checked authority. The
-    /// new title goes where the tree's in-place edit puts it (every result of the document with
-    /// that title) and into the authority's TA fields, so the table of authorities shows it too;
-    /// the owner's tree is then reloaded.
+    /// new title goes to every result of the document with that title and into the authority's
+    /// TA fields, so the table of authorities shows it too; the owner's tree is then reloaded.
+    /// The tree's in-place edit ends the same way (UpdateTitle).
     /// </summary>
     public partial class EditorForm : DevExpress.XtraEditors.XtraForm
     {
@@ -52,22 +52,29 @@ namespace CalvoVo.Forms
         #region Private Methods
 
         /// <summary>
-        /// Renames every result whose title is the selected one, as the in-place edit does.
-        /// Returns false when nothing was renamed.
+        /// Renames every result whose title is the selected one, with its TA fields, and reloads
+        /// the owner's tree. The F2 editor and the tree's in-place edit both end here. Returns
+        /// false when nothing was renamed.
         /// </summary>
-        private bool UpdateTitle(string newTitle)
+        internal static bool UpdateTitle(GridActiveAuthorityControl owner, TOAGlobal global, TOACommon common, string selectedTitle, string newTitle)
         {
             bool renamed = false;
 
-            foreach (IdentifierResult item in Common.DocumentData.Result)
+            foreach (IdentifierResult item in common.DocumentData.Result)
             {
-                if (item.FullTitle == m_SelectedTitle || item.TOAEntryTitle == m_SelectedTitle)
+                if (item.FullTitle == selectedTitle || item.TOAEntryTitle == selectedTitle)
                 {
                     item.FullTitle = newTitle;
                     item.TOAEntryTitle = newTitle;
-                    UpdateTAFields(item);
+                    UpdateTAFields(global, item);
                     renamed = true;
                 }
+            }
+
+            if (renamed)
+            {
+                global.RefreshAuthorityDataSources();
+                owner?.RefreshTreeDataSource(common.FoundAuthorityDataSource, true);
             }
 
             return renamed;
@@ -76,13 +83,13 @@ namespace CalvoVo.Forms
         /// <summary>
         /// Rewrites the TA field after each occurrence with the authority's new title.
         /// </summary>
-        private void UpdateTAFields(IdentifierResult item)
+        private static void UpdateTAFields(TOAGlobal global, IdentifierResult item)
         {
-            string formattedText = Global.FormatTOAField(item.TOAEntryTitle, item.Identifier, Global.TOAEntryNumber(item.AuthorityType));
+            string formattedText = global.FormatTOAField(item.TOAEntryTitle, item.Identifier, global.TOAEntryNumber(item.AuthorityType));
 
             foreach (Occurrence occurrence in item.Occurrences)
             {
-                Field field = Global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber);
+                Field field = global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber);
                 if (field != null)
                 {
                     field.Code.Text = " TA " + formattedText;
@@ -96,10 +103,9 @@ namespace CalvoVo.Forms
             {
                 string newTitle = TextTitle.Text.Trim();
 
-                if (newTitle != m_SelectedTitle && UpdateTitle(newTitle))
+                if (newTitle != m_SelectedTitle)
                 {
-                    Global.RefreshAuthorityDataSources();
-                    m_Owner?.RefreshTreeDataSource(Common.FoundAuthorityDataSource, true);
+                    UpdateTitle(m_Owner, Global, Common, m_SelectedTitle, newTitle);
                 }
 
                 DialogResult = DialogResult.OK;
