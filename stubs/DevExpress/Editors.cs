@@ -150,6 +150,19 @@ namespace DevExpress.XtraEditors
             }
         }
 
+        /// <summary>
+        /// Mono's button leaves its text out when it is less than the font's height plus nine
+        /// pixels high (a designer's 23-pixel button scaled to the font); DevExpress still draws
+        /// the text, so such a button draws it itself, centred.
+        /// </summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            if (ClientSize.Height < Font.Height + 9)
+                TextRenderer.DrawText(e.Graphics, Text, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter | TextFormatFlags.SingleLine);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing) m_ToolTip?.Dispose();
