@@ -20,6 +20,7 @@ namespace CalvoVo.Controls
             this.ColumnActiveDescription = new DevExpress.XtraGrid.Columns.GridColumn();
             this.RepositoryDescription = new DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit();
             this.RepositorySelected = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+            this.TabCommandDetail = new DetailCommandBarControl();
             ((System.ComponentModel.ISupportInitialize)(this.Grid)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.View)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.RepositoryDescription)).BeginInit();
@@ -86,11 +87,20 @@ namespace CalvoVo.Controls
             this.RepositorySelected.Name = "RepositorySelected";
             this.RepositorySelected.CheckedChanged += new System.EventHandler(this.RepositorySelected_CheckedChanged);
             // 
+            // TabCommandDetail
+            // 
+            this.TabCommandDetail.Dock = System.Windows.Forms.DockStyle.Top;
+            this.TabCommandDetail.Location = new System.Drawing.Point(0, 0);
+            this.TabCommandDetail.Name = "TabCommandDetail";
+            this.TabCommandDetail.Size = new System.Drawing.Size(766, 35);
+            this.TabCommandDetail.TabIndex = 1;
+            // 
             // DetailBaseControl
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.Grid);
+            this.Controls.Add(this.TabCommandDetail);
             this.Name = "DetailBaseControl";
             this.Size = new System.Drawing.Size(766, 484);
             ((System.ComponentModel.ISupportInitialize)(this.Grid)).EndInit();
@@ -106,5 +116,6 @@ namespace CalvoVo.Controls
         private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit RepositorySelected;
         private DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit RepositoryDescription;
         private DevExpress.XtraTreeList.TreeList TreeList;
+        private DetailCommandBarControl TabCommandDetail;
     }
 }

@@ -22,6 +22,10 @@ namespace CalvoVo.Controls
         /// is always null here, so handlers must not read it.
         /// </summary>
         public event TOAAddInGlobals.TOAGlobal.CheckedStateEventHandler OnCheckStateChanged = null;
+        /// <summary>
+        /// Raised by Restore when no citation is checked: every removed authority is to come back.
+        /// </summary>
+        public event Action OnRestoreAuthorities = null;
         public DetailBaseControl()
         {
             InitializeComponent();
@@ -48,6 +52,10 @@ namespace CalvoVo.Controls
             // more than once.
             OnDetailGridRowChanged -= DetailBaseControl_OnDetailGridRowChanged;
             OnDetailGridRowChanged += DetailBaseControl_OnDetailGridRowChanged;
+            TabCommandDetail.OnSelectAllClick -= TabCommandDetail_OnSelectAllClick;
+            TabCommandDetail.OnSelectAllClick += TabCommandDetail_OnSelectAllClick;
+            TabCommandDetail.OnRestoreClick -= TabCommandDetail_OnRestoreClick;
+            TabCommandDetail.OnRestoreClick += TabCommandDetail_OnRestoreClick;
         }
 
         internal override void ControlState()
@@ -77,8 +85,17 @@ namespace CalvoVo.Controls
             OnCheckStateChanged?.Invoke(this, null);
         }
 
+        /// <summary>
+        /// As the pane's removal, which takes every checked authority when no citation is checked:
+        /// with none checked every removed authority comes back, else the checked citations.
+        /// </summary>
         private void TabCommandDetail_OnRestoreClick(int rowCount, int checkedRowCount)
         {
+            if (CheckedRowCount == 0)
+            {
+                OnRestoreAuthorities?.Invoke();
+                return;
+            }
             Global.RestoreAuthorities(Common.CurrentIdentifierRecord, true);
             ClearAllChecks();
         }

@@ -89,6 +89,7 @@ namespace CalvoVo.Controls
             this.TabPageCustom8.SuspendLayout();
             this.TabPageCustom9.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.PanelDetails)).BeginInit();
+            this.PanelDetails.SuspendLayout();
             this.SuspendLayout();
             // 
             // SplitContainer
@@ -101,7 +102,7 @@ namespace CalvoVo.Controls
             this.SplitContainer.Panel1.Controls.Add(this.PanelTabs);
             this.SplitContainer.Panel1.MinSize = 100;
             this.SplitContainer.Panel1.Text = "Panel1";
-            this.SplitContainer.PanelVisibility = DevExpress.XtraEditors.SplitPanelVisibility.Panel1;
+            this.SplitContainer.Panel2.Controls.Add(this.PanelDetails);
             this.SplitContainer.ShowSplitGlyph = DevExpress.Utils.DefaultBoolean.False;
             this.SplitContainer.Size = new System.Drawing.Size(1406, 1496);
             this.SplitContainer.SplitterPosition = 1487;
@@ -587,6 +588,7 @@ namespace CalvoVo.Controls
             // 
             // PanelDetails
             // 
+            this.PanelDetails.Controls.Add(this.DetailBaseControl);
             this.PanelDetails.Dock = System.Windows.Forms.DockStyle.Fill;
             this.PanelDetails.Location = new System.Drawing.Point(0, 0);
             this.PanelDetails.Margin = new System.Windows.Forms.Padding(5, 6, 5, 6);
@@ -614,6 +616,7 @@ namespace CalvoVo.Controls
             this.DetailBaseControl.Name = "DetailBaseControl";
             this.DetailBaseControl.Size = new System.Drawing.Size(1398, 93);
             this.DetailBaseControl.TabIndex = 1;
+            this.DetailBaseControl.OnRestoreAuthorities += new System.Action(this.AuthorityBaseControl_OnRestoreAuthorities);
             // 
             // FoundAuthorityControl
             // 
@@ -652,6 +655,7 @@ namespace CalvoVo.Controls
             this.TabPageCustom8.ResumeLayout(false);
             this.TabPageCustom9.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.PanelDetails)).EndInit();
+            this.PanelDetails.ResumeLayout(false);
             this.ResumeLayout(false);
 
         }

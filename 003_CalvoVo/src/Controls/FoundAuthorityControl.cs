@@ -807,6 +807,7 @@ namespace CalvoVo.Controls
         {
             Global.RestoreAuthorities();
             DetailBaseControl.SetViewMode(m_SelectedTabPage);
+            ActiveBaseControl.RefreshGridControl();
         }
         private void ActiveBaseControl_OnActiveGridRowChanged(IdentifierResult identifierResult)
         {
