@@ -86,7 +86,8 @@ namespace DevExpress.Utils
     /// <summary>Images for an <see cref="ImageCollection"/>, as a designer resource.</summary>
     /// <remarks>
     /// A resource entry can give the image count as text (type converter), which yields that many
-    /// blank 16x16 placeholder images, since the original art is not part of the project.
+    /// 16x16 placeholder images, flat grey squares, since the original art is not part of the
+    /// project.
     /// </remarks>
     [Serializable]
     [TypeConverter(typeof(ImageCollectionStreamerConverter))]
@@ -112,7 +113,10 @@ namespace DevExpress.Utils
                 var count = int.Parse(text.Trim(), CultureInfo.InvariantCulture);
                 var images = new Image[count];
                 for (int i = 0; i < count; i++)
+                {
                     images[i] = new Bitmap(16, 16);
+                    using (var graphics = Graphics.FromImage(images[i])) graphics.Clear(Color.DarkGray);
+                }
                 return new ImageCollectionStreamer(images);
             }
             return base.ConvertFrom(context, culture, value);
