@@ -140,6 +140,7 @@ namespace TOA.Tests
             var view = tree.Controls.OfType<TreeView>().Single();
             TreeNode node = view.Nodes[Enumerable.Range(0, tree.Nodes.Count).Single(i => tree.Nodes[i].GetDisplayText("FoundAuthorityTitle") == title)];
             var bounds = node.Bounds;
+            Cursor.Position = view.PointToScreen(new System.Drawing.Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2));
             var args = new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
             typeof(TreeView).GetMethod("OnNodeMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { args });
             Application.DoEvents();
@@ -241,7 +242,7 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void CheckedAuthoritiesAreRemovedFromThePaneAndTheDocument()
+        public void CheckedAuthoritiesAreRemovedFromThePaneAndTheDocumentAndRestoredFromTheCitationsBar()
         {
             using (var pane = new Found())
             {
@@ -250,6 +251,7 @@ namespace TOA.Tests
                 var roe = pane.Authority("410 U.S. 113");
                 var iqbal = pane.Authority("556 U.S. 662");
                 var brown = pane.Authority("347 U.S. 483");
+                int fields = document.Fields.Count;
 
                 ClickRow(pane.Tree, roe.TOAEntryTitle);
                 ClickRow(pane.Tree, iqbal.TOAEntryTitle);
@@ -265,10 +267,18 @@ namespace TOA.Tests
                 Assert.DoesNotContain(document.Fields.Cast<Field>(), field => field.Code.Text.Contains("410 U.S. 113") || field.Code.Text.Contains("556 U.S. 662"));
                 Assert.Contains(document.Fields.Cast<Field>(), field => field.Code.Text.Contains("347 U.S. 483"));
 
-                ClickRow(pane.Tree, brown.TOAEntryTitle);
-                Assert.True(brown.Selected);
-                Answering(DialogResult.Yes, () => Click(pane.TreeControl("PictureDeleteView")));
-                Assert.DoesNotContain(brown.TOAEntryTitle, pane.Titles);
+                Click(Descendants(pane.Control).Single(control => control.Name == "ButtonRestore"));
+
+                Assert.Subset(new HashSet<string>(pane.Titles), new HashSet<string> { roe.TOAEntryTitle, iqbal.TOAEntryTitle, brown.TOAEntryTitle });
+                Assert.Equal(fields, document.Fields.Count);
+                foreach (IdentifierResult record in new[] { roe, iqbal })
+                {
+                    foreach (Occurrence occurrence in record.Occurrences)
+                    {
+                        Assert.Equal(record.TOAEntryTitle, document.Bookmarks[pane.Global.BookmarkName(BookmarkType.Automated, occurrence.AuthorityType, occurrence.BookmarkNumber)].Range.Text);
+                        Assert.Contains("\\l \"" + record.TOAEntryTitle + "\"", pane.Global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber).Code.Text);
+                    }
+                }
             }
         }
 
@@ -351,12 +361,13 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void F2RenamesTheCheckedAuthorityInThePaneAndItsTAFields()
+        public void F2AndAnEditInPlaceRenameTheAuthorityInThePaneAndItsTAFields()
         {
             using (var pane = new Found())
             {
                 pane.Select(AuthorityType.FederalCases);
                 var roe = pane.Authority("410 U.S. 113");
+                var brown = pane.Authority("347 U.S. 483");
                 ClickRow(pane.Tree, roe.TOAEntryTitle);
 
                 WhenShown<EditorForm>(() => PressKey(pane.Tree, Keys.F2), editor =>
@@ -367,11 +378,22 @@ namespace TOA.Tests
                     Click((Control)Field(editor, "ButtonSave"));
                 });
 
-                Assert.Contains("Jane Roe v. Wade, 410 U.S. 113 (1973)", pane.Titles);
+                ClickRow(pane.Tree, brown.TOAEntryTitle);
+                var view = pane.Tree.Controls.OfType<TreeView>().Single();
+                typeof(Control).GetMethod("OnDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { EventArgs.Empty });
+                view.Controls.OfType<TextBox>().Single(box => box.Visible).Text = "Brown v. Bd. of Educ., 347 U.S. 483 (1954)";
+                view.Nodes.Cast<TreeNode>().Single(node => node.IsEditing).EndEdit(false);
+                pane.Select(AuthorityType.FederalStatutes);
+                pane.Select(AuthorityType.FederalCases);
+
                 Assert.DoesNotContain("Roe v. Wade, 410 U.S. 113 (1973)", pane.Titles);
-                foreach (Occurrence occurrence in roe.Occurrences)
+                foreach (var (record, title) in new[] { (roe, "Jane Roe v. Wade, 410 U.S. 113 (1973)"), (brown, "Brown v. Bd. of Educ., 347 U.S. 483 (1954)") })
                 {
-                    Assert.Contains("\\l \"Jane Roe v. Wade, 410 U.S. 113 (1973)\"", pane.Global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber).Code.Text);
+                    Assert.Contains(title, pane.Titles);
+                    foreach (Occurrence occurrence in record.Occurrences)
+                    {
+                        Assert.Contains("\\l \"" + title + "\"", pane.Global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber).Code.Text);
+                    }
                 }
             }
         }
