@@ -290,7 +290,7 @@ namespace TOA.Tests
             {
                 pane.Select(AuthorityType.FederalCases);
                 var roe = pane.Authority("410 U.S. 113");
-                // The two grids below the tabs; the designer leaves their panel out of the pane.
+                // The two grids below the tabs.
                 GridControl citations = ((DetailBaseControl)Field(pane.Control, "DetailBaseControl")).FormGrid;
                 GridControl exceptions = ((ExceptionsControl)Field(pane.Control, "ExceptionsControl")).FormGrid;
 
