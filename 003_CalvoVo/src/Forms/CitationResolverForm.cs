@@ -32,8 +32,8 @@ namespace CalvoVo.Forms
     public event TOAGlobal.UpdateGridDataSourceEvent UpdateGridDataSourceEvent;
 
     /// <summary>
-    /// For a host grid that keeps its own lists: raised before a record is written to the
-    /// document, and after the list changed.
+    /// For a host grid that keeps its own lists: raised when a record is saved, the host then
+    /// writing it to the document in the form's place, and after the list changed.
     /// </summary>
     public delegate void UpdateDatasourceEventHandler();
     public delegate void UpdateGridEventHandler();
@@ -69,8 +69,11 @@ namespace CalvoVo.Forms
       Initialize(gridIndex);
     }
 
+    /// <summary>
+    /// Works on a copy of the caller's list: a grid that refreshes clears its own list.
+    /// </summary>
     public CitationResolverForm(TOAGlobal global, List<IdentifierResult> identifierResults)
-      : this(global, 0, new BindingList<IdentifierResult>(identifierResults))
+      : this(global, 0, new BindingList<IdentifierResult>(identifierResults.ToList()))
     {
     }
 
@@ -525,7 +528,7 @@ namespace CalvoVo.Forms
           ShowStatusScreen(true, message: "Resolving Citation...");
           IdentifierResult currentRecord = IdentifierResults[m_CurrentRecordIndex];
           OnUpdateDatasource?.Invoke();
-          Global.UpdateIdentifierList(UpdateCitation(currentRecord));
+          Global.UpdateIdentifierList(OnUpdateDatasource == null ? UpdateCitation(currentRecord) : currentRecord);
           IdentifierResults.RemoveAt(m_CurrentRecordIndex);
           // Re-clamps the index after the removal, so removing index 2 of 3 shows index 1. The
           // grid event below is raised with that corrected index.
