@@ -495,7 +495,8 @@ namespace TOAAddInGlobals
         }
 
         /// <summary>
-        /// A case the online check did not find.
+        /// A case the online check did not find: its found text is the cited text, so a replace
+        /// leaves the citation as cited.
         /// </summary>
         private List<ResolutionException> FederalCitationNotFound(IdentifierResult identifierResult)
         {
@@ -507,7 +508,8 @@ namespace TOAAddInGlobals
                     ExceptionId = ResolutionExceptionType.CitationNotFound,
                     ErrorLevel = (int)ResolutionExceptionLevel.Warning,
                     Message = "The citation was not found in the case database.",
-                    AsCited = identifierResult.Identifier
+                    AsCited = identifierResult.Identifier,
+                    AsFound = identifierResult.Identifier
                 });
             }
             return exceptions;
