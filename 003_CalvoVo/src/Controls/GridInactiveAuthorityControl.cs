@@ -139,6 +139,9 @@ namespace CalvoVo.Controls
 
             TabCommandInactiveAuthority.OnResolveCitations -= TabCommandInactiveAuthority_OnResolveCitations;
             TabCommandInactiveAuthority.OnResolveCitations += TabCommandInactiveAuthority_OnResolveCitations;
+
+            TabCommandInactiveAuthority.OnIgnoreCitations -= TabCommandInactiveAuthority_OnIgnoreCitations;
+            TabCommandInactiveAuthority.OnIgnoreCitations += TabCommandInactiveAuthority_OnIgnoreCitations;
         }
 
         internal override void ControlState()
@@ -198,6 +201,20 @@ namespace CalvoVo.Controls
         private void TabCommandInactiveAuthority_OnResolveCitations(object sender, EventArgs e)
         {
             ShowResolveForm();
+        }
+
+        private void TabCommandInactiveAuthority_OnIgnoreCitations(object sender, EventArgs e)
+        {
+            // As the resolver's Ignore: the checked records and their exceptions are marked
+            // ignored and saved, and the grid keeps the other records.
+            foreach (var record in IdentifierDataSource.FindAll(record => record.Selected))
+            {
+                record.ManuallyIgnored = true;
+                record.ResolutionExceptions.ForEach(exception => exception.ManuallyIgnored = true);
+                Global.UpdateIdentifierList(record);
+            }
+            RefreshExceptionGridDataSource(IdentifierDataSource.FindAll(record => !record.Selected), true);
+            OnCheckStateChanged?.Invoke(this, null);
         }
 
         private void View_MasterRowGetChildList(object sender, DevExpress.XtraGrid.Views.Grid.MasterRowGetChildListEventArgs e)

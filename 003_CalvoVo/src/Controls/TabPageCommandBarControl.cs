@@ -16,6 +16,7 @@ namespace CalvoVo.Controls
         public event TOAGlobal.EnabledEventHandler OnMoveCitationClick = null;
         public event TOAGlobal.ReorderCitationEventHandler OnReorderCitationClick = null;
         public event EventHandler OnResolveCitations = null;
+        public event EventHandler OnIgnoreCitations = null;
         private bool IsEnable = false;
 
         /// <summary>
@@ -247,6 +248,7 @@ namespace CalvoVo.Controls
 
         private void ButtonIgnoreExceptions_Click(object sender, EventArgs e)
         {
+            OnIgnoreCitations?.Invoke(sender, e);
         }
 
         private void ButtonResolveExceptions_Click(object sender, EventArgs e)
