@@ -73,6 +73,13 @@ namespace TOAAddInGlobals.Models
         }
 
         /// <summary>
+        /// The title as the grids show it, under the name their title column binds.
+        /// </summary>
+        [XmlIgnore]
+        [JsonIgnore]
+        public string FoundAuthorityTitle => TOAEntryTitle;
+
+        /// <summary>
         /// Gets or sets the title on the brief for this case.
         /// </summary>
         public string TitleOnBrief { get; set; } = "";
