@@ -225,6 +225,9 @@ namespace DevExpress.XtraTab
                 SuspendLayout();
                 try
                 {
+                    // Mono's TabControl reads its selected page while a page holding the focus is
+                    // removed, past the pages left; with none selected, the pages clear.
+                    base.SelectedIndex = -1;
                     base.TabPages.Clear();
                     foreach (var page in visible) base.TabPages.Add(page);
                 }
