@@ -200,11 +200,17 @@ namespace TOA.Tests
                 var viewer = addIn.Pane<CaseViewerTaskPane>("Case Viewer");
                 var common = addIn.Processing.Common;
                 IdentifierResult first = common.CurrentIdentifierRecord;
-                // Next is taken only once the first case is shown.
+                // Next is taken only once the first case is shown; the next one is waited for too,
+                // so nothing is left loading when the test ends.
                 var rendering = typeof(CaseViewerTaskPane).GetField("m_DocumentRendering", BindingFlags.Instance | BindingFlags.NonPublic);
-                for (DateTime until = DateTime.Now.AddSeconds(20); (bool)rendering.GetValue(viewer) && DateTime.Now < until; Thread.Sleep(20)) Application.DoEvents();
+                void WaitShown()
+                {
+                    for (DateTime until = DateTime.Now.AddSeconds(20); (bool)rendering.GetValue(viewer) && DateTime.Now < until; Thread.Sleep(20)) Application.DoEvents();
+                }
+                WaitShown();
 
                 Click(Named(viewer, "ButtonNextDocument"));
+                WaitShown();
 
                 IdentifierResult next = common.CurrentIdentifierRecord;
                 Assert.NotSame(first, next);
