@@ -316,7 +316,6 @@ namespace GarlaDor
                 control.OnDetailCheckStateChanged += (sender, e) => processing.RibbonControlState();
                 control.OnActiveHiddenTabChanged += tabPage => processing.RibbonControlState();
                 control.OnTabChanged += tabPage => processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
-                control.OnActiveHiddenTabChanged += tabPage => processing.Common.SelectedTabPage.TabPage = tabPage == ActiveHiddenTabPage.Hidden ? TabPageType.Exceptions : TabPageType.Authority;
                 control.OnSelectAuthorityClick += (sender, e) => SelectAuthorities(processing, control);
                 panes.FoundAuthorities = CustomTaskPanes.Add(control, "Found Authorities");
                 panes.FoundAuthorities.Width = processing.Common.DocumentData.FindPanelWidth;
