@@ -24,6 +24,8 @@ using TOAAddInGlobals;
 using TOAAddInGlobals.Models;
 using WellaRio.Processing;
 using Xunit;
+using ResolutionExceptionLevel = TOAAddInGlobals.ResolutionExceptionLevel;
+using ResolutionExceptionType = TOAAddInGlobals.ResolutionExceptionType;
 
 namespace TOA.Tests
 {
@@ -113,6 +115,21 @@ namespace TOA.Tests
         private static void CheckRoe(TOAProcessing processing) =>
             processing.CheckAuthority(processing.Common.DocumentData.Result.Single(record => record.Identifier == "410 U.S. 113"));
 
+        /// <summary>Shows the federal cases and clicks Check Cases; hands over the exceptions grid.</summary>
+        private static GridInactiveAuthorityControl CheckCases(Found pane)
+        {
+            pane.Select(AuthorityType.FederalCases);
+            pane.AddIn.Click("ConfirmCase");
+            return Descendants(pane.Control.ActiveBaseControl).OfType<GridInactiveAuthorityControl>().Single();
+        }
+
+        /// <summary>Replaces the resolver's record as its card found it and applies the change.</summary>
+        private static void ReplaceAndApply(CitationResolverForm resolver)
+        {
+            Click(Descendants(Descendants(resolver).OfType<CitationExceptionControl>().First()).Single(control => control.Name == "ButtonReplace"));
+            Click((Control)Field(resolver, "ButtonApplyChanges"));
+        }
+
         private static IEnumerable<Control> Descendants(Control control) =>
             control.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(Descendants(child)));
 
@@ -161,15 +178,15 @@ namespace TOA.Tests
         /// <summary>The table a grid shows its rows in.</summary>
         private static DataGridView Table(GridControl grid) => grid.Controls.OfType<DataGridView>().Single();
 
-        /// <summary>Clicks a row of a grid, as the mouse does.</summary>
-        private static void ClickRow(GridControl grid, int row)
+        /// <summary>Clicks a cell of a grid, as the mouse does.</summary>
+        private static void ClickRow(GridControl grid, int row, int column = 0)
         {
             DataGridView table = Table(grid);
             var mouse = new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0);
             foreach (string handler in new[] { "OnCellMouseDown", "OnCellMouseClick" })
             {
                 typeof(DataGridView).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(table, new object[] { new DataGridViewCellMouseEventArgs(0, row, 5, 5, mouse) });
+                    .Invoke(table, new object[] { new DataGridViewCellMouseEventArgs(column, row, 5, 5, mouse) });
             }
             Application.DoEvents();
         }
@@ -449,35 +466,89 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void TheCitationResolverAppliesTheFoundSpellingToTheDocument()
+        public void CheckCasesResolvesAKnownCaseAndGivesTheExceptionsOfAMisspelledAndAnUnknownOne()
         {
             using (new CaseService())
-            using (var pane = new Found(MisspellRoe, CheckRoe))
+            using (var pane = new Found(MisspellRoe))
             {
+                var grid = CheckCases(pane);
                 var roe = pane.Authority("410 U.S. 113");
-                pane.Select(AuthorityType.FederalCases);
-                // CitationExceptions, which the host sets after the online check, shows the Exceptions tab.
-                pane.Control.CitationExceptions = true;
-                Application.DoEvents();
-                var exceptionsTab = Descendants(pane.Control.ActiveBaseControl).OfType<GridInactiveAuthorityControl>().Single();
-                Assert.Equal(new object[] { roe }, Rows(exceptionsTab.FormGrid));
+                var brown = pane.Authority("347 U.S. 483");
+                var twombly = pane.Authority("550 U.S. 544");
 
-                WhenShown<CitationResolverForm>(() => Click(Descendants(exceptionsTab).Single(control => control.Name == "ButtonResolveExceptions")), resolver =>
+                Assert.Equal(ResolutionStatus.Resolved, brown.ResolutionStatus);
+                Assert.Equal("Brown v. Board of Education", brown.SearchResult.Indexes[0].DisplayTitle);
+                Assert.Empty(brown.ResolutionExceptions);
+                ResolutionException misspelled = Assert.Single(roe.ResolutionExceptions);
+                Assert.Equal((ResolutionExceptionType.CitationMisspelled, (int)ResolutionExceptionLevel.Error, "Roe v. Wadde", "Roe v. Wade"),
+                    (misspelled.ExceptionId, misspelled.ErrorLevel, misspelled.AsCited, misspelled.AsFound));
+                Assert.Equal(ResolutionStatus.NotFound, twombly.ResolutionStatus);
+                ResolutionException notFound = Assert.Single(twombly.ResolutionExceptions);
+                Assert.Equal((ResolutionExceptionType.CitationNotFound, (int)ResolutionExceptionLevel.Warning), (notFound.ExceptionId, notFound.ErrorLevel));
+                Assert.Contains(roe, Rows(grid.FormGrid));
+                Assert.Contains(twombly, Rows(grid.FormGrid));
+                Assert.DoesNotContain(brown, Rows(grid.FormGrid));
+            }
+        }
+
+        [Fact]
+        public void TheResolverWritesEachCorrectionOnceGoesOnToTheNextRecordAndLeavesACaseNotFoundAsCited()
+        {
+            using (new CaseService())
+            using (var pane = new Found(processing =>
+            {
+                Document document = processing.Common.Document;
+                for (int at; (at = document.Content.Text.IndexOf("Roe v. Wade")) >= 0;) document.Range(at, at + "Roe v. Wade".Length).Text = "Roe v. Wad";
+            }))
+            {
+                var grid = CheckCases(pane);
+                var rows = Rows(grid.FormGrid);
+                var roe = pane.Authority("410 U.S. 113");
+                var twombly = pane.Authority("550 U.S. 544");
+                Assert.Same(twombly, rows[0]);
+
+                WhenShown<CitationResolverForm>(() => Click(Descendants(grid).Single(control => control.Name == "ButtonResolveExceptions")), resolver =>
                 {
-                    var exception = Descendants(resolver).OfType<CitationExceptionControl>().Single();
-                    Click(Descendants(exception).Single(control => control.Name == "ButtonReplace"));
-                    Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", ((Control)Field(resolver, "MemoProposedChangesText")).Text);
-                    Click((Control)Field(resolver, "ButtonApplyChanges"));
+                    ReplaceAndApply(resolver);
+                    Assert.True(resolver.Visible);
+                    Assert.Equal(rows.Skip(1), resolver.IdentifierResults.Cast<object>());
+                    Assert.Equal(rows.Skip(1), Rows(grid.FormGrid));
+
+                    while (resolver.CurrentRecord != roe) Click((Control)Field(resolver, "ButtonNextCitation"));
+                    ReplaceAndApply(resolver);
+                    resolver.Close();
                 });
 
                 string text = pane.Common.Document.Content.Text;
-                Assert.Contains("limits. Roe v. Wade, 410 U.S. 113 (1973). Even", text);
-                Assert.DoesNotContain("Wadde", text);
-                foreach (Occurrence occurrence in roe.Occurrences)
+                Assert.Contains("plausible. Bell Atl. Corp. v. Twombly, 550 U.S. 544, 570 (2007); Ashcroft", text);
+                Assert.Contains("limits. Roe v. Wade, 410 U.S. 113 (1973). Even read generously, the policy is lawful under Roe v. Wade, 410 U.S. 113 (1973), and", text);
+                foreach (var (record, title) in new[] { (twombly, "Bell Atl. Corp. v. Twombly, 550 U.S. 544"), (roe, "Roe v. Wade, 410 U.S. 113 (1973)") })
                 {
-                    Assert.Contains("\\l \"Roe v. Wade, 410 U.S. 113 (1973)\"", pane.Global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber).Code.Text);
+                    foreach (Occurrence occurrence in record.Occurrences)
+                    {
+                        Assert.Contains("\\l \"" + title, pane.Global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber).Code.Text);
+                    }
                 }
                 Assert.True(roe.ResolutionExceptions.Single().ManuallyResolved);
+            }
+        }
+
+        [Fact]
+        public void IgnoreSelectedMarksTheCheckedExceptionsIgnoredAndTakesThemOffTheGrid()
+        {
+            using (new CaseService())
+            using (var pane = new Found())
+            {
+                var grid = CheckCases(pane);
+                var rows = Rows(grid.FormGrid).Cast<IdentifierResult>().ToList();
+                // The title cell: a click on the check box cell toggles the row twice.
+                ClickRow(grid.FormGrid, 0, Table(grid.FormGrid).Columns.Count - 1);
+                Assert.True(rows[0].Selected);
+
+                Click(Descendants(grid).Single(control => control.Name == "ButtonIgnoreExceptions"));
+
+                Assert.All(rows[0].ResolutionExceptions, exception => Assert.True(exception.ManuallyIgnored));
+                Assert.Equal(rows.Skip(1), Rows(grid.FormGrid).Cast<IdentifierResult>());
             }
         }
 
@@ -590,6 +661,9 @@ namespace TOA.Tests
 
                 Assert.StartsWith("<html><body><h1>Roe v. Wade</h1><p>410 U.S. 113 (1973)</p>", ((DevExpress.XtraRichEdit.RichEditControl)opinion).Document.HtmlText);
                 Assert.Equal("Roe v. Wade - 410 U.S. 113, 93 S. Ct. 705, 35 L. Ed. 2d 147", title.Text);
+                var roe = pane.Authority("410 U.S. 113");
+                Assert.Same(roe, pane.Common.CurrentIdentifierRecord);
+                Assert.Equal(pane.Common.Document.Bookmarks[pane.Global.BookmarkName(BookmarkType.Automated, roe.AuthorityType, roe.BookmarkNumber)].Start, pane.Common.Application.Selection.Start);
             }
         }
     }

@@ -318,6 +318,8 @@ namespace GarlaDor
                 control.OnAuthorityCheckStateChanged += (sender, e) => processing.RibbonControlState();
                 control.OnDetailCheckStateChanged += (sender, e) => processing.RibbonControlState();
                 control.OnActiveHiddenTabChanged += tabPage => processing.RibbonControlState();
+                // The pane shows a category's authorities, and the case viewer follows them.
+                processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
                 control.OnTabChanged += tabPage => processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
                 control.OnSelectAuthorityClick += (sender, e) => SelectAuthorities(processing, control);
                 panes.FoundAuthorities = CustomTaskPanes.Add(control, "Found Authorities");
