@@ -118,6 +118,10 @@ namespace GarlaDor.Classes
                 firstCited[Regex.Match(field.Code.Text, "\\\\l \"([^\"]*)\"").Groups[1].Value] = field.Result.Start;
             }
 
+            // A petition history starts with one of the rule book's phrases after a comma.
+            string history = string.Join("|", (DAL.PetitionHistoryTable.SelectByStateId(Math.Max(Common.StateCode, 0)).lines ?? new List<string>())
+                .Where(line => line.Trim().Length > 0).Select(line => Regex.Escape(line.Trim())));
+
             var order = new List<(Range Entry, int Cited, string Name)>();
             foreach (Range entry in entries)
             {
@@ -125,7 +129,7 @@ namespace GarlaDor.Classes
                 IdentifierResult record = Common.DocumentData.Result.Find(item => item.TOAEntryTitle.Replace("\"", "'").Trim() == title);
                 order.Add((entry, firstCited.TryGetValue(title, out int cited) ? cited : int.MaxValue, record?.NormalizedTitle ?? ""));
                 entry.Style = profile.EntriesStyleSettings.StyleName;
-                if (record != null) EditEntry(entry, title, record.Identifier, profile);
+                if (record != null) EditEntry(entry, title, record.Identifier, history, profile);
             }
 
             // The entries are copied in their order after the heading, then the alphabetical ones
@@ -150,9 +154,9 @@ namespace GarlaDor.Classes
         /// <summary>
         /// Removes the pin cites after an entry's citation and puts the profile's line breaks in
         /// it: after the case name, after the citation, before the petition history and before
-        /// each case in it.
+        /// each case in it (history: the rule book's petition history phrases as alternatives).
         /// </summary>
-        private void EditEntry(Range entry, string title, string identifier, TOAFormatProfileRecord profile)
+        private void EditEntry(Range entry, string title, string identifier, string history, TOAFormatProfileRecord profile)
         {
             int cite = title.IndexOf(identifier, StringComparison.Ordinal);
             if (cite < 0) return;
@@ -165,9 +169,6 @@ namespace GarlaDor.Classes
             end += pins.Length;
             if (profile.EntriesLineBreakAfterCitation && end < title.Length && title[end] == ' ') edits.Add((end, 1, "\v"));
 
-            // A petition history starts with one of the rule book's phrases after a comma.
-            string history = string.Join("|", (DAL.PetitionHistoryTable.SelectByStateId(Math.Max(Common.StateCode, 0)).lines ?? new List<string>())
-                .Where(line => line.Trim().Length > 0).Select(line => Regex.Escape(line.Trim())));
             int phrase = 0;
             foreach (Match before in Regex.Matches(title.Substring(end), history.Length == 0 ? "(?!)" : $", (?={history})"))
             {
