@@ -616,7 +616,6 @@ namespace CalvoVo.Controls
             this.DetailBaseControl.Name = "DetailBaseControl";
             this.DetailBaseControl.Size = new System.Drawing.Size(1398, 93);
             this.DetailBaseControl.TabIndex = 1;
-            this.DetailBaseControl.OnRestoreAuthorities += new System.Action(this.AuthorityBaseControl_OnRestoreAuthorities);
             // 
             // FoundAuthorityControl
             // 

@@ -38,7 +38,7 @@ namespace CalvoVo.Controls
 
         /// <summary>
         /// Takes the categories the user ticked and their names, then names the tabs from them;
-        /// an unticked category is no longer shown.
+        /// an unticked category's tab stays hidden.
         /// </summary>
         public void SetTabNames(List<AuthorityListData> selectedAuthorities)
         {

@@ -365,6 +365,9 @@ namespace CalvoVo.Controls
 
             DetailBaseControl.OnCheckStateChanged -= new TOAGlobal.CheckedStateEventHandler(DetailBaseControl_OnCheckStateChanged);
             DetailBaseControl.OnCheckStateChanged += new TOAGlobal.CheckedStateEventHandler(DetailBaseControl_OnCheckStateChanged);
+
+            DetailBaseControl.OnRestoreAuthorities -= new System.Action(AuthorityBaseControl_OnRestoreAuthorities);
+            DetailBaseControl.OnRestoreAuthorities += new System.Action(AuthorityBaseControl_OnRestoreAuthorities);
         }
         public void SetAuthorityTypeTab(bool useFirstAvailable = false)
         {

@@ -10,7 +10,7 @@ namespace CalvoVo.Forms
 {
     /// <summary>
     /// Signs the user in to the web API with a user name and password. The client stores the
-    /// licence it receives; the form stores the user name, leads the licence's state to its
+    /// license it receives; the form stores the user name, leads the license's state to its
     /// activation screens and closes with OK when the sign-in succeeds, and otherwise shows why it
     /// was refused.
     /// </summary>
@@ -44,7 +44,7 @@ namespace CalvoVo.Forms
                 if (status.Status == AuthStatusEnum.SUCCESS)
                 {
                     SettingsDataAccessLayer.Instance.SetSetting(SettingsCommon.ApplicationSection, SettingsCommon.UserNameKey, userName);
-                    ActivateLicence(client);
+                    ActivateLicense(client);
                     DialogResult = DialogResult.OK;
                     return;
                 }
@@ -63,18 +63,18 @@ namespace CalvoVo.Forms
         }
 
         /// <summary>
-        /// Leads the signed-in licence where its state says: an expired licence is shown as
+        /// Leads the signed-in license where its state says: an expired license is shown as
         /// such; one not activated on this computer is activated, and when the device limit is
         /// reached the activation dialog lets the user sign out another computer.
         /// </summary>
-        private static void ActivateLicence(ApiClientImpl client)
+        private static void ActivateLicense(ApiClientImpl client)
         {
-            LicenseStatusEnum licence = client.ValidateLicense().Status;
-            if (licence == LicenseStatusEnum.LICENSE_EXPIRED)
+            LicenseStatusEnum license = client.ValidateLicense().Status;
+            if (license == LicenseStatusEnum.LICENSE_EXPIRED)
             {
                 using (var expired = new LicenseExpired()) expired.ShowDialog();
             }
-            else if (licence == LicenseStatusEnum.VALID_LICENSE_NOT_ACTIVATED && !client.ActivateDevice())
+            else if (license == LicenseStatusEnum.VALID_LICENSE_NOT_ACTIVATED && !client.ActivateDevice())
             {
                 LicenseManifest manifest = client.GetLicense(true);
                 if (manifest.Devices.Count >= manifest.MaxDevices)
