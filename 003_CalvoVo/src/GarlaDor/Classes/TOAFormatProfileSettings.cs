@@ -98,8 +98,9 @@ namespace GarlaDor.Classes
         {
             try
             {
-                // Copies the panel into SettingsRecord first so the JSON stored below reflects
-                // what is on screen. SettingsRecord must already be set by a load method, since
+                // Copies the panel into SettingsRecord (its Document Options into the document
+                // data, saved with the document) first so the JSON stored below reflects what is
+                // on screen. SettingsRecord must already be set by a load method, since
                 // the constructor leaves it null.
                 SetFormFields();
                 // Records which profile this document uses, separately from the profile record
@@ -428,6 +429,9 @@ namespace GarlaDor.Classes
 				// TOA Options pane
 				SetTOAOptionsPane();
 
+				// Find TOA Options pane
+				SetFindOptionsPane();
+
 				return StatusCode.Passed;
 			}
 			catch (Exception ex)
@@ -642,6 +646,26 @@ namespace GarlaDor.Classes
             Common.DocumentData.EnableSkipLast = false;
             Common.DocumentData.SkipLastCount = 0;
             Common.DocumentData.SkipLastUnit = "pages";
+        }
+
+        /// <summary>
+        /// Save the Find TOA Options pane control values to the document data
+        /// </summary>
+        private void SetFindOptionsPane()
+        {
+            if (m_FormatTOAControl != null)
+            {
+                Common.DocumentData.EnableIdProcessing = m_FormatTOAControl.CbEnableIdProcessing.Checked;
+                Common.DocumentData.IdLookUpRange = (int)m_FormatTOAControl.SeIdLookUpRange.Value;
+
+                Common.DocumentData.EnableSkipFirst = m_FormatTOAControl.CbSkipFirstEnabled.Checked;
+                Common.DocumentData.SkipFirstCount = (int)m_FormatTOAControl.SeSkipFirstCount.Value;
+                Common.DocumentData.SkipFirstUnit = (string)m_FormatTOAControl.CbeSkipFirstUnit.SelectedItem;
+
+                Common.DocumentData.EnableSkipLast = m_FormatTOAControl.CbSkipLastEnabled.Checked;
+                Common.DocumentData.SkipLastCount = (int)m_FormatTOAControl.SeSkipLastCount.Value;
+                Common.DocumentData.SkipLastUnit = (string)m_FormatTOAControl.CbeSkipLastUnit.SelectedItem;
+            }
         }
 
         /// <summary>
