@@ -76,6 +76,7 @@ namespace Microsoft.Office.Interop.Word
 
     public enum WdInformation
     {
+        wdActiveEndSectionNumber = 2,
         wdActiveEndPageNumber = 3,
         wdNumberOfPagesInDocument = 4,
     }

@@ -185,7 +185,7 @@ namespace Microsoft.Office.Interop.Word
 
         public Find Find => new Find(this);
 
-        /// <summary>Page information: pages are counted from page breaks ('\f').</summary>
+        /// <summary>Page information: pages are counted from page breaks ('\f'); a document opened from plain text is one section.</summary>
         public object Information(WdInformation Type)
         {
             Range main = Story.OwnerField != null ? Story.OwnerField.Anchor : this;
@@ -193,6 +193,7 @@ namespace Microsoft.Office.Interop.Word
             {
                 case WdInformation.wdActiveEndPageNumber: return main.Story.PageAt(main.E);
                 case WdInformation.wdNumberOfPagesInDocument: return main.Story.PageAt(main.Story.Length);
+                case WdInformation.wdActiveEndSectionNumber: return 1;
                 default: throw new NotSupportedException("The Word stand-in does not provide " + Type + ".");
             }
         }
