@@ -242,7 +242,7 @@ namespace TOAAddInGlobals
 
         /// <summary>
         /// Every match of a pattern in the document, paragraph by paragraph, outside the tables
-        /// of authorities.
+        /// of authorities and the first and last pages (or sections) the document's options skip.
         /// </summary>
         public IEnumerable<TextFragment> ScanDocumentText(string pattern)
         {
@@ -250,6 +250,10 @@ namespace TOAAddInGlobals
             var fragments = new List<TextFragment>();
             int paragraphNumber = 0;
             var tables = Common.Document.TablesOfAuthorities.Cast<TableOfAuthorities>().Select(table => table.Range).ToList();
+            PersistentDocumentData data = Common.DocumentData;
+            int unitAt(int position, string unit) => Convert.ToInt32(Common.Document.Range(position, position).Information(
+                unit == "sections" ? WdInformation.wdActiveEndSectionNumber : WdInformation.wdActiveEndPageNumber));
+            int lastScanned = data.EnableSkipLast ? unitAt(Common.Document.Content.End, data.SkipLastUnit) - data.SkipLastCount : 0;
 
             foreach (Paragraph paragraph in Common.Document.Paragraphs)
             {
@@ -258,7 +262,9 @@ namespace TOAAddInGlobals
                 if (tables.Exists(table => range.Start >= table.Start && range.Start < table.End)) continue;
                 foreach (Match match in regex.Matches(range.Text))
                 {
-                    if (match.Length == 0) continue;
+                    int start = range.Start + match.Index;
+                    if (match.Length == 0 || (data.EnableSkipFirst && unitAt(start, data.SkipFirstUnit) <= data.SkipFirstCount) ||
+                        (data.EnableSkipLast && unitAt(start, data.SkipLastUnit) > lastScanned)) continue;
                     fragments.Add(new TextFragment
                     {
                         FragmentRegEx = match,
