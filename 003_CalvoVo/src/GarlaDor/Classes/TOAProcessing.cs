@@ -57,6 +57,11 @@ namespace GarlaDor.Classes
             AuthorityType.Regulations, AuthorityType.Treatises, AuthorityType.OtherAuthorities
         };
 
+        /// <summary>
+        /// An "Id." citation, with its pin cite: "Id.", "Id. at 153".
+        /// </summary>
+        private const string IdPattern = @"\b[Ii]d\.(?: at \d+(?:[-\u2013]\d+)?)?";
+
         private IStateCaseAuthority m_StateCases;
         private IStateStatuteAuthority m_StateStatutes;
         private IStateRuleAuthority m_StateRules;
@@ -124,6 +129,10 @@ namespace GarlaDor.Classes
                     }
                     CiteAuthority.CreateIdentifierList(fragments, authorityType);
                 }
+                if (Common.DocumentData.EnableIdProcessing)
+                {
+                    FindIdCitations();
+                }
 
                 SetAuthoritiesExistFlags();
                 Global.RefreshAuthorityDataSources();
@@ -135,6 +144,33 @@ namespace GarlaDor.Classes
                 LogMessage(nameof(FindAuthorities), ex);
                 return StatusCode.Error;
             }
+        }
+
+        /// <summary>
+        /// Takes each "Id." citation as an occurrence of the authority cited last before it, when
+        /// that citation ends within the lookup range (in words) before it. The marks go in from
+        /// the end, so that no mark moves a position that is still to be marked.
+        /// </summary>
+        private void FindIdCitations()
+        {
+            var cited = Common.DocumentData.Result.SelectMany(record => record.Occurrences, (record, occurrence) =>
+            {
+                string name = Global.BookmarkName(BookmarkType.All, occurrence.AuthorityType, occurrence.BookmarkNumber);
+                return (end: Common.Document.Bookmarks.Exists(name) ? Common.Document.Bookmarks[name].Range.End : occurrence.EndRange, record);
+            }).ToList();
+            var ids = new List<(TextFragment fragment, IdentifierResult record)>();
+            foreach (TextFragment fragment in Global.ScanDocumentText(IdPattern).Where(fragment => !IsMarked(fragment)))
+            {
+                var last = cited.Where(item => item.end <= fragment.StartRange).OrderBy(item => item.end).LastOrDefault();
+                if (last.record == null || last.record.AuthorityRemoved ||
+                    Regex.Matches(Common.Document.Range(last.end, fragment.StartRange).Text, @"\S+").Count > Common.DocumentData.IdLookUpRange) continue;
+                fragment.IdGUID = Guid.NewGuid().ToString();
+                fragment.Identifier = last.record.Identifier;
+                cited.Add((fragment.EndRange, last.record));
+                ids.Add((fragment, last.record));
+            }
+            ids.Reverse();
+            ids.ForEach(id => CiteAuthority.CreateIdentifierList(new List<TextFragment> { id.fragment }, id.record.AuthorityType));
         }
 
         /// <summary>
