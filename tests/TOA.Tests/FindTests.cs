@@ -1,6 +1,7 @@
 using System.Linq;
 using CalvoVo.Classes;
 using GarlaDor;
+using GarlaDor.Controls;
 using Microsoft.Office.Interop.Word;
 using SettingsDAL;
 using SettingsDAL.Classes;
@@ -116,6 +117,60 @@ namespace TOA.Tests
             var record = common.DocumentData.Result.Single(item => item.Identifier == text);
             Assert.Equal(AuthorityType.OtherAuthorities, record.AuthorityType);
             Assert.True(common.Document.Bookmarks.Exists(processing.Global.BookmarkName(BookmarkType.Manual, AuthorityType.OtherAuthorities, record.BookmarkNumber)));
+        }
+
+        [Fact]
+        public void FindSkipsTheFirstOrLastPagesTheDocumentOptionsName()
+        {
+            using (var addIn = new AddIn())
+            {
+                Document document = addIn.Document;
+                int pageBreak = document.Content.Text.IndexOf("II. The Claim");
+                document.Range(pageBreak, pageBreak).InsertBefore("\f");
+                addIn.Click("FormatTable", true);
+                var pane = addIn.Pane<FormatTOAControl>("Format Table");
+                pane.CbSkipFirstEnabled.Checked = true;
+                pane.SeSkipFirstCount.Value = 1;
+                addIn.Click("FormatTable", false);
+                addIn.Click("Find");
+                Assert.All(document.Bookmarks.Cast<Bookmark>(), bookmark => Assert.True(bookmark.Range.Start > pageBreak));
+                Authority(addIn.Processing.Common, AuthorityType.FederalCases, "410 U.S. 113");
+
+                addIn.Click("Reset");
+                addIn.Click("FormatTable", true);
+                pane.CbSkipFirstEnabled.Checked = false;
+                pane.CbSkipLastEnabled.Checked = true;
+                pane.SeSkipLastCount.Value = 1;
+                addIn.Click("FormatTable", false);
+                addIn.Click("Find");
+                Assert.All(document.Bookmarks.Cast<Bookmark>(), bookmark => Assert.True(bookmark.Range.End <= pageBreak));
+                Authority(addIn.Processing.Common, AuthorityType.FederalCases, "556 U.S. 662");
+            }
+        }
+
+        [Fact]
+        public void AnIdCitationIsAnOccurrenceOfTheAuthorityCitedJustBeforeItUnlessIdProcessingIsOff()
+        {
+            using (var addIn = new AddIn())
+            {
+                Document document = addIn.Document;
+                int at = document.Content.Text.IndexOf("II. The Claim");
+                document.Range(at, at).InsertBefore("\fThat much is settled. Id. at 679.\r");
+                addIn.Click("Find");
+                var iqbal = Authority(addIn.Processing.Common, AuthorityType.FederalCases, "556 U.S. 662");
+                Occurrence id = iqbal.Occurrences.Single(occurrence => occurrence.FullTitle == "Id. at 679");
+                Assert.Equal(2, id.PageNumber);
+                Assert.Equal("Id. at 679", document.Bookmarks[addIn.Processing.Global.BookmarkName(BookmarkType.Automated, AuthorityType.FederalCases, id.BookmarkNumber)].Range.Text);
+                addIn.Click("InsertTable");
+                Assert.Contains("Ashcroft v. Iqbal,\v556 U.S. 662, 678 (2009)\t1, 2\r", document.Content.Text);
+
+                addIn.Click("Reset");
+                addIn.Click("FormatTable", true);
+                addIn.Pane<FormatTOAControl>("Format Table").CbEnableIdProcessing.Checked = false;
+                addIn.Click("FormatTable", false);
+                addIn.Click("Find");
+                Assert.Equal(2, Authority(addIn.Processing.Common, AuthorityType.FederalCases, "556 U.S. 662").Occurrences.Count);
+            }
         }
 
         [Fact]
