@@ -163,7 +163,7 @@ namespace GarlaDor.Classes
             {
                 var last = cited.Where(item => item.end <= fragment.StartRange).OrderBy(item => item.end).LastOrDefault();
                 if (last.record == null || last.record.AuthorityRemoved ||
-                    Regex.Matches(Common.Document.Range(last.end, fragment.StartRange).Text, @"\S+").Count > Common.DocumentData.IdLookUpRange) continue;
+                    Regex.Matches(Common.Document.Range(last.end, fragment.StartRange).Text, @"\S*\w\S*").Count > Common.DocumentData.IdLookUpRange) continue;
                 fragment.IdGUID = Guid.NewGuid().ToString();
                 fragment.Identifier = last.record.Identifier;
                 cited.Add((fragment.EndRange, last.record));
