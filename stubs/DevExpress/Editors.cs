@@ -354,15 +354,19 @@ namespace DevExpress.XtraEditors
         private void LayoutButtons()
         {
             if (m_Buttons.Count == 0) return;
+            // The columns asked for decide; without them, TwoRows puts the items in two rows.
             int columns = Math.Max(1, Properties.Columns);
-            if (Properties.ItemsLayout == RadioGroupItemsLayout.TwoRows)
+            if (Properties.ItemsLayout == RadioGroupItemsLayout.TwoRows && Properties.Columns <= 0)
                 columns = Math.Max(1, (m_Buttons.Count + 1) / 2);
             int rows = (m_Buttons.Count + columns - 1) / columns;
             var area = DisplayRectangle;
-            int width = Math.Max(1, area.Width / columns);
+            // Each column's share of the width follows its longest text (and the button's circle).
+            int[] texts = Enumerable.Range(0, columns).Select(column => m_Buttons.Where((button, i) => i % columns == column)
+                .Select(button => TextRenderer.MeasureText(button.Text, button.Font).Width + 20).DefaultIfEmpty(1).Max()).ToArray();
+            int left(int column) => area.Width * texts.Take(column).Sum() / texts.Sum();
             int height = Math.Max(1, area.Height / Math.Max(1, rows));
             for (int i = 0; i < m_Buttons.Count; i++)
-                m_Buttons[i].Bounds = new Rectangle(area.Left + (i % columns) * width, area.Top + (i / columns) * height, width, height);
+                m_Buttons[i].Bounds = new Rectangle(area.Left + left(i % columns), area.Top + (i / columns) * height, Math.Max(1, left(i % columns + 1) - left(i % columns)), height);
         }
 
         private void Button_CheckedChanged(object sender, EventArgs e)
