@@ -54,6 +54,22 @@ namespace TOA.Tests
         }
 
         [Fact]
+        public void UpdateTableAfterResetAndFindGivesTheTableInsertGave()
+        {
+            using (var addIn = new AddIn())
+            {
+                addIn.Click("Find");
+                addIn.Click("InsertTable");
+                string inserted = addIn.Document.Content.Text;
+
+                addIn.Click("Reset");
+                addIn.Click("Find");
+                addIn.Click("UpdateTable");
+                Assert.Equal(inserted, addIn.Document.Content.Text);
+            }
+        }
+
+        [Fact]
         public void FindAfterInsertTableMarksNothingAgain()
         {
             using (var addIn = new AddIn())

@@ -39,18 +39,7 @@ namespace GarlaDor.Classes
                     position = InsertParagraph(document, position, profile.Title, profile.TableStyleSettings.StyleName);
                 }
 
-                int category = 0;
-                foreach (AuthorityListData item in Common.AuthorityList)
-                {
-                    category++;
-                    if (!Common.DocumentData.Result.Exists(record => record.AuthorityType == item.AuthorityType && !record.AuthorityRemoved)) continue;
-
-                    position = InsertParagraph(document, position, "", profile.EntriesStyleSettings.StyleName);
-                    Range range = document.Range(position - 1, position - 1);
-                    TableOfAuthorities table = document.TablesOfAuthorities.Add(range, category, Passim: profile.UsePassim, KeepEntryFormatting: true, IncludeCategoryHeader: true);
-                    FormatTableText(table, profile);
-                    position = table.Range.End + 1;
-                }
+                InsertCategorySections(document, position, profile);
 
                 Common.DocumentData.HasTOAFields = true;
                 SaveDocumentData();
@@ -66,21 +55,42 @@ namespace GarlaDor.Classes
         }
 
         /// <summary>
-        /// Rebuilds each table of authorities in the document in place from the TA fields, with
-        /// the profile as it now is.
+        /// Rebuilds the table of authorities in place from the TA fields, with the profile as it
+        /// now is: its category sections are inserted anew where they were, as Insert Table
+        /// inserts them, since the categories' order may have changed since.
         /// </summary>
         public StatusCode UpdateTableOfAuthorities()
         {
             LogMessage(nameof(UpdateTableOfAuthorities));
             TOAFormatProfileRecord profile = LoadProfile().SettingsRecord;
             SetTOACategories();
-            foreach (TableOfAuthorities table in Common.Document.TablesOfAuthorities.Cast<TableOfAuthorities>().ToList())
-            {
-                table.Passim = profile.UsePassim;
-                table.Update();
-                FormatTableText(table, profile);
-            }
+            List<Range> tables = Common.Document.TablesOfAuthorities.Cast<TableOfAuthorities>().Select(table => table.Range).ToList();
+            if (tables.Count == 0) return StatusCode.Success;
+            int position = tables[0].Start;
+            Common.Document.Range(position, tables.Last().End + 1).Delete();
+            InsertCategorySections(Common.Document, position, profile);
             return StatusCode.Success;
+        }
+
+        /// <summary>
+        /// Inserts at the position a section per category that has authorities, with the
+        /// category's name as heading; each section is a table of that category in a paragraph
+        /// of its own.
+        /// </summary>
+        private void InsertCategorySections(Document document, int position, TOAFormatProfileRecord profile)
+        {
+            int category = 0;
+            foreach (AuthorityListData item in Common.AuthorityList)
+            {
+                category++;
+                if (!Common.DocumentData.Result.Exists(record => record.AuthorityType == item.AuthorityType && !record.AuthorityRemoved)) continue;
+
+                position = InsertParagraph(document, position, "", profile.EntriesStyleSettings.StyleName);
+                Range range = document.Range(position - 1, position - 1);
+                TableOfAuthorities table = document.TablesOfAuthorities.Add(range, category, Passim: profile.UsePassim, KeepEntryFormatting: true, IncludeCategoryHeader: true);
+                FormatTableText(table, profile);
+                position = table.Range.End + 1;
+            }
         }
 
         /// <summary>
