@@ -106,7 +106,8 @@ namespace TOAAddInGlobals
         /// <summary>
         /// The TA field that belongs to a citation's bookmark: the field at the bookmark's end, the
         /// last one inside it once the bookmark was moved over a wider selection, or the first one
-        /// after it once it was moved over a narrower one.
+        /// after it once it was moved over a narrower one, unless another citation's bookmark comes
+        /// first (that field is the other citation's); none when the citation's field is gone.
         /// </summary>
         public Field GetFieldByBookmarkNumber(AuthorityType authorityType, int number)
         {
@@ -119,8 +120,11 @@ namespace TOAAddInGlobals
             var fields = Common.Document.Fields.Cast<Field>()
                 .Where(field => field.Type == WdFieldType.wdFieldTOAEntry && field.Result.Start >= range.Start)
                 .ToList();
-            return fields.FirstOrDefault(field => field.Result.Start == range.End)
+            Field found = fields.FirstOrDefault(field => field.Result.Start == range.End)
                 ?? fields.LastOrDefault(field => field.Result.Start <= range.End) ?? fields.FirstOrDefault();
+            bool another = found != null && found.Result.Start > range.End && Common.Document.Bookmarks.Cast<Bookmark>()
+                .Any(bookmark => IsTOABookmark(bookmark.Name) && bookmark.Start >= range.End && bookmark.Start < found.Result.Start);
+            return another ? null : found;
         }
 
         /// <summary>

@@ -269,6 +269,8 @@ namespace TOA.Tests
                 var iqbal = pane.Authority("556 U.S. 662");
                 var brown = pane.Authority("347 U.S. 483");
                 int fields = document.Fields.Count;
+                // Roe's last TA field deleted by hand: removing Roe leaves Brown's, the next one.
+                pane.Global.GetFieldByBookmarkNumber(AuthorityType.FederalCases, roe.Occurrences.Last().BookmarkNumber).Delete();
 
                 ClickRow(pane.Tree, roe.TOAEntryTitle);
                 ClickRow(pane.Tree, iqbal.TOAEntryTitle);
