@@ -128,10 +128,6 @@ namespace GarlaDor.Classes
                 firstCited[Regex.Match(field.Code.Text, "\\\\l \"([^\"]*)\"").Groups[1].Value] = field.Result.Start;
             }
 
-            // A petition history starts with one of the rule book's phrases after a comma.
-            string history = string.Join("|", (DAL.PetitionHistoryTable.SelectByStateId(Math.Max(Common.StateCode, 0)).lines ?? new List<string>())
-                .Where(line => line.Trim().Length > 0).Select(line => Regex.Escape(line.Trim())));
-
             var order = new List<(Range Entry, int Cited, string Name)>();
             foreach (Range entry in entries)
             {
@@ -139,7 +135,7 @@ namespace GarlaDor.Classes
                 IdentifierResult record = Common.DocumentData.Result.Find(item => item.TOAEntryTitle.Replace("\"", "'").Trim() == title);
                 order.Add((entry, firstCited.TryGetValue(title, out int cited) ? cited : int.MaxValue, record?.NormalizedTitle ?? ""));
                 entry.Style = profile.EntriesStyleSettings.StyleName;
-                if (record != null) EditEntry(entry, title, record.Identifier, history, profile);
+                if (record != null) EditEntry(entry, title, record.Identifier, profile);
             }
 
             // The entries are copied in their order after the heading, then the alphabetical ones
@@ -164,9 +160,10 @@ namespace GarlaDor.Classes
         /// <summary>
         /// Removes the pin cites after an entry's citation and puts the profile's line breaks in
         /// it: after the case name, after the citation, before the petition history and before
-        /// each case in it (history: the rule book's petition history phrases as alternatives).
+        /// each case in it (a petition history starts after a comma with a phrase the rule book's
+        /// petition history lookup knows).
         /// </summary>
-        private void EditEntry(Range entry, string title, string identifier, string history, TOAFormatProfileRecord profile)
+        private void EditEntry(Range entry, string title, string identifier, TOAFormatProfileRecord profile)
         {
             int cite = title.IndexOf(identifier, StringComparison.Ordinal);
             if (cite < 0) return;
@@ -180,8 +177,9 @@ namespace GarlaDor.Classes
             if (profile.EntriesLineBreakAfterCitation && end < title.Length && title[end] == ' ') edits.Add((end, 1, "\v"));
 
             int phrase = 0;
-            foreach (Match before in Regex.Matches(title.Substring(end), history.Length == 0 ? "(?!)" : $", (?={history})"))
+            foreach (Match before in Regex.Matches(title.Substring(end), ", "))
             {
+                if (Global.GetPetitionHistoryRecord(new TextFragment { PetitionHistory = title.Substring(end + before.Index) }) == null) continue;
                 if (phrase++ == 0 ? profile.EntriesLineBreakBeforePetitionHistory : profile.EntriesLineBreakBeforeEachCase) edits.Add((end + before.Index + 1, 1, "\v"));
             }
 
