@@ -425,7 +425,7 @@ namespace CalvoVo.Controls
                 if (e.HitInfo.HitInfoType.ToString() != "Button")
                 {
                     Common.CurrentTreeDatasource = IdentifierDataSource;
-                    RefreshTreeDataSource(Common.CurrentTreeDatasource, true);
+                    RefreshTreeDataSource(Common.CurrentTreeDatasource, false);
                 }
             }
             else
