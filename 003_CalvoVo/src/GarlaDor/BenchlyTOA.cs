@@ -384,7 +384,6 @@ namespace GarlaDor
             {
                 var caseViewer = (CaseViewerTaskPane)panes.CaseViewer.Control;
                 caseViewer.LoadDataSource(TabPageType.ShowAll);
-                caseViewer.ShowCurrentDocument();
             }
         }
 

@@ -98,8 +98,8 @@ namespace CalvoVo.Panes
                     // The count is set only after the list is filled. It bounds DocumentRowHandle
                     // and the next/previous navigation.
                     SetCounters();
-                    SetButtonState();
                     ShowCurrentDocument();
+                    SetButtonState();
                 }
             }
             catch (Exception ex)
@@ -115,9 +115,9 @@ namespace CalvoVo.Panes
         {
             IdentifierResult identifierResult = GetIdentifier();
             // The current record of the active tab is located in the list by IdGUID, compared with
-            // CompareString.
-            m_DocumentRowIndex = m_DisplayList.IndexOf(
-                m_DisplayList.Find(entry => CompareString(entry.IdGUID, identifierResult.IdGUID)));
+            // CompareString. A record not in the list (a statute's tab) shows the first case.
+            m_DocumentRowIndex = Math.Max(m_DisplayList.IndexOf(
+                m_DisplayList.Find(entry => CompareString(entry.IdGUID, identifierResult.IdGUID))), 0);
             _ = DisplayCurrentIndex().Await();
         }
 
