@@ -154,6 +154,16 @@ namespace CalvoVo.Controls
         }
 
         /// <summary>
+        /// Moves a page's focused row to a record: the Show All tree's node or the exceptions
+        /// grid's row.
+        /// </summary>
+        public void GotoRecord(IdentifierResult record, ActiveHiddenTabPage page)
+        {
+            if (page == ActiveHiddenTabPage.Hidden) HiddenAuthorities.GotoCurrentRow(HiddenAuthorities.IdentifierDataSource.IndexOf(record));
+            else ActiveAuthorities.GotoRecordNode(record);
+        }
+
+        /// <summary>
         /// Index 0 is the active page because of the designer's AddRange order.
         /// </summary>
         public void FocusActiveTab()

@@ -155,6 +155,15 @@ namespace CalvoVo.Controls
             }
         }
 
+        /// <summary>
+        /// Focuses a record's node in the tree, which shows the records not removed, in order.
+        /// </summary>
+        public void GotoRecordNode(IdentifierResult record)
+        {
+            int index = IdentifierDataSource.FindAll(entry => !entry.AuthorityRemoved).IndexOf(record);
+            if (index >= 0) m_TreeList.SetFocusedNode(m_TreeList.Nodes[index]);
+        }
+
         #endregion
 
         #region Protected, Internal & Private Members

@@ -374,8 +374,8 @@ namespace GarlaDor
             if (panes.CaseViewer == null)
             {
                 var caseViewer = new CaseViewerTaskPane(processing.Common);
-                caseViewer.OnUpdateShowAllGridPosition += idGUID => CaseViewerPositionChanged(processing, idGUID);
-                caseViewer.OnUpdateExceptionsGridPosition += idGUID => CaseViewerPositionChanged(processing, idGUID);
+                caseViewer.OnUpdateShowAllGridPosition += idGUID => CaseViewerPositionChanged(processing, idGUID, ActiveHiddenTabPage.Active);
+                caseViewer.OnUpdateExceptionsGridPosition += idGUID => CaseViewerPositionChanged(processing, idGUID, ActiveHiddenTabPage.Hidden);
                 panes.CaseViewer = CustomTaskPanes.Add(caseViewer, "Case Viewer");
             }
             panes.CaseViewer.Visible = visible;
@@ -400,14 +400,16 @@ namespace GarlaDor
         }
 
         /// <summary>
-        /// Keeps the document and the current record in step with the case the viewer shows.
+        /// Keeps the document, the current record and the pane's row on the page (the Show All
+        /// tree or the exceptions grid) in step with the case the viewer shows.
         /// </summary>
-        private static void CaseViewerPositionChanged(TOAProcessing processing, string idGUID)
+        private void CaseViewerPositionChanged(TOAProcessing processing, string idGUID, ActiveHiddenTabPage page)
         {
             IdentifierResult record = processing.Common.DocumentData.Result.Find(item => TOAGlobal.CompareString(item.IdGUID, idGUID));
             if (record == null) return;
 
             processing.Common.CurrentIdentifierRecord = record;
+            if (Panes(processing).FoundAuthorities != null) FoundAuthoritiesControl(processing).ActiveBaseControl.GotoRecord(record, page);
             processing.Global.GotoBookmark(BookmarkType.Authority, record.AuthorityType, record.BookmarkNumber);
         }
 
