@@ -320,7 +320,6 @@ namespace GarlaDor
                 control.OnActiveHiddenTabChanged += tabPage => processing.RibbonControlState();
                 // The pane shows a category's authorities, and the case viewer follows them.
                 processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
-                control.OnTabChanged += tabPage => processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
                 control.OnSelectAuthorityClick += (sender, e) => SelectAuthorities(processing, control);
                 panes.FoundAuthorities = CustomTaskPanes.Add(control, "Found Authorities");
                 panes.FoundAuthorities.Width = processing.Common.DocumentData.FindPanelWidth;
