@@ -437,7 +437,8 @@ namespace TOAAddInGlobals
 
         /// <summary>
         /// Runs the validation steps on a case: the federal steps, each overridden by the rule
-        /// book state's step of the same name. The record keeps their exceptions and level.
+        /// book state's step of the same name. The record keeps their exceptions; one the user
+        /// ignored stays ignored when found again, and the level is that of those left open.
         /// </summary>
         public void ValidateIdentifier(IdentifierResult identifierResult)
         {
@@ -452,8 +453,12 @@ namespace TOAAddInGlobals
             }
 
             List<ResolutionException> exceptions = FunctionValidateProcess.Execute(identifierResult);
+            exceptions.ForEach(exception => exception.ManuallyIgnored = identifierResult.ResolutionExceptions.Exists(ignored =>
+                ignored.ManuallyIgnored && ignored.ExceptionId == exception.ExceptionId && ignored.AsCited == exception.AsCited));
             identifierResult.ResolutionExceptions.Clear();
             identifierResult.ResolutionExceptions.AddRange(exceptions);
+            identifierResult.ResolutionExceptionLevel = (ResolutionExceptionLevel)exceptions.Where(exception => !exception.ManuallyIgnored)
+                .Select(exception => exception.ErrorLevel).DefaultIfEmpty(0).Max();
             identifierResult.ResolutionStatusImage = ErrorLevelToDocumentStatusImage(identifierResult.ResolutionExceptionLevel);
         }
 

@@ -446,11 +446,10 @@ namespace CalvoVo.Controls
 
                 foreach (var record in datasource)
                 {
-                    // Create resolution exceptions if needed...they are always at the Identifier level
-                    bool createResolutionException =
-                        record.ResolutionExceptions.Count(exception => exception.ErrorLevel >= 2) > 0 
-                        && (record.ResolutionExceptions.Any(exception => exception.ManuallyIgnored == false) 
-                        || record.ResolutionExceptions.Any(exception => exception.ManuallyResolved == false));
+                    // Create resolution exceptions if needed...they are always at the Identifier level.
+                    // A record is listed while one of them is neither ignored nor resolved.
+                    bool createResolutionException = record.ResolutionExceptions.Any(exception =>
+                        exception.ErrorLevel >= 2 && !exception.ManuallyIgnored && !exception.ManuallyResolved);
 
                     if (createResolutionException)
                     {
