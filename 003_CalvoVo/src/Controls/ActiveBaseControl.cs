@@ -55,7 +55,8 @@ namespace CalvoVo.Controls
         }
 
         /// <summary>
-        /// Setting this, true or false, rebuilds both grids and then selects the exceptions tab.
+        /// Setting this, true or false, rebuilds both grids; true then selects the exceptions tab,
+        /// and false leaves the page shown with its own command bar.
         /// </summary>
         private bool m_ExceptionsExists = false;
         [System.ComponentModel.Browsable(false)]
@@ -66,7 +67,7 @@ namespace CalvoVo.Controls
             {
                 m_ExceptionsExists = value;
                 SetPageVisibility();
-                FocusHiddenTab();
+                if (value) FocusHiddenTab();
             }
         }
 
