@@ -534,7 +534,7 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void IgnoreSelectedMarksTheCheckedExceptionsIgnoredAndTakesThemOffTheGrid()
+        public void IgnoreSelectedMarksTheCheckedExceptionsIgnoredAndTakesThemOffTheGridAlsoAfterTheNextCheck()
         {
             using (new CaseService())
             using (var pane = new Found())
@@ -547,6 +547,11 @@ namespace TOA.Tests
 
                 Click(Descendants(grid).Single(control => control.Name == "ButtonIgnoreExceptions"));
 
+                Assert.All(rows[0].ResolutionExceptions, exception => Assert.True(exception.ManuallyIgnored));
+                Assert.Equal(rows.Skip(1), Rows(grid.FormGrid).Cast<IdentifierResult>());
+
+                // The same exception found again stays ignored.
+                grid = CheckCases(pane);
                 Assert.All(rows[0].ResolutionExceptions, exception => Assert.True(exception.ManuallyIgnored));
                 Assert.Equal(rows.Skip(1), Rows(grid.FormGrid).Cast<IdentifierResult>());
             }
@@ -635,33 +640,34 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void TheCaseViewerShowsTheOpinionOfEachCaseFromTheCaseService()
+        public void TheCaseViewerShowsTheOpinionOfEachCaseFromTheCaseServiceFollowingThePane()
         {
             using (new CaseService())
             using (var pane = new Found())
             {
                 pane.Select(AuthorityType.FederalCases);
-                var twombly = pane.Authority("550 U.S. 544");
-                Assert.Same(twombly, pane.Common.CurrentIdentifierRecord);
+                var iqbal = pane.Authority("556 U.S. 662");
+                ClickRow(pane.Tree, iqbal.TOAEntryTitle);
+                Assert.Same(iqbal, pane.Common.CurrentIdentifierRecord);
 
-                // As the ribbon shows the pane: the cases, at the current one.
+                // As the ribbon shows the pane: the cases, at the clicked one (not in the case
+                // service), past the first.
                 pane.AddIn.Click("CaseViewer", true);
                 var viewer = pane.AddIn.Pane<CaseViewerTaskPane>("Case Viewer");
                 var opinion = ((Control)Field(viewer, "RichEditDocumentViewer"));
                 var title = (Control)Field(viewer, "MemoTitle");
                 bool Shown(string text) => !(bool)Field(viewer, "m_DocumentRendering") && opinion.Text.Contains(text);
-                WaitFor(() => Shown("Document has not been resolved"));
-                Assert.Equal(ResolutionStatus.NotFound, twombly.ResolutionStatus);
+                WaitFor(() => Shown("Document has not been resolved") && iqbal.ResolutionStatus == ResolutionStatus.NotFound);
+                Assert.True(((Control)Field(viewer, "ButtonPreviousDocument")).Enabled);
 
-                // Next, past Iqbal (not in the case service), to Roe v. Wade.
-                Click((Control)Field(viewer, "ButtonNextDocument"));
-                WaitFor(() => Shown("Document has not been resolved") && pane.Authority("556 U.S. 662").ResolutionStatus == ResolutionStatus.NotFound);
+                // Next, to Roe v. Wade: the pane's row, the current record and the document follow.
                 Click((Control)Field(viewer, "ButtonNextDocument"));
                 WaitFor(() => Shown("Roe v. Wade"));
 
                 Assert.StartsWith("<html><body><h1>Roe v. Wade</h1><p>410 U.S. 113 (1973)</p>", ((DevExpress.XtraRichEdit.RichEditControl)opinion).Document.HtmlText);
                 Assert.Equal("Roe v. Wade - 410 U.S. 113, 93 S. Ct. 705, 35 L. Ed. 2d 147", title.Text);
                 var roe = pane.Authority("410 U.S. 113");
+                Assert.Equal(roe.TOAEntryTitle, ((DevExpress.XtraTreeList.Nodes.TreeListNode)pane.Tree.Controls.OfType<TreeView>().Single().SelectedNode.Tag).GetDisplayText("FoundAuthorityTitle"));
                 Assert.Same(roe, pane.Common.CurrentIdentifierRecord);
                 Assert.Equal(pane.Common.Document.Bookmarks[pane.Global.BookmarkName(BookmarkType.Automated, roe.AuthorityType, roe.BookmarkNumber)].Start, pane.Common.Application.Selection.Start);
             }
