@@ -55,7 +55,8 @@ namespace CalvoVo.Controls
         }
 
         /// <summary>
-        /// Setting this, true or false, rebuilds both grids and then selects the exceptions tab.
+        /// Setting this, true or false, rebuilds both grids; true then selects the exceptions tab,
+        /// and false leaves the page shown with its own command bar.
         /// </summary>
         private bool m_ExceptionsExists = false;
         [System.ComponentModel.Browsable(false)]
@@ -66,7 +67,7 @@ namespace CalvoVo.Controls
             {
                 m_ExceptionsExists = value;
                 SetPageVisibility();
-                FocusHiddenTab();
+                if (value) FocusHiddenTab();
             }
         }
 
@@ -151,6 +152,16 @@ namespace CalvoVo.Controls
             Global.LoadFoundAuthorityDatasource();
             ActiveAuthorities.RefreshTreeDataSource(Common.FoundAuthorityDataSource, false);
             ActiveAuthorities.GotoCurrentRow(currenctRow);
+        }
+
+        /// <summary>
+        /// Moves a page's focused row to a record: the Show All tree's node or the exceptions
+        /// grid's row.
+        /// </summary>
+        public void GotoRecord(IdentifierResult record, ActiveHiddenTabPage page)
+        {
+            if (page == ActiveHiddenTabPage.Hidden) HiddenAuthorities.GotoCurrentRow(HiddenAuthorities.IdentifierDataSource.IndexOf(record));
+            else ActiveAuthorities.GotoRecordNode(record);
         }
 
         /// <summary>

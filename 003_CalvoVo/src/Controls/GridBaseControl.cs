@@ -155,6 +155,15 @@ namespace CalvoVo.Controls
             }
         }
 
+        /// <summary>
+        /// Focuses a record's node in the tree, which shows the records not removed, in order.
+        /// </summary>
+        public void GotoRecordNode(IdentifierResult record)
+        {
+            int index = IdentifierDataSource.FindAll(entry => !entry.AuthorityRemoved).IndexOf(record);
+            if (index >= 0) m_TreeList.SetFocusedNode(m_TreeList.Nodes[index]);
+        }
+
         #endregion
 
         #region Protected, Internal & Private Members
@@ -437,11 +446,10 @@ namespace CalvoVo.Controls
 
                 foreach (var record in datasource)
                 {
-                    // Create resolution exceptions if needed...they are always at the Identifier level
-                    bool createResolutionException =
-                        record.ResolutionExceptions.Count(exception => exception.ErrorLevel >= 2) > 0 
-                        && (record.ResolutionExceptions.Any(exception => exception.ManuallyIgnored == false) 
-                        || record.ResolutionExceptions.Any(exception => exception.ManuallyResolved == false));
+                    // Create resolution exceptions if needed...they are always at the Identifier level.
+                    // A record is listed while one of them is neither ignored nor resolved.
+                    bool createResolutionException = record.ResolutionExceptions.Any(exception =>
+                        exception.ErrorLevel >= 2 && !exception.ManuallyIgnored && !exception.ManuallyResolved);
 
                     if (createResolutionException)
                     {

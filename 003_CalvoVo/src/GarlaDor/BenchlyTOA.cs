@@ -320,7 +320,6 @@ namespace GarlaDor
                 control.OnActiveHiddenTabChanged += tabPage => processing.RibbonControlState();
                 // The pane shows a category's authorities, and the case viewer follows them.
                 processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
-                control.OnTabChanged += tabPage => processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
                 control.OnSelectAuthorityClick += (sender, e) => SelectAuthorities(processing, control);
                 panes.FoundAuthorities = CustomTaskPanes.Add(control, "Found Authorities");
                 panes.FoundAuthorities.Width = processing.Common.DocumentData.FindPanelWidth;
@@ -374,8 +373,8 @@ namespace GarlaDor
             if (panes.CaseViewer == null)
             {
                 var caseViewer = new CaseViewerTaskPane(processing.Common);
-                caseViewer.OnUpdateShowAllGridPosition += idGUID => CaseViewerPositionChanged(processing, idGUID);
-                caseViewer.OnUpdateExceptionsGridPosition += idGUID => CaseViewerPositionChanged(processing, idGUID);
+                caseViewer.OnUpdateShowAllGridPosition += idGUID => CaseViewerPositionChanged(processing, idGUID, ActiveHiddenTabPage.Active);
+                caseViewer.OnUpdateExceptionsGridPosition += idGUID => CaseViewerPositionChanged(processing, idGUID, ActiveHiddenTabPage.Hidden);
                 panes.CaseViewer = CustomTaskPanes.Add(caseViewer, "Case Viewer");
             }
             panes.CaseViewer.Visible = visible;
@@ -384,7 +383,6 @@ namespace GarlaDor
             {
                 var caseViewer = (CaseViewerTaskPane)panes.CaseViewer.Control;
                 caseViewer.LoadDataSource(TabPageType.ShowAll);
-                caseViewer.ShowCurrentDocument();
             }
         }
 
@@ -401,14 +399,16 @@ namespace GarlaDor
         }
 
         /// <summary>
-        /// Keeps the document and the current record in step with the case the viewer shows.
+        /// Keeps the document, the current record and the pane's row on the page (the Show All
+        /// tree or the exceptions grid) in step with the case the viewer shows.
         /// </summary>
-        private static void CaseViewerPositionChanged(TOAProcessing processing, string idGUID)
+        private void CaseViewerPositionChanged(TOAProcessing processing, string idGUID, ActiveHiddenTabPage page)
         {
             IdentifierResult record = processing.Common.DocumentData.Result.Find(item => TOAGlobal.CompareString(item.IdGUID, idGUID));
             if (record == null) return;
 
             processing.Common.CurrentIdentifierRecord = record;
+            if (Panes(processing).FoundAuthorities != null) FoundAuthoritiesControl(processing).ActiveBaseControl.GotoRecord(record, page);
             processing.Global.GotoBookmark(BookmarkType.Authority, record.AuthorityType, record.BookmarkNumber);
         }
 
