@@ -117,7 +117,8 @@ namespace DevExpress.XtraTab
 
     /// <summary>
     /// Tab control over a WinForms TabControl. TabPages holds every page; the WinForms control shows
-    /// the visible ones in the same order. Custom header buttons are shown at the right of the tab row.
+    /// the visible ones in the same order. The Prev/Next and custom header buttons are shown at the right,
+    /// in a strip above the tab row.
     /// </summary>
     public class XtraTabControl : TabControl, ISupportInitialize
     {
@@ -125,6 +126,7 @@ namespace DevExpress.XtraTab
         private bool m_Syncing;
         private int m_UpdateCount;
         private DefaultBoolean m_ShowTabHeader = DefaultBoolean.Default;
+        private TabButtons m_TabButtons;
         private readonly List<Button> m_HeaderButtons = new List<Button>();
 
         public XtraTabControl()
@@ -140,7 +142,16 @@ namespace DevExpress.XtraTab
 
         public CustomHeaderButtonCollection CustomHeaderButtons { get; } = new CustomHeaderButtonCollection();
 
-        public TabButtons HeaderButtons { get; set; }
+        /// <summary>Prev and Next select the shown page before or after the selected one; the row scrolls to its tab.</summary>
+        public TabButtons HeaderButtons
+        {
+            get => m_TabButtons;
+            set
+            {
+                m_TabButtons = value;
+                BuildHeaderButtons();
+            }
+        }
 
         public TabButtonShowMode HeaderButtonsShowMode { get; set; }
 
@@ -299,6 +310,17 @@ namespace DevExpress.XtraTab
                 button.Dispose();
             }
             m_HeaderButtons.Clear();
+            foreach (var step in new[] { -1, 1 })
+            {
+                if (!HeaderButtons.HasFlag(step < 0 ? TabButtons.Prev : TabButtons.Next)) continue;
+                var button = new Button { Text = step < 0 ? "<" : ">", FlatStyle = FlatStyle.Flat };
+                button.Click += (s, e) =>
+                {
+                    int index = SelectedIndex + step;
+                    if (index >= 0 && index < TabCount) SelectedIndex = index;
+                };
+                m_HeaderButtons.Add(button);
+            }
             foreach (var headerButton in CustomHeaderButtons)
             {
                 var button = new Button
@@ -318,11 +340,12 @@ namespace DevExpress.XtraTab
             PlaceHeaderButtons();
         }
 
-        /// <summary>The buttons sit on the parent, over the right end of the tab row.</summary>
+        /// <summary>The buttons sit on the parent, in a strip its top padding keeps above the tab row, so they cover no tab.</summary>
         private void PlaceHeaderButtons()
         {
-            if (Parent == null) return;
+            if (Parent == null || m_HeaderButtons.Count == 0) return;
             int height = Math.Max(22, ItemSize.Height);
+            if (Parent.Padding.Top < height + 2) Parent.Padding = new System.Windows.Forms.Padding(Parent.Padding.Left, height + 2, Parent.Padding.Right, Parent.Padding.Bottom);
             int right = Right - 2;
             for (int i = m_HeaderButtons.Count - 1; i >= 0; i--)
             {
@@ -333,7 +356,7 @@ namespace DevExpress.XtraTab
                     Parent.Controls.Add(button);
                 }
                 int width = Math.Max(height, TextRenderer.MeasureText(button.Text, button.Font).Width + 10);
-                button.Bounds = new Rectangle(right - width, Top + 1, width, height);
+                button.Bounds = new Rectangle(right - width, Top - height - 1, width, height);
                 button.BringToFront();
                 right -= width + 2;
             }
