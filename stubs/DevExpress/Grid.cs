@@ -1049,16 +1049,17 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
-        /// <summary>Turns a check cell over, asking the check editor's EditValueChanging first.</summary>
-        private void ToggleCheck(int rowHandle, GridColumn column)
+        /// <summary>Turns a check cell over, asking the check editor's EditValueChanging first; false when the cell may not be edited.</summary>
+        private bool ToggleCheck(int rowHandle, GridColumn column)
         {
-            if (!CanEdit(rowHandle, column)) return;
+            if (!CanEdit(rowHandle, column)) return false;
             var check = (RepositoryItemCheckEdit)column.ColumnEdit;
             var oldValue = CellValue(m_Rows[rowHandle], column);
             var newValue = !(bool)oldValue;
-            if (!check.RaiseEditValueChanging(this, newValue)) return;
+            if (!check.RaiseEditValueChanging(this, newValue)) return true;
             CommitValue(rowHandle, column, newValue);
             check.RaiseCheckedChanged(this);
+            return true;
         }
 
         #endregion
@@ -1095,8 +1096,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (e.RowIndex < 0) return;
             var column = ColumnAt(e.ColumnIndex);
-            if (e.Button == MouseButtons.Left && IsCheckColumn(column))
-                ToggleCheck(e.RowIndex, column);
+            // A click on an editable check cell goes to its editor, not to RowClick.
+            if (e.Button == MouseButtons.Left && IsCheckColumn(column) && ToggleCheck(e.RowIndex, column))
+                return;
             RowClick?.Invoke(this, new RowClickEventArgs(new MouseEventArgs(e.Button, e.Clicks, e.X, e.Y, e.Delta), e.RowIndex, null, null));
         }
 
