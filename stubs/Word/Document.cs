@@ -74,6 +74,11 @@ namespace Microsoft.Office.Interop.Word
 
         public TablesOfAuthoritiesCategories TablesOfAuthoritiesCategories => new TablesOfAuthoritiesCategories(this);
 
+        /// <summary>Raised after the main text changes, so the host example can show it again (Word redraws itself).</summary>
+        internal event EventHandler TextChanged;
+
+        internal void OnTextChanged() => TextChanged?.Invoke(this, EventArgs.Empty);
+
         public void Activate() => Application.Active = this;
 
         public void Save() => Write(FullName);

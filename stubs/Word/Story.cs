@@ -203,6 +203,7 @@ namespace Microsoft.Office.Interop.Word
                     foreach (Field f in removed)
                         Document.ForgetField(f);
             }
+            if (OwnerField == null) Document.OnTextChanged();
         }
 
         /// <summary>Paragraph spans [start, end), each end just after its '\r' (the last may lack one).</summary>

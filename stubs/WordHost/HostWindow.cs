@@ -1,6 +1,6 @@
 // Host example: a stand-in for Word's window (not the vendor's program). It shows the document's
-// text, the add-in's ribbon controls read from the ribbon XML (callbacks made by name, as Office
-// makes them), and the task panes the add-in adds, docked at the right.
+// text as it is after each change, the add-in's ribbon controls read from the ribbon XML (callbacks
+// made by name, as Office makes them), and the task panes the add-in adds, docked at the right.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -40,6 +40,7 @@ namespace WordHost
         private readonly List<RibbonControl> m_Controls = new List<RibbonControl>();
         private object m_Callbacks;
         private bool m_Updating;
+        private bool m_ShowPending;
 
         public HostWindow(Word.Application word, Word.Document document, CustomTaskPaneCollection taskPanes)
         {
@@ -58,6 +59,7 @@ namespace WordHost
                 if (!m_Updating) m_Word.Selection.SetRange(m_Text.SelectionStart, m_Text.SelectionStart + m_Text.SelectionLength);
             };
             taskPanes.PaneAdded += (sender, pane) => pane.VisibleChanged += (s, e) => ShowPane(pane);
+            m_Document.TextChanged += Document_TextChanged;
             ShowDocument();
         }
 
@@ -188,6 +190,21 @@ namespace WordHost
             m_Text.Text = m_Document.Content.Text.Replace('\r', '\n');
             m_Text.Select(m_Word.Selection.Start, m_Word.Selection.End - m_Word.Selection.Start);
             m_Updating = false;
+        }
+
+        /// <summary>
+        /// Shows the document again once the add-in's change is done: from the message queue, so a run
+        /// of edits is shown once, whichever thread made them.
+        /// </summary>
+        private void Document_TextChanged(object sender, EventArgs e)
+        {
+            if (m_ShowPending || !IsHandleCreated) return;
+            m_ShowPending = true;
+            BeginInvoke(new Action(() =>
+            {
+                m_ShowPending = false;
+                ShowDocument();
+            }));
         }
 
         private void ShowPane(CustomTaskPane pane)
