@@ -541,8 +541,8 @@ namespace TOA.Tests
             {
                 var grid = CheckCases(pane);
                 var rows = Rows(grid.FormGrid).Cast<IdentifierResult>().ToList();
-                // The title cell: a click on the check box cell toggles the row twice.
-                ClickRow(grid.FormGrid, 0, Table(grid.FormGrid).Columns.Count - 1);
+                // The row's check box.
+                ClickRow(grid.FormGrid, 0);
                 Assert.True(rows[0].Selected);
 
                 Click(Descendants(grid).Single(control => control.Name == "ButtonIgnoreExceptions"));
