@@ -259,11 +259,12 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void CheckedAuthoritiesAreRemovedFromThePaneAndTheDocumentAndRestoredFromTheCitationsBar()
+        public void CheckedAuthoritiesAreRemovedFromThePaneTheDocumentAndTheUpdatedTableAndRestoredFromTheCitationsBar()
         {
             using (var pane = new Found())
             {
                 var document = pane.Common.Document;
+                pane.AddIn.Click("InsertTable");
                 pane.Select(AuthorityType.FederalCases);
                 var roe = pane.Authority("410 U.S. 113");
                 var iqbal = pane.Authority("556 U.S. 662");
@@ -285,6 +286,9 @@ namespace TOA.Tests
                 }
                 Assert.DoesNotContain(document.Fields.Cast<Field>(), field => field.Code.Text.Contains("410 U.S. 113") || field.Code.Text.Contains("556 U.S. 662"));
                 Assert.Contains(document.Fields.Cast<Field>(), field => field.Code.Text.Contains("347 U.S. 483"));
+                pane.AddIn.Click("UpdateTable");
+                Assert.DoesNotContain("Roe v. Wade,\v410 U.S. 113 (1973)\t", document.Content.Text);
+                Assert.Contains("Brown v. Board of Education,\v347 U.S. 483 (1954)\t", document.Content.Text);
 
                 Click(Descendants(pane.Control).Single(control => control.Name == "ButtonRestore"));
 
