@@ -313,7 +313,7 @@ namespace TOA.Tests
             {
                 pane.Select(AuthorityType.FederalCases);
                 var roe = pane.Authority("410 U.S. 113");
-                // The two grids below the tabs.
+                // The citations grid below the tabs, and the exceptions grid the pane fills but does not show.
                 GridControl citations = ((DetailBaseControl)Field(pane.Control, "DetailBaseControl")).FormGrid;
                 GridControl exceptions = ((ExceptionsControl)Field(pane.Control, "ExceptionsControl")).FormGrid;
 
