@@ -564,38 +564,21 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void CiteCaptureFindsTextLikeTheExamplesAndLeavesOutWhatWasFound()
+        public void CiteCaptureFindsTextLikeTheExamplesLeavesOutWhatWasFoundAndAddsOnlyTheTickedMatches()
         {
             using (var pane = new Found())
             {
                 WhenShown<CiteCaptureForm>(() => pane.AddIn.Click("CiteCapture"), capture =>
                 {
-                    // Two examples typed in: a state rule the federal rule book does not find, and a
-                    // federal rule it found.
-                    ((DXLibrary.DevExpressForm.DXGridEntry)Field(capture, "GridCitationsToFind")).InitializeText = "CPLR 1\r\nFed. R. Civ. P. 1";
-                    Click((Control)Field(capture, "ButtonFindMatches"));
-
-                    var matches = ((SelectCitationsControl)Field(capture, "GridSelectCitations"));
-                    var fragment = (TextFragment)Assert.Single(Rows((GridControl)Field(matches, "Grid")));
-                    Assert.Equal("CPLR 3211", fragment.Title);
-                    Assert.True(fragment.Selected);
-                    Assert.Equal("CPLR 3211", pane.Common.Document.Range(fragment.StartRange, fragment.EndRange).Text);
-                    capture.Close();
-                });
-            }
-        }
-
-        [Fact]
-        public void CiteCaptureAddsOnlyTheTickedMatches()
-        {
-            using (var pane = new Found())
-            {
-                WhenShown<CiteCaptureForm>(() => pane.AddIn.Click("CiteCapture"), capture =>
-                {
-                    ((DXLibrary.DevExpressForm.DXGridEntry)Field(capture, "GridCitationsToFind")).InitializeText = "CPLR 1\r\nDue Process Clause";
+                    // Examples typed in: a state rule the federal rule book does not find, a federal
+                    // rule it found and a phrase.
+                    ((DXLibrary.DevExpressForm.DXGridEntry)Field(capture, "GridCitationsToFind")).InitializeText = "CPLR 1\r\nFed. R. Civ. P. 1\r\nDue Process Clause";
                     Click((Control)Field(capture, "ButtonFindMatches"));
                     var matches = (GridControl)Field((SelectCitationsControl)Field(capture, "GridSelectCitations"), "Grid");
-                    Assert.Equal(new[] { "Due Process Clause", "CPLR 3211" }, Rows(matches).Cast<TextFragment>().Select(fragment => fragment.Title));
+                    var fragments = Rows(matches).Cast<TextFragment>().ToList();
+                    Assert.Equal(new[] { "Due Process Clause", "CPLR 3211" }, fragments.Select(fragment => fragment.Title));
+                    Assert.All(fragments, fragment => Assert.True(fragment.Selected));
+                    Assert.Equal("CPLR 3211", pane.Common.Document.Range(fragments[1].StartRange, fragments[1].EndRange).Text);
 
                     ClickRow(matches, 0);
                     var categories = (ListBox)Field(capture, "ListBoxAuthorities");
