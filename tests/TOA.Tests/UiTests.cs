@@ -592,39 +592,43 @@ namespace TOA.Tests
             }
         }
 
-        [Fact]
-        public void AFormatProfileIsSavedLoadedIntoThePaneAndDeleted()
+        /// <summary>The profile settings the ribbon's Format Table joined to its pane.</summary>
+        private static TOAFormatProfileSettings FormatSettings(AddIn addIn)
         {
+            object panes = ((System.Collections.IDictionary)Field(addIn.Instance, "m_Panes")).Values.Cast<object>().Single();
+            return (TOAFormatProfileSettings)panes.GetType().GetField("FormatSettings").GetValue(panes);
+        }
+
+        [Fact]
+        public void AFormatProfileIsSavedWhenThePaneClosesShownAtTheNextStartAndDeleted()
+        {
+            // The user's choices on the pane, kept under a new profile when the ribbon closes it.
             using (var addIn = new AddIn())
             {
-                TOAProcessing processing = addIn.Processing;
-                // The pane as the ribbon opens it, then the user's choices saved under a new profile.
                 addIn.Click("FormatTable", true);
                 var pane = addIn.Pane<FormatTOAControl>("Format Table");
-                Form form = pane.FindForm();
-                var settings = new TOAFormatProfileSettings(processing.Common, pane);
-                settings.LoadTOASettings();
+                FormatSettings(addIn).CurrentTOAFormatProfile = "Brief";
                 pane.TbTitle.Text = "AUTHORITIES CITED";
                 pane.CbUsePassim.Checked = false;
                 pane.RgTOAPosition.SelectedIndex = 0;
-                settings.CurrentTOAFormatProfile = "Brief";
-                Assert.Equal(StatusCode.Passed, settings.SaveSettings());
+                addIn.Click("FormatTable", false);
+            }
 
-                // Opened again, the pane shows the document's profile.
-                form.Controls.Remove(pane);
-                var reopened = new FormatTOAControl { Dock = DockStyle.Fill };
-                form.Controls.Add(reopened);
-                var loaded = new TOAFormatProfileSettings(processing.Common, reopened);
-                Assert.Equal("Brief", loaded.CurrentTOAFormatProfile);
-                Assert.Contains("Brief", loaded.TOAFormatProfiles);
-                Assert.Equal(StatusCode.Passed, loaded.LoadSettings());
-                Assert.Equal(("AUTHORITIES CITED", false, 0), (reopened.TbTitle.Text, reopened.CbUsePassim.Checked, reopened.RgTOAPosition.SelectedIndex));
+            // Opened at the next start, the pane shows the document's profile.
+            using (var addIn = new AddIn())
+            {
+                addIn.Click("FormatTable", true);
+                var pane = addIn.Pane<FormatTOAControl>("Format Table");
+                TOAFormatProfileSettings settings = FormatSettings(addIn);
+                Assert.Equal("Brief", settings.CurrentTOAFormatProfile);
+                Assert.Contains("Brief", settings.TOAFormatProfiles);
+                Assert.Equal(("AUTHORITIES CITED", false, 0), (pane.TbTitle.Text, pane.CbUsePassim.Checked, pane.RgTOAPosition.SelectedIndex));
 
-                // Deleted, it is no longer offered and the document goes back to the default profile.
-                Assert.Equal(StatusCode.Passed, loaded.DeleteProfile());
-                var afterDelete = new TOAFormatProfileSettings(processing.Common);
-                Assert.DoesNotContain("Brief", afterDelete.TOAFormatProfiles);
-                Assert.Equal(SettingsDAL.Classes.SettingsCommon.DefaultProfileKey, afterDelete.CurrentTOAFormatProfile);
+                // Deleted, it is no longer offered and the documents go back to the default profile.
+                Assert.Equal(StatusCode.Passed, settings.DeleteProfile());
+                settings.LoadFormatProfiles();
+                Assert.DoesNotContain("Brief", settings.TOAFormatProfiles);
+                Assert.Equal(SettingsDAL.Classes.SettingsCommon.DefaultProfileKey, SettingsDAL.SettingsDataAccessLayer.Instance.GetSetting(SettingsDAL.Classes.SettingsCommon.DocumentSection, SettingsDAL.Classes.SettingsCommon.TOAFormatKey, ""));
             }
         }
 
