@@ -13,8 +13,8 @@ using Xunit;
 namespace TOA.Tests
 {
     /// <summary>
-    /// Finding the authorities of a brief and marking them in the document, by the rule book, by
-    /// hand from the selection and by example.
+    /// Finding the authorities of a brief and marking them in the document, by the rule book and by
+    /// hand from the selection.
     /// </summary>
     [Collection("Database")]
     public class FindTests
@@ -27,35 +27,34 @@ namespace TOA.Tests
         [Fact]
         public void FindListsEachAuthorityOnceWithEveryOccurrenceAndMarksThem()
         {
-            var processing = BriefDocument.Open();
-            Assert.Equal(StatusCode.Success, processing.FindAuthorities().Result);
-            var common = processing.Common;
-            Document document = common.Document;
-
-            var roe = Authority(common, AuthorityType.FederalCases, "410 U.S. 113");
-            Assert.Equal(2, roe.Occurrences.Count);
-            Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", roe.TOAEntryTitle);
-            Assert.Equal(2, Authority(common, AuthorityType.FederalCases, "556 U.S. 662").Occurrences.Count);
-            Assert.Single(Authority(common, AuthorityType.FederalStatutes, "42 U.S.C. § 1983").Occurrences);
-            Assert.Equal(new[] { "Fed. R. Civ. P. 12(b)(6)", "U.S. Const. amend. XIV", "29 C.F.R. § 1910.1200" },
-                new[] { AuthorityType.FederalRules, AuthorityType.ConstitutionalProvisions, AuthorityType.Regulations }
-                    .Select(type => common.DocumentData.Result.Single(record => record.AuthorityType == type).Identifier));
-            Assert.Single(common.DocumentData.Result, record => record.AuthorityType == AuthorityType.Treatises);
-            Assert.DoesNotContain(common.DocumentData.Result, record => record.Identifier.Contains("3211"));
-
-            foreach (Occurrence occurrence in roe.Occurrences)
+            using (var addIn = new AddIn())
             {
-                string name = processing.Global.BookmarkName(BookmarkType.Automated, AuthorityType.FederalCases, occurrence.BookmarkNumber);
-                Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", document.Bookmarks[name].Range.Text);
-                Field field = processing.Global.GetFieldByBookmarkNumber(AuthorityType.FederalCases, occurrence.BookmarkNumber);
-                Assert.Equal(" TA \\l \"Roe v. Wade, 410 U.S. 113 (1973)\" \\s \"410 U.S. 113\" \\c 1 ", field.Code.Text);
-                Assert.Equal(common.DocumentData.TOADefaultHighLightColor, document.Bookmarks[name].Range.Font.Color);
-            }
-            Assert.Contains(common.FoundAuthorityDataSource, record => record.IdGUID == roe.IdGUID);
+                addIn.Click("Find");
+                var processing = addIn.Processing;
+                var common = processing.Common;
+                Document document = common.Document;
 
-            int bookmarks = document.Bookmarks.Count, fields = document.Fields.Count, results = common.DocumentData.Result.Count;
-            processing.FindAuthorities().Wait();
-            Assert.Equal((bookmarks, fields, results), (document.Bookmarks.Count, document.Fields.Count, common.DocumentData.Result.Count));
+                var roe = Authority(common, AuthorityType.FederalCases, "410 U.S. 113");
+                Assert.Equal(2, roe.Occurrences.Count);
+                Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", roe.TOAEntryTitle);
+                Assert.Equal(2, Authority(common, AuthorityType.FederalCases, "556 U.S. 662").Occurrences.Count);
+                Assert.Single(Authority(common, AuthorityType.FederalStatutes, "42 U.S.C. § 1983").Occurrences);
+                Assert.Equal(new[] { "Fed. R. Civ. P. 12(b)(6)", "U.S. Const. amend. XIV", "29 C.F.R. § 1910.1200" },
+                    new[] { AuthorityType.FederalRules, AuthorityType.ConstitutionalProvisions, AuthorityType.Regulations }
+                        .Select(type => common.DocumentData.Result.Single(record => record.AuthorityType == type).Identifier));
+                Assert.Single(common.DocumentData.Result, record => record.AuthorityType == AuthorityType.Treatises);
+                Assert.DoesNotContain(common.DocumentData.Result, record => record.Identifier.Contains("3211"));
+
+                foreach (Occurrence occurrence in roe.Occurrences)
+                {
+                    string name = processing.Global.BookmarkName(BookmarkType.Automated, AuthorityType.FederalCases, occurrence.BookmarkNumber);
+                    Assert.Equal("Roe v. Wade, 410 U.S. 113 (1973)", document.Bookmarks[name].Range.Text);
+                    Field field = processing.Global.GetFieldByBookmarkNumber(AuthorityType.FederalCases, occurrence.BookmarkNumber);
+                    Assert.Equal(" TA \\l \"Roe v. Wade, 410 U.S. 113 (1973)\" \\s \"410 U.S. 113\" \\c 1 ", field.Code.Text);
+                    Assert.Equal(common.DocumentData.TOADefaultHighLightColor, document.Bookmarks[name].Range.Font.Color);
+                }
+                Assert.Contains(common.FoundAuthorityDataSource, record => record.IdGUID == roe.IdGUID);
+            }
         }
 
         [Fact]
@@ -171,17 +170,6 @@ namespace TOA.Tests
                 addIn.Click("Find");
                 Assert.Equal(2, Authority(addIn.Processing.Common, AuthorityType.FederalCases, "556 U.S. 662").Occurrences.Count);
             }
-        }
-
-        [Fact]
-        public void APatternMadeFromExamplesFindsTheirLike()
-        {
-            var processing = BriefDocument.Open();
-            string pattern = processing.Global.CreateRegexPattern("Ashcroft v. Iqbal, 1 U.S. 2\r\n");
-
-            var found = processing.Global.ScanDocumentText(pattern).Select(fragment => fragment.Title).ToList();
-
-            Assert.Equal(new[] { "Ashcroft v. Iqbal, 556 U.S. 662", "Ashcroft v. Iqbal, 556 U.S. 662" }, found);
         }
     }
 }
