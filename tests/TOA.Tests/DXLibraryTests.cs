@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
@@ -10,11 +9,13 @@ namespace TOA.Tests
 {
     /// <summary>
     /// DXForm's message boxes (shown under Xvfb and answered by a timer) and its "don't show
-    /// again" rule, kept in an in-memory settings section through OnDialogLoad/OnDialogSave.
+    /// again" rule, kept in the settings database by the handlers the add-in's start joins.
     /// </summary>
-    [Collection("WinForms")]
+    [Collection("Database")]
     public class DXFormMessageTests
     {
+        public DXFormMessageTests(ReferenceDatabase database) { }
+
         /// <summary>
         /// Runs a dialog call while a timer answers the first message box that opens: it may tick
         /// the "do not show again" box, then presses the button for the given result. Returns the
@@ -45,29 +46,7 @@ namespace TOA.Tests
         [Fact]
         public void DialogTheUserChoseNotToSeeAgainIsNotShownAndReturnsTheStoredResult()
         {
-            // The settings store: section -> (dialog key -> stored result).
-            var store = new Dictionary<string, Dictionary<string, DialogResult>>();
-            var loads = new List<(string Section, string Key)>();
-            DXForm.DialogLoadEvent load = (section, key, e) =>
-            {
-                loads.Add((section, key));
-                if (store.TryGetValue(section, out var dialogs) && dialogs.TryGetValue(key, out var stored))
-                {
-                    e.DialogResult = stored;
-                    e.ShowMessage(false);
-                }
-            };
-            DXForm.DialogSaveEvent save = (section, key, e) =>
-            {
-                if (!e.DoNotShowAgain) return;
-                if (!store.TryGetValue(section, out var dialogs)) store[section] = dialogs = new Dictionary<string, DialogResult>();
-                dialogs[key] = e.DialogResult;
-            };
-            var oldSection = DXForm.StorageSectionName;
-            DXForm.StorageSectionName = "DialogChoices";
-            DXForm.OnDialogLoad += load;
-            DXForm.OnDialogSave += save;
-            try
+            using (new AddIn())
             {
                 const string message = "Save the changes to the citation?";
 
@@ -75,13 +54,11 @@ namespace TOA.Tests
                 var (first, text, _) = Answer(() => DXForm.ConfirmationMessage(message, true, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.Yes, doNotShowAgain: true);
                 Assert.Equal(DialogResult.Yes, first);
                 Assert.Equal(message, text);
-                var key = Assert.Single(store["DialogChoices"]).Key;
 
                 // Next time it is not shown and the stored answer comes back.
                 var (second, secondText, _) = Answer(() => DXForm.ConfirmationMessage(message, true, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.No);
                 Assert.Null(secondText);
                 Assert.Equal(DialogResult.Yes, second);
-                Assert.Equal(("DialogChoices", key), loads.Last());
 
                 // Another message has no stored choice and is shown.
                 var (other, otherText, _) = Answer(() => DXForm.ConfirmationMessage("Discard the changes?", true, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.No);
@@ -92,12 +69,6 @@ namespace TOA.Tests
                 var (plain, plainText, _) = Answer(() => DXForm.ConfirmationMessage(message, false, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.No);
                 Assert.Equal(DialogResult.No, plain);
                 Assert.Equal(message, plainText);
-            }
-            finally
-            {
-                DXForm.OnDialogLoad -= load;
-                DXForm.OnDialogSave -= save;
-                DXForm.StorageSectionName = oldSection;
             }
         }
     }
