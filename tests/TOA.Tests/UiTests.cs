@@ -259,11 +259,12 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void CheckedAuthoritiesAreRemovedFromThePaneAndTheDocumentAndRestoredFromTheCitationsBar()
+        public void CheckedAuthoritiesAreRemovedFromThePaneTheDocumentAndTheUpdatedTableAndRestoredFromTheCitationsBar()
         {
             using (var pane = new Found())
             {
                 var document = pane.Common.Document;
+                pane.AddIn.Click("InsertTable");
                 pane.Select(AuthorityType.FederalCases);
                 var roe = pane.Authority("410 U.S. 113");
                 var iqbal = pane.Authority("556 U.S. 662");
@@ -285,6 +286,9 @@ namespace TOA.Tests
                 }
                 Assert.DoesNotContain(document.Fields.Cast<Field>(), field => field.Code.Text.Contains("410 U.S. 113") || field.Code.Text.Contains("556 U.S. 662"));
                 Assert.Contains(document.Fields.Cast<Field>(), field => field.Code.Text.Contains("347 U.S. 483"));
+                pane.AddIn.Click("UpdateTable");
+                Assert.DoesNotContain("Roe v. Wade,\v410 U.S. 113 (1973)\t", document.Content.Text);
+                Assert.Contains("Brown v. Board of Education,\v347 U.S. 483 (1954)\t", document.Content.Text);
 
                 Click(Descendants(pane.Control).Single(control => control.Name == "ButtonRestore"));
 
@@ -309,7 +313,7 @@ namespace TOA.Tests
             {
                 pane.Select(AuthorityType.FederalCases);
                 var roe = pane.Authority("410 U.S. 113");
-                // The two grids below the tabs.
+                // The citations grid below the tabs, and the exceptions grid the pane fills but does not show.
                 GridControl citations = ((DetailBaseControl)Field(pane.Control, "DetailBaseControl")).FormGrid;
                 GridControl exceptions = ((ExceptionsControl)Field(pane.Control, "ExceptionsControl")).FormGrid;
 
@@ -560,38 +564,21 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void CiteCaptureFindsTextLikeTheExamplesAndLeavesOutWhatWasFound()
+        public void CiteCaptureFindsTextLikeTheExamplesLeavesOutWhatWasFoundAndAddsOnlyTheTickedMatches()
         {
             using (var pane = new Found())
             {
                 WhenShown<CiteCaptureForm>(() => pane.AddIn.Click("CiteCapture"), capture =>
                 {
-                    // Two examples typed in: a state rule the federal rule book does not find, and a
-                    // federal rule it found.
-                    ((DXLibrary.DevExpressForm.DXGridEntry)Field(capture, "GridCitationsToFind")).InitializeText = "CPLR 1\r\nFed. R. Civ. P. 1";
-                    Click((Control)Field(capture, "ButtonFindMatches"));
-
-                    var matches = ((SelectCitationsControl)Field(capture, "GridSelectCitations"));
-                    var fragment = (TextFragment)Assert.Single(Rows((GridControl)Field(matches, "Grid")));
-                    Assert.Equal("CPLR 3211", fragment.Title);
-                    Assert.True(fragment.Selected);
-                    Assert.Equal("CPLR 3211", pane.Common.Document.Range(fragment.StartRange, fragment.EndRange).Text);
-                    capture.Close();
-                });
-            }
-        }
-
-        [Fact]
-        public void CiteCaptureAddsOnlyTheTickedMatches()
-        {
-            using (var pane = new Found())
-            {
-                WhenShown<CiteCaptureForm>(() => pane.AddIn.Click("CiteCapture"), capture =>
-                {
-                    ((DXLibrary.DevExpressForm.DXGridEntry)Field(capture, "GridCitationsToFind")).InitializeText = "CPLR 1\r\nDue Process Clause";
+                    // Examples typed in: a state rule the federal rule book does not find, a federal
+                    // rule it found and a phrase.
+                    ((DXLibrary.DevExpressForm.DXGridEntry)Field(capture, "GridCitationsToFind")).InitializeText = "CPLR 1\r\nFed. R. Civ. P. 1\r\nDue Process Clause";
                     Click((Control)Field(capture, "ButtonFindMatches"));
                     var matches = (GridControl)Field((SelectCitationsControl)Field(capture, "GridSelectCitations"), "Grid");
-                    Assert.Equal(new[] { "Due Process Clause", "CPLR 3211" }, Rows(matches).Cast<TextFragment>().Select(fragment => fragment.Title));
+                    var fragments = Rows(matches).Cast<TextFragment>().ToList();
+                    Assert.Equal(new[] { "Due Process Clause", "CPLR 3211" }, fragments.Select(fragment => fragment.Title));
+                    Assert.All(fragments, fragment => Assert.True(fragment.Selected));
+                    Assert.Equal("CPLR 3211", pane.Common.Document.Range(fragments[1].StartRange, fragments[1].EndRange).Text);
 
                     ClickRow(matches, 0);
                     var categories = (ListBox)Field(capture, "ListBoxAuthorities");
@@ -605,39 +592,43 @@ namespace TOA.Tests
             }
         }
 
-        [Fact]
-        public void AFormatProfileIsSavedLoadedIntoThePaneAndDeleted()
+        /// <summary>The profile settings the ribbon's Format Table joined to its pane.</summary>
+        private static TOAFormatProfileSettings FormatSettings(AddIn addIn)
         {
+            object panes = ((System.Collections.IDictionary)Field(addIn.Instance, "m_Panes")).Values.Cast<object>().Single();
+            return (TOAFormatProfileSettings)panes.GetType().GetField("FormatSettings").GetValue(panes);
+        }
+
+        [Fact]
+        public void AFormatProfileIsSavedWhenThePaneClosesShownAtTheNextStartAndDeleted()
+        {
+            // The user's choices on the pane, kept under a new profile when the ribbon closes it.
             using (var addIn = new AddIn())
             {
-                TOAProcessing processing = addIn.Processing;
-                // The pane as the ribbon opens it, then the user's choices saved under a new profile.
                 addIn.Click("FormatTable", true);
                 var pane = addIn.Pane<FormatTOAControl>("Format Table");
-                Form form = pane.FindForm();
-                var settings = new TOAFormatProfileSettings(processing.Common, pane);
-                settings.LoadTOASettings();
+                FormatSettings(addIn).CurrentTOAFormatProfile = "Brief";
                 pane.TbTitle.Text = "AUTHORITIES CITED";
                 pane.CbUsePassim.Checked = false;
                 pane.RgTOAPosition.SelectedIndex = 0;
-                settings.CurrentTOAFormatProfile = "Brief";
-                Assert.Equal(StatusCode.Passed, settings.SaveSettings());
+                addIn.Click("FormatTable", false);
+            }
 
-                // Opened again, the pane shows the document's profile.
-                form.Controls.Remove(pane);
-                var reopened = new FormatTOAControl { Dock = DockStyle.Fill };
-                form.Controls.Add(reopened);
-                var loaded = new TOAFormatProfileSettings(processing.Common, reopened);
-                Assert.Equal("Brief", loaded.CurrentTOAFormatProfile);
-                Assert.Contains("Brief", loaded.TOAFormatProfiles);
-                Assert.Equal(StatusCode.Passed, loaded.LoadSettings());
-                Assert.Equal(("AUTHORITIES CITED", false, 0), (reopened.TbTitle.Text, reopened.CbUsePassim.Checked, reopened.RgTOAPosition.SelectedIndex));
+            // Opened at the next start, the pane shows the document's profile.
+            using (var addIn = new AddIn())
+            {
+                addIn.Click("FormatTable", true);
+                var pane = addIn.Pane<FormatTOAControl>("Format Table");
+                TOAFormatProfileSettings settings = FormatSettings(addIn);
+                Assert.Equal("Brief", settings.CurrentTOAFormatProfile);
+                Assert.Contains("Brief", settings.TOAFormatProfiles);
+                Assert.Equal(("AUTHORITIES CITED", false, 0), (pane.TbTitle.Text, pane.CbUsePassim.Checked, pane.RgTOAPosition.SelectedIndex));
 
-                // Deleted, it is no longer offered and the document goes back to the default profile.
-                Assert.Equal(StatusCode.Passed, loaded.DeleteProfile());
-                var afterDelete = new TOAFormatProfileSettings(processing.Common);
-                Assert.DoesNotContain("Brief", afterDelete.TOAFormatProfiles);
-                Assert.Equal(SettingsDAL.Classes.SettingsCommon.DefaultProfileKey, afterDelete.CurrentTOAFormatProfile);
+                // Deleted, it is no longer offered and the documents go back to the default profile.
+                Assert.Equal(StatusCode.Passed, settings.DeleteProfile());
+                settings.LoadFormatProfiles();
+                Assert.DoesNotContain("Brief", settings.TOAFormatProfiles);
+                Assert.Equal(SettingsDAL.Classes.SettingsCommon.DefaultProfileKey, SettingsDAL.SettingsDataAccessLayer.Instance.GetSetting(SettingsDAL.Classes.SettingsCommon.DocumentSection, SettingsDAL.Classes.SettingsCommon.TOAFormatKey, ""));
             }
         }
 
