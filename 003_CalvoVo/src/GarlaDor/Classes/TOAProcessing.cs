@@ -153,11 +153,7 @@ namespace GarlaDor.Classes
         /// </summary>
         private void FindIdCitations()
         {
-            var cited = Common.DocumentData.Result.SelectMany(record => record.Occurrences, (record, occurrence) =>
-            {
-                string name = Global.BookmarkName(BookmarkType.All, occurrence.AuthorityType, occurrence.BookmarkNumber);
-                return (end: Common.Document.Bookmarks.Exists(name) ? Common.Document.Bookmarks[name].Range.End : occurrence.EndRange, record);
-            }).ToList();
+            var cited = Common.DocumentData.Result.SelectMany(record => record.Occurrences, (record, occurrence) => (end: MarkedRange(occurrence).End, record)).ToList();
             var ids = new List<(TextFragment fragment, IdentifierResult record)>();
             foreach (TextFragment fragment in Global.ScanDocumentText(IdPattern).Where(fragment => !IsMarked(fragment)))
             {
@@ -191,11 +187,21 @@ namespace GarlaDor.Classes
         {
             return Common.DocumentData.Result.SelectMany(record => record.Occurrences).Any(occurrence =>
             {
-                string name = Global.BookmarkName(BookmarkType.All, occurrence.AuthorityType, occurrence.BookmarkNumber);
-                Range range = Common.Document.Bookmarks.Exists(name) ? Common.Document.Bookmarks[name].Range : null;
-                return occurrence.StoryType == fragment.StoryType &&
-                    (range?.Start ?? occurrence.StartRange) < fragment.EndRange && (range?.End ?? occurrence.EndRange) > fragment.StartRange;
+                var (start, end) = MarkedRange(occurrence);
+                return occurrence.StoryType == fragment.StoryType && start < fragment.EndRange && end > fragment.StartRange;
             });
+        }
+
+        /// <summary>
+        /// Where an occurrence stands now: its bookmark's range, or where it was found when it has
+        /// no bookmark.
+        /// </summary>
+        private (int Start, int End) MarkedRange(Occurrence occurrence)
+        {
+            string name = Global.BookmarkName(BookmarkType.All, occurrence.AuthorityType, occurrence.BookmarkNumber);
+            if (!Common.Document.Bookmarks.Exists(name)) return (occurrence.StartRange, occurrence.EndRange);
+            Range range = Common.Document.Bookmarks[name].Range;
+            return (range.Start, range.End);
         }
 
         /// <summary>
