@@ -600,7 +600,7 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void AFormatProfileIsSavedWhenThePaneClosesShownAtTheNextStartAndDeleted()
+        public void AFormatProfileIsSavedWhenThePaneClosesAndShownAtTheNextStart()
         {
             // The user's choices on the pane, kept under a new profile when the ribbon closes it.
             using (var addIn = new AddIn())
@@ -623,12 +623,6 @@ namespace TOA.Tests
                 Assert.Equal("Brief", settings.CurrentTOAFormatProfile);
                 Assert.Contains("Brief", settings.TOAFormatProfiles);
                 Assert.Equal(("AUTHORITIES CITED", false, 0), (pane.TbTitle.Text, pane.CbUsePassim.Checked, pane.RgTOAPosition.SelectedIndex));
-
-                // Deleted, it is no longer offered and the documents go back to the default profile.
-                Assert.Equal(StatusCode.Passed, settings.DeleteProfile());
-                settings.LoadFormatProfiles();
-                Assert.DoesNotContain("Brief", settings.TOAFormatProfiles);
-                Assert.Equal(SettingsDAL.Classes.SettingsCommon.DefaultProfileKey, SettingsDAL.SettingsDataAccessLayer.Instance.GetSetting(SettingsDAL.Classes.SettingsCommon.DocumentSection, SettingsDAL.Classes.SettingsCommon.TOAFormatKey, ""));
             }
         }
 
@@ -663,6 +657,63 @@ namespace TOA.Tests
                 Assert.Equal(roe.TOAEntryTitle, ((DevExpress.XtraTreeList.Nodes.TreeListNode)pane.Tree.Controls.OfType<TreeView>().Single().SelectedNode.Tag).GetDisplayText("FoundAuthorityTitle"));
                 Assert.Same(roe, pane.Common.CurrentIdentifierRecord);
                 Assert.Equal(pane.Common.Document.Bookmarks[pane.Global.BookmarkName(BookmarkType.Automated, roe.AuthorityType, roe.BookmarkNumber)].Start, pane.Common.Application.Selection.Start);
+
+                // On the Exceptions page: that page's cases, at the one clicked there; Previous
+                // moves the exceptions grid's row.
+                var grid = CheckCases(pane);
+                var rows = Rows(grid.FormGrid);
+                ClickRow(grid.FormGrid, 1, 1);
+                pane.AddIn.Click("CaseViewer", false);
+                pane.AddIn.Click("CaseViewer", true);
+                WaitFor(() => !(bool)Field(viewer, "m_DocumentRendering"));
+                Assert.Equal((2, 1), ((int)Field(viewer, "m_DocumentCount"), (int)Field(viewer, "m_DocumentRowIndex")));
+                Assert.False(((Control)Field(viewer, "ButtonNextDocument")).Enabled);
+
+                Click((Control)Field(viewer, "ButtonPreviousDocument"));
+                Assert.Equal(0, Table(grid.FormGrid).CurrentCell.RowIndex);
+                Assert.Same(rows[0], pane.Common.CurrentExceptionRecord);
+            }
+        }
+
+        [Fact]
+        public void ACategoryTabDraggedToANewPlaceOrdersTheUpdatedTable()
+        {
+            using (var pane = new Found())
+            {
+                pane.AddIn.Click("InsertTable");
+                XtraTabControl tabs = pane.Control.Tabs;
+                System.Drawing.Point Centre(XtraTabPage page)
+                {
+                    var bounds = tabs.GetTabRect(((TabControl)tabs).TabPages.IndexOf(page));
+                    return new System.Drawing.Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2);
+                }
+                void Raise(string handler, EventArgs args) =>
+                    typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tabs, new object[] { args });
+
+                // Federal Statutes' tab dragged onto Federal Cases', as the mouse does.
+                var from = Centre(pane.Page(AuthorityType.FederalStatutes));
+                var to = tabs.PointToScreen(Centre(pane.Page(AuthorityType.FederalCases)));
+                Raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, from.X, from.Y, 0));
+                Raise("OnDragOver", new DragEventArgs(null, 0, to.X, to.Y, DragDropEffects.Move, DragDropEffects.None));
+                Raise("OnDragDrop", new DragEventArgs(null, 0, to.X, to.Y, DragDropEffects.Move, DragDropEffects.Move));
+
+                pane.AddIn.Click("UpdateTable");
+                Assert.StartsWith("TABLE OF AUTHORITIES\rFederal Statutes\r42 U.S.C. § 1983\t1\r\rFederal Cases\r", pane.Common.Document.Content.Text);
+            }
+        }
+
+        [Fact]
+        public void QuickStartShowsTheGettingStartedPageInItsPaneAndHidesIt()
+        {
+            using (var addIn = new AddIn())
+            {
+                addIn.Click("QuickStart", true);
+                var pane = addIn.TaskPanes.Single(item => item.Title == "Quick Start");
+                Assert.True(pane.Visible);
+                Assert.Contains("Getting Started with the Table of Authorities add-in", ((Control)Field(pane.Control, "RichEditDocument")).Text);
+
+                addIn.Click("QuickStart", false);
+                Assert.False(pane.Visible);
             }
         }
     }

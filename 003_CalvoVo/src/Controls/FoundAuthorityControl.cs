@@ -819,10 +819,11 @@ namespace CalvoVo.Controls
         }
         /// <summary>
         /// The hidden grid drives the detail control in Hidden mode and clears the exceptions grid,
-        /// which holds data for the active view only.
+        /// which holds data for the active view only. Its row is the current exception record.
         /// </summary>
         private void ActiveBaseControl_OnInactiveGridRowChanged(IdentifierResult identifierResult)
         {
+            Common.CurrentExceptionRecord = identifierResult;
             DetailBaseControl.RefreshGridDataSource(identifierResult, ActiveHiddenTabPage.Hidden);
             ExceptionsControl.ClearDataSource();
         }
@@ -846,11 +847,12 @@ namespace CalvoVo.Controls
         #region Drag and Drop
         /// <summary>
         /// Makes the order left by the drag permanent: true rebuilds AuthorityOrder from the tabs
-        /// as they now stand.
+        /// as they now stand, and the category list the table walks is sorted by it.
         /// </summary>
         private void TabControlFind_DragDrop(object sender, DragEventArgs e)
         {
             SetAuthorityOrder(true);
+            SortAuthorityList();
         }
         #endregion
 

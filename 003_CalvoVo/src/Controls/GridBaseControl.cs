@@ -463,8 +463,12 @@ namespace CalvoVo.Controls
 
                 m_Grid.DataSource = IdentifierDataSource;
 
+                // As on the Show All tree, the first row becomes the current record.
                 if (setFirstRecord)
+                {
                     DXGrid.FocusGridRow(m_GridView, 0, "", true);
+                    Common.CurrentExceptionRecord = IdentifierDataSource.FirstOrDefault();
+                }
 
                 return true;
             }

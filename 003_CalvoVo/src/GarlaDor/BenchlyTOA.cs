@@ -317,8 +317,14 @@ namespace GarlaDor
                 control.Initialize(processing.Global, processing.Common);
                 control.OnAuthorityCheckStateChanged += (sender, e) => processing.RibbonControlState();
                 control.OnDetailCheckStateChanged += (sender, e) => processing.RibbonControlState();
-                control.OnActiveHiddenTabChanged += tabPage => processing.RibbonControlState();
-                // The pane shows a category's authorities, and the case viewer follows them.
+                // The case viewer follows the page the pane shows: a category's authorities (Show
+                // All) or its exceptions; a category shown anew starts on Show All.
+                control.OnActiveHiddenTabChanged += tabPage =>
+                {
+                    processing.Common.SelectedTabPage.TabPage = tabPage == ActiveHiddenTabPage.Hidden ? TabPageType.Exceptions : TabPageType.Authority;
+                    processing.RibbonControlState();
+                };
+                control.OnTabChanged += tabPage => processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
                 processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
                 control.OnSelectAuthorityClick += (sender, e) => SelectAuthorities(processing, control);
                 panes.FoundAuthorities = CustomTaskPanes.Add(control, "Found Authorities");
@@ -382,7 +388,7 @@ namespace GarlaDor
             if (visible)
             {
                 var caseViewer = (CaseViewerTaskPane)panes.CaseViewer.Control;
-                caseViewer.LoadDataSource(TabPageType.ShowAll);
+                caseViewer.LoadDataSource(processing.Common.SelectedTabPage.TabPage);
             }
         }
 
@@ -407,7 +413,8 @@ namespace GarlaDor
             IdentifierResult record = processing.Common.DocumentData.Result.Find(item => TOAGlobal.CompareString(item.IdGUID, idGUID));
             if (record == null) return;
 
-            processing.Common.CurrentIdentifierRecord = record;
+            if (page == ActiveHiddenTabPage.Hidden) processing.Common.CurrentExceptionRecord = record;
+            else processing.Common.CurrentIdentifierRecord = record;
             if (Panes(processing).FoundAuthorities != null) FoundAuthoritiesControl(processing).ActiveBaseControl.GotoRecord(record, page);
             processing.Global.GotoBookmark(BookmarkType.Authority, record.AuthorityType, record.BookmarkNumber);
         }

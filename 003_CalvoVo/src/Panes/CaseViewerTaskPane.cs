@@ -164,7 +164,7 @@ namespace CalvoVo.Panes
 
         private bool IsLast
         {
-            get => m_DocumentRowIndex == (m_DocumentCount - 1);
+            get => m_DocumentRowIndex >= (m_DocumentCount - 1);
         }
 
         private bool ValidDocument
@@ -499,7 +499,7 @@ namespace CalvoVo.Panes
 
         /// <summary>
         /// The button states follow the current index. Next is disabled on the last record, and
-        /// Previous on the first.
+        /// Previous on the first; with no record, both are.
         /// </summary>
         private void SetButtonState()
         {

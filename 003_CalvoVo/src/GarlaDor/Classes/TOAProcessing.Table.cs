@@ -57,7 +57,7 @@ namespace GarlaDor.Classes
         /// <summary>
         /// Rebuilds the table of authorities in place from the TA fields, with the profile as it
         /// now is: its category sections are inserted anew where they were, as Insert Table
-        /// inserts them, since the categories' order may have changed since.
+        /// inserts them, as the categories' order may have changed since.
         /// </summary>
         public StatusCode UpdateTableOfAuthorities()
         {
