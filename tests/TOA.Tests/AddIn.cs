@@ -35,9 +35,10 @@ namespace TOA.Tests
         /// </summary>
         private readonly SynchronizationContext m_Context = SynchronizationContext.Current;
 
-        public AddIn(bool authorized = true)
+        /// <param name="document">The document the host opens; a new copy of the brief by default.</param>
+        public AddIn(bool authorized = true, Document document = null)
         {
-            Document document = BriefDocument.OpenDocument();
+            document = document ?? BriefDocument.OpenDocument();
             TaskPanes.PaneAdded += (sender, pane) =>
             {
                 var form = new Form { Width = 600, Height = 800, Text = pane.Title };

@@ -676,6 +676,32 @@ namespace TOA.Tests
         }
 
         [Fact]
+        public void TheCaseViewerOnASavedBriefStartedAgainOpensAtItsFirstCaseBeforeThePaneIsShown()
+        {
+            // Saved after Find under a new name, which no processing object holds yet, as in a later start.
+            string path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "saved-" + Guid.NewGuid().ToString("N") + ".txt");
+            using (var addIn = new AddIn())
+            {
+                addIn.Click("Find");
+                addIn.Document.SaveAs(path);
+            }
+
+            using (new CaseService())
+            using (var addIn = new AddIn(document: new Microsoft.Office.Interop.Word.Application().Documents.Open(path)))
+            {
+                addIn.Click("CaseViewer", true);
+                var viewer = addIn.Pane<CaseViewerTaskPane>("Case Viewer");
+                WaitFor(() => !(bool)Field(viewer, "m_DocumentRendering"));
+                var cases = addIn.Processing.Common.DocumentData.Result.Where(record => TOAGlobal.IsCaseAuthority(record.AuthorityType)).ToList();
+                Assert.Equal((cases.Count, 0), ((int)Field(viewer, "m_DocumentCount"), (int)Field(viewer, "m_DocumentRowIndex")));
+
+                // Next moves the document's selection to the second case.
+                Click((Control)Field(viewer, "ButtonNextDocument"));
+                Assert.Equal(addIn.Document.Bookmarks[addIn.Processing.Global.BookmarkName(BookmarkType.Automated, cases[1].AuthorityType, cases[1].BookmarkNumber)].Start, addIn.Document.Application.Selection.Start);
+            }
+        }
+
+        [Fact]
         public void ACategoryTabDraggedToANewPlaceOrdersTheUpdatedTable()
         {
             using (var pane = new Found())

@@ -325,7 +325,6 @@ namespace GarlaDor
                     processing.RibbonControlState();
                 };
                 control.OnTabChanged += tabPage => processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
-                processing.Common.SelectedTabPage.TabPage = TabPageType.Authority;
                 control.OnSelectAuthorityClick += (sender, e) => SelectAuthorities(processing, control);
                 panes.FoundAuthorities = CustomTaskPanes.Add(control, "Found Authorities");
                 panes.FoundAuthorities.Width = processing.Common.DocumentData.FindPanelWidth;

@@ -115,9 +115,10 @@ namespace CalvoVo.Panes
         {
             IdentifierResult identifierResult = GetIdentifier();
             // The current record of the active tab is located in the list by IdGUID, compared with
-            // CompareString. A record not in the list (a statute's tab) shows the first case.
+            // CompareString. A record not in the list (a statute's tab), or none yet, shows the
+            // first case.
             m_DocumentRowIndex = Math.Max(m_DisplayList.IndexOf(
-                m_DisplayList.Find(entry => CompareString(entry.IdGUID, identifierResult.IdGUID))), 0);
+                m_DisplayList.Find(entry => CompareString(entry.IdGUID, identifierResult?.IdGUID))), 0);
             _ = DisplayCurrentIndex().Await();
         }
 

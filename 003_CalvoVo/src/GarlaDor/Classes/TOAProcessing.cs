@@ -82,6 +82,9 @@ namespace GarlaDor.Classes
 
             LoadDocumentData();
             InitializeAuthorityList();
+            // The case viewer may be shown before the pane: it lists the data sources' cases from Show All.
+            Global.RefreshAuthorityDataSources();
+            Common.SelectedTabPage.TabPage = TabPageType.Authority;
 
             m_Instances[DocumentId] = this;
             ActiveDocumentId = DocumentId;
