@@ -34,9 +34,9 @@ namespace TOAAddInGlobals
 
       // Before we do anything else, we want to sort USC after Constitution,
       //   and US Constitution first
-      if (TOAGlobal.IsStatuteAuthority(ir1.AuthorityType))
+      if (TOAGlobal.IsStatuteAuthority(ir1.AuthorityType) || TOAGlobal.IsStatuteAuthority(ir2.AuthorityType))
       {
-        // Only checked when ir1 is a statute: a different authority type decides the order before
+        // Checked when either is a statute: a different authority type decides the order before
         // any text rule is applied.
         int r = ir1.AuthorityType.CompareTo(ir2.AuthorityType);
         if (r != 0) { return r; }
@@ -115,7 +115,7 @@ namespace TOAAddInGlobals
 
       do
       {
-        if (s1[ix] >= '0' && s1[ix] <= '9')
+        if (s1[ix] >= '0' && s1[ix] <= '9' && s2[iy] >= '0' && s2[iy] <= '9')
         {
           int n1, n2, s1AdvanceBy, s2AdvanceBy;
 

@@ -341,8 +341,8 @@ namespace TOAAddInGlobals
     /// <returns></returns>
     public static string ExpandRegexSpaces(this string regexString)
     {
-      // Replaces the default [ ] with [ \xA0\u202F\u80AF]
-      return regexString.Replace(@"[ ]", @"[ \xA0\u202F\u80AF]");
+      // Replaces the default [ ] with [ \xA0\u202F]
+      return regexString.Replace(@"[ ]", @"[ \xA0\u202F]");
     }
 
   }

@@ -66,6 +66,16 @@ namespace TOA.Tests
             cases.Sort(new CiteComparer());
             Assert.StartsWith("Brown", cases[0].TOAEntryTitle);
 
+            // Either argument order gives the same order: by type when one is a statute, and a digit
+            // before a letter at the same place.
+            var comparer = new CiteComparer();
+            var statute = Cite(AuthorityType.StateStatutes, "Penal Code § 187");
+            var rule = Cite(AuthorityType.FederalRules, "Fed. R. Civ. P. 12");
+            Assert.True(comparer.Compare(statute, rule) < 0 && comparer.Compare(rule, statute) > 0);
+            var digit = Cite(AuthorityType.StateStatutes, "Veh. Code 5");
+            var letter = Cite(AuthorityType.StateStatutes, "Veh. Code A");
+            Assert.True(comparer.Compare(digit, letter) < 0 && comparer.Compare(letter, digit) > 0);
+
             Assert.Equal(("42", "u.s.c.", "§", "1983"), StatuteParser.Parse("42 u.s.c. § 1983"));
             Assert.Equal(("", "", "", ""), StatuteParser.Parse("Roe v. Wade"));
         }

@@ -89,6 +89,7 @@ namespace TOAAddInGlobals.Models
                 AdditionalPages = AdditionalPages,
                 LongAuthorityName = LongAuthorityName,
                 ParagraphNumber = ParagraphNumber,
+                StoryType = StoryType,
                 PetitionHistory = PetitionHistory,
                 ShortAuthorityName = ShortAuthorityName,
                 StartRange = StartRange,

@@ -27,9 +27,10 @@ namespace CalvoVo.Classes
                         // Something other than an integer could be returned
                         if (int.TryParse(sVer, out iVer))  
                         {
-                            // Only the 32-bit registry view under Wow6432Node is read, built as
+                            // The key is read in the process's own registry view, so a 32-bit Word
+                            // reads it under Wow6432Node and a 64-bit Word the native one; built as
                             // e.g. "16.0" from a CurVer of Word.Application.16.
-                            using (RegistryKey oKey = Registry.LocalMachine.OpenSubKey($@"Software\Wow6432Node\Microsoft\Office\{iVer}.0\Outlook"))
+                            using (RegistryKey oKey = Registry.LocalMachine.OpenSubKey($@"Software\Microsoft\Office\{iVer}.0\Outlook"))
                             {
                                 if (oKey != null)
                                 {
