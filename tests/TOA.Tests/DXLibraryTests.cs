@@ -19,11 +19,13 @@ namespace TOA.Tests
         /// <summary>
         /// Runs a dialog call while a timer answers the first message box that opens: it may tick
         /// the "do not show again" box, then presses the button for the given result. Returns the
-        /// call's result and the text and caption of the box seen (null when none opened).
+        /// call's result, the text and caption of the box seen (null when none opened) and
+        /// whether it offered the "do not show again" box.
         /// </summary>
-        private static (DialogResult Result, string Text, string Caption) Answer(Func<DialogResult> show, DialogResult answer, bool doNotShowAgain = false)
+        private static (DialogResult Result, string Text, string Caption, bool ShowAgain) Answer(Func<DialogResult> show, DialogResult answer, bool doNotShowAgain = false)
         {
             string text = null, caption = null;
+            bool showAgain = false;
             using (var timer = new Timer { Interval = 100 })
             {
                 timer.Tick += (s, e) =>
@@ -33,13 +35,14 @@ namespace TOA.Tests
                     timer.Stop();
                     caption = box.Text;
                     text = box.Controls.OfType<Label>().First().Text;
+                    showAgain = box.Controls.OfType<CheckBox>().Any();
                     if (doNotShowAgain)
                         box.Controls.OfType<CheckBox>().Single().Checked = true;
                     box.Controls.OfType<SimpleButton>().Single(b => b.DialogResult == answer).PerformClick();
                 };
                 timer.Start();
                 var result = show();
-                return (result, text, caption);
+                return (result, text, caption, showAgain);
             }
         }
 
@@ -51,24 +54,41 @@ namespace TOA.Tests
                 const string message = "Save the changes to the citation?";
 
                 // Shown the first time; the user ticks "do not show again" and answers Yes.
-                var (first, text, _) = Answer(() => DXForm.ConfirmationMessage(message, true, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.Yes, doNotShowAgain: true);
+                var (first, text, _, _) = Answer(() => DXForm.ConfirmationMessage(message, true, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.Yes, doNotShowAgain: true);
                 Assert.Equal(DialogResult.Yes, first);
                 Assert.Equal(message, text);
 
                 // Next time it is not shown and the stored answer comes back.
-                var (second, secondText, _) = Answer(() => DXForm.ConfirmationMessage(message, true, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.No);
+                var (second, secondText, _, _) = Answer(() => DXForm.ConfirmationMessage(message, true, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.No);
                 Assert.Null(secondText);
                 Assert.Equal(DialogResult.Yes, second);
 
                 // Another message has no stored choice and is shown.
-                var (other, otherText, _) = Answer(() => DXForm.ConfirmationMessage("Discard the changes?", true, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.No);
+                var (other, otherText, _, _) = Answer(() => DXForm.ConfirmationMessage("Discard the changes?", true, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.No);
                 Assert.Equal(DialogResult.No, other);
                 Assert.Equal("Discard the changes?", otherText);
 
                 // Without the "don't show again" box the stored choice is not consulted.
-                var (plain, plainText, _) = Answer(() => DXForm.ConfirmationMessage(message, false, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.No);
+                var (plain, plainText, _, _) = Answer(() => DXForm.ConfirmationMessage(message, false, MessageBoxDefaultButton.Button1, MessageBoxButtons.YesNo, "Confirmation"), DialogResult.No);
                 Assert.Equal(DialogResult.No, plain);
                 Assert.Equal(message, plainText);
+            }
+        }
+
+        [Fact]
+        public void CancelAndExitPromptsDoNotOfferTheShowAgainBoxOfTheMessageBeforeThem()
+        {
+            using (new AddIn())
+            {
+                var (_, _, _, offered) = Answer(() => DXForm.InformationMessage("The table was inserted.", true), DialogResult.OK);
+                Assert.True(offered);
+
+                var (cancel, cancelText, _, cancelOffered) = Answer(() => DXForm.CancelProcessingPrompt(null), DialogResult.No);
+                Assert.Equal(("Cancel the current process?", DialogResult.No, false), (cancelText, cancel, cancelOffered));
+
+                Answer(() => DXForm.InformationMessage("The table was inserted.", true), DialogResult.OK);
+                var (exit, exitText, _, exitOffered) = Answer(() => DXForm.ExitApplicationPrompt(null), DialogResult.No);
+                Assert.Equal(("Exit the application?", DialogResult.No, false), (exitText, exit, exitOffered));
             }
         }
     }

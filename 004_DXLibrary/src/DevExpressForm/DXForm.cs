@@ -143,6 +143,7 @@ namespace DXLibrary.DevExpressForm
         {
             // A blank or whitespace override falls back to the default text.
             var message = (string.IsNullOrWhiteSpace(overrideMessage)) ? "Cancel the current process?" : overrideMessage;
+            ShowAgainBox = false;
             m_MessageDefaultButton = (defaultNo) ? MessageBoxDefaultButton.Button2 : MessageBoxDefaultButton.Button1;
             // The caption must stay "Cancel Process", because CloseCancelPrompt finds the open
             // dialog by this window text.
@@ -156,6 +157,7 @@ namespace DXLibrary.DevExpressForm
             // top of it.
             CloseCancelPrompt();
             var message = "Exit the application?";
+            ShowAgainBox = false;
             m_MessageDefaultButton = (defaultNo) ? MessageBoxDefaultButton.Button2 : MessageBoxDefaultButton.Button1;
             return CustomMessageBox(owner, message, MessageBoxButtons.YesNo, MessageBoxIcon.Question, "Confirmation");
         }
@@ -354,9 +356,8 @@ namespace DXLibrary.DevExpressForm
         {
             var messageTitle = e.MessageBoxArgs.Text.Trim();
             var pos = messageTitle.IndexOf("\r\n");
-            // Cuts one character before the line break, so "Save?\r\nDetails" gives "Save" and
-            // drops the last character of the first line.
-            return (pos == -1) ? messageTitle : messageTitle.Substring(0, pos - 1);
+            // Cuts at the line break, so "Save?\r\nDetails" gives "Save?".
+            return (pos == -1) ? messageTitle : messageTitle.Substring(0, pos);
         }
 
         // Properties --------------------------------------------------------------------------------------------------
