@@ -1,8 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
 using DXLibrary.DevExpressForm;
+using DXLibrary.DevExpressGrid;
 using Xunit;
 
 namespace TOA.Tests
@@ -89,6 +94,59 @@ namespace TOA.Tests
                 Answer(() => DXForm.InformationMessage("The table was inserted.", true), DialogResult.OK);
                 var (exit, exitText, _, exitOffered) = Answer(() => DXForm.ExitApplicationPrompt(null), DialogResult.No);
                 Assert.Equal(("Exit the application?", DialogResult.No, false), (exitText, exit, exitOffered));
+            }
+        }
+    }
+
+    /// <summary>The DXGrid helpers that focus and delete a grid's rows.</summary>
+    public class DXGridTests
+    {
+        public class Row
+        {
+            public string FullTitle { get; set; }
+        }
+
+        /// <summary>A shown grid of three rows, "Authority 1" to "Authority 3".</summary>
+        private static (Form Form, GridView View, List<Row> Rows) NewGrid()
+        {
+            var grid = new GridControl { Dock = DockStyle.Fill };
+            var view = new GridView();
+            view.Columns.Add(new GridColumn { FieldName = "FullTitle", Name = "ColumnAuthority", Visible = true, VisibleIndex = 0 });
+            view.GridControl = grid;
+            grid.MainView = view;
+            var form = new Form();
+            form.Controls.Add(grid);
+            form.Show();
+            var rows = Enumerable.Range(1, 3).Select(i => new Row { FullTitle = "Authority " + i }).ToList();
+            Assert.True(DXGrid.DataSource(grid, rows));
+            return (form, view, rows);
+        }
+
+        [Fact]
+        public void FocusingTheRowAlreadyFocusedReportsSuccess()
+        {
+            var (form, view, _) = NewGrid();
+            using (form)
+            {
+                Assert.True(DXGrid.FocusGridRow(view, 1));
+                Assert.True(DXGrid.Focus(view));
+                Assert.True(DXGrid.FocusGridCurrentRow(view));
+                Assert.Equal(1, view.FocusedRowHandle);
+            }
+        }
+
+        [Fact]
+        public void DeleteRowDeletesTheRowAskedForOrElseTheFocusedOne()
+        {
+            var (form, view, rows) = NewGrid();
+            using (form)
+            {
+                Assert.Equal(0, view.FocusedRowHandle);
+                Assert.True(DXGrid.DeleteRow(view, 2));
+                Assert.Equal(new[] { "Authority 1", "Authority 2" }, rows.Select(row => row.FullTitle));
+
+                Assert.True(DXGrid.DeleteRow(view));
+                Assert.Equal(new[] { "Authority 2" }, rows.Select(row => row.FullTitle));
             }
         }
     }

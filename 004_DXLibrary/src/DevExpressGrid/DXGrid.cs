@@ -177,8 +177,9 @@ namespace DXLibrary.DevExpressGrid
                     gridView.ClearSelection();
                 }
                 // Handles past the end are clamped to the last row; with 5 rows, handle 9 focuses
-                // row 4. SelectRow still receives the unclamped handle.
-                gridView.FocusedRowHandle = (rowHandle <= rowCount - 1) ? rowHandle : rowCount - 1;
+                // and selects row 4.
+                rowHandle = (rowHandle <= rowCount - 1) ? rowHandle : rowCount - 1;
+                gridView.FocusedRowHandle = rowHandle;
                 gridView.SelectRow(rowHandle);
                 if (!string.IsNullOrEmpty(columnName))
                 {
@@ -188,9 +189,8 @@ namespace DXLibrary.DevExpressGrid
                         gridView.FocusedColumn = column;
                     }
                 }
-                // Returns true only when focus actually moved. Refocusing the row that is already
-                // focused returns false even though it succeeded.
-                return (gridView.FocusedRowHandle != oldRowHandle);
+                // Returns true when the row is focused, also when it already was.
+                return (gridView.FocusedRowHandle == rowHandle);
             }
             catch
             {
@@ -208,8 +208,7 @@ namespace DXLibrary.DevExpressGrid
         }
 
         /// <summary>
-        /// Focus runs only when FocusGridRow reports a change, so refocusing an unchanged row
-        /// returns false.
+        /// Focus runs only when FocusGridRow focused the current row.
         /// </summary>
         public static bool FocusGridCurrentRow(GridView gridView, string columnName = "", bool clearMultiSelection = true)
         {
@@ -260,7 +259,7 @@ namespace DXLibrary.DevExpressGrid
         }
 
         /// <summary>
-        /// The rowHandle argument is ignored; the focused row is always the one deleted.
+        /// Deletes the row with the given handle; the -1 default deletes the focused row.
         /// </summary>
         public static bool DeleteRow(GridView gridView, int rowHandle = -1)
         {
@@ -272,7 +271,7 @@ namespace DXLibrary.DevExpressGrid
                 {
                     return false;
                 }
-                gridView.DeleteRow(focusedRowHandle);
+                gridView.DeleteRow((rowHandle == -1) ? focusedRowHandle : rowHandle);
                 gridView.RefreshData();
                 // The result reflects the refocus, not the delete, so a successful delete that
                 // empties the grid can still return false.
