@@ -184,9 +184,8 @@ namespace DXLibrary.DevExpressGrid
                         gridView.FocusedColumn = gridColumn;
                     }
                 }
-                // Returns true only when focus actually moved; refocusing the row that was already
-                // focused returns false.
-                return gridView.FocusedRowHandle != originalRowHandle;
+                // Returns true when the row is focused, also when it already was.
+                return gridView.FocusedRowHandle == rowHandle;
             }
             catch
             {
@@ -226,7 +225,7 @@ namespace DXLibrary.DevExpressGrid
             }
         }
         /// <summary>
-        /// The rowHandle argument is not used; the focused row is always the one deleted.
+        /// Deletes the row with the given handle; the -1 default deletes the focused row.
         /// </summary>
         public static bool DeleteRow(GridView gridView, int rowHandle = -1)
         {
@@ -238,10 +237,9 @@ namespace DXLibrary.DevExpressGrid
                 {
                     return false;
                 }
-                gridView.DeleteRow(focusedRowHandle);
+                gridView.DeleteRow(rowHandle == -1 ? focusedRowHandle : rowHandle);
                 gridView.RefreshData();
-                // Refocuses whatever row the view focuses after the deletion; false also covers
-                // the case where that row is the same handle as before.
+                // Refocuses whatever row the view focuses after the deletion.
                 return Focus(gridView);
             }
             catch
