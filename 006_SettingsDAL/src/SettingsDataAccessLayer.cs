@@ -175,6 +175,7 @@ namespace SettingsDAL
             try
             {
                 m_SQLConnection?.Dispose();
+                m_SQLConnection = null;
 
                 IsDatabaseOpen = false;
 

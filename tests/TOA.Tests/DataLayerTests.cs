@@ -40,6 +40,31 @@ namespace TOA.Tests
             Assert.Empty(settings.EnumerateSection("TestSection"));
         }
 
+        [Fact]
+        public void SettingsWorkAgainAfterAFailedOpenAReopenAndADelete()
+        {
+            Assert.NotNull(TOADAL.TOADataAccessLayer.Instance);
+            var settings = SettingsDataAccessLayer.Instance;
+            settings.OpenDatabase();
+            Assert.True(settings.SetSetting("ReopenSection", "Name", "kept"));
+
+            // With the settings folder gone for one call, that call fails and the next one works.
+            string folder = System.IO.Path.GetDirectoryName(settings.UserDatabaseFilename);
+            System.IO.Directory.Move(folder, folder + "-away");
+            Assert.False(settings.SetSetting("ReopenSection", "Name", "lost"));
+            System.IO.Directory.Move(folder + "-away", folder);
+            Assert.Equal("kept", settings.GetSetting("ReopenSection", "Name", ""));
+
+            settings.CloseDatabase();
+            Assert.Equal(WellaRio.Processing.StatusCode.NotifySuccess, settings.OpenDatabase());
+            Assert.Equal("kept", settings.GetSetting("ReopenSection", "Name", ""));
+
+            Assert.Equal(WellaRio.Processing.StatusCode.DatabaseDeleted, settings.DeleteDatabase());
+            Assert.False(System.IO.File.Exists(settings.UserDatabaseFilename));
+            Assert.Equal(WellaRio.Processing.StatusCode.NotifySuccess, settings.OpenDatabase());
+            Assert.Equal("", settings.GetSetting("ReopenSection", "Name", ""));
+        }
+
         private static IdentifierResult Cite(AuthorityType type, string title) =>
             new IdentifierResult { AuthorityType = type, TOAEntryTitle = title };
 

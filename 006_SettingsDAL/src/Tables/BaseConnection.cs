@@ -21,12 +21,14 @@ namespace SettingsDAL.Tables
         {
             lock (m_Lock)
             {
-                if (m_ConnectionLevel == 0)
+                // Counted before the open, so a caller's finally that closes after a failed
+                // open leaves the count at zero.
+                m_ConnectionLevel++;
+
+                if (m_ConnectionLevel == 1)
                 {
                     connection.Open();
                 }
-
-                m_ConnectionLevel++;
             }
         }
 
