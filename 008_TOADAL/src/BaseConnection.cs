@@ -36,10 +36,12 @@ namespace TOADAL
       {
          lock (m_Lock)
          {
-            if (m_ConnectionLevel == 0)
-               connection.Open();
-
+            // Counted before the open, so a caller's finally that closes after a failed open
+            // leaves the count at zero.
             m_ConnectionLevel++;
+
+            if (m_ConnectionLevel == 1)
+               connection.Open();
          }
       }
 

@@ -379,10 +379,11 @@ namespace TOADAL
 
             try
             {
-                // If no connection was ever created, the null reference throws here and the method
-                // returns Exception.
+                // If no connection was ever created, or it was already closed, the null reference
+                // throws here and the method returns Exception.
                 m_SQLConnection.Close();
                 m_SQLConnection.Dispose();
+                m_SQLConnection = null;
                 // Forces collection so that undisposed SQLite objects let go of the database file.
                 GC.Collect();
 
@@ -475,10 +476,9 @@ namespace TOADAL
 
             try
             {
-                // Once a connection object exists, later calls return Success without changing it.
-                // Passing a different createDatabase value does not switch between the writable
-                // and read-only file.
-                if (IsInitialized)
+                // Once a connection object exists, a plain open returns Success without changing
+                // it, while a rebuild replaces it with a writable one to the execution-folder file.
+                if (IsInitialized && !createDatabase)
                 {
                     return StatusCode.Success;
                 }
