@@ -23,8 +23,8 @@ namespace TOADAL.Classes
         public IReadOnlyList<AuthorityCategoryData> AuthorityCategoryData => m_LoadData.AuthorityCategoryData;
 
         /// <summary>
-        /// Only the result of the open check is returned; a failure inside Load is not passed back,
-        /// so a bad file still reports Successful.
+        /// A file that cannot be opened gives InputOutputError; otherwise Load's status is
+        /// returned, so a bad row shows as SQLError.
         /// </summary>
         public async Task<StatusCode> LoadFile()
         {
@@ -34,7 +34,7 @@ namespace TOADAL.Classes
                 // on its own.
                 StatusCode status = (m_LoadData.OpenRead()) ? StatusCode.Successful : StatusCode.InputOutputError;
                 if (status == StatusCode.Successful)
-                    await m_LoadData.Load();
+                    status = await m_LoadData.Load();
 
                 return status;
             }

@@ -24,8 +24,8 @@ namespace TOADAL.Classes
         public IReadOnlyList<StateCountyData> StateCountyData => m_LoadData.StateCountyData;
 
         /// <summary>
-        /// Only the result of the open check is returned; a failure inside Load still shows as
-        /// Successful.
+        /// A file that cannot be opened gives InputOutputError; otherwise Load's status is
+        /// returned, so a bad row shows as SQLError.
         /// </summary>
         public async Task<StatusCode> LoadFile()
         {
@@ -33,7 +33,7 @@ namespace TOADAL.Classes
             {
                 StatusCode status = (m_LoadData.OpenRead()) ? StatusCode.Successful : StatusCode.InputOutputError;
                 if (status == StatusCode.Successful)
-                    await m_LoadData.Load();
+                    status = await m_LoadData.Load();
 
                 return status;
             }
@@ -75,11 +75,11 @@ namespace TOADAL.Classes
                         return StatusCode.InputProcessFileNotFound;
 
                     ReadHeader();
-                    ReadFields(true);
-                    // Unlike the other loaders, this loop does not check RowValid and reads the
-                    // next row at the bottom, so it has no separate last-row load.
+                    // Unlike the other loaders, this loop does not check RowValid and reads each
+                    // row at the top, so the row that sets EOF is still loaded.
                     while (!EOF)
                     {
+                        ReadFields(true);
                         string stateAbbreviation = FieldData("StateAbbreviation");
                         // The lookup is exact and case-sensitive on the raw field, so "ny" or "
                         // NY" is dropped, even though the matched value is trimmed afterwards.
@@ -99,7 +99,6 @@ namespace TOADAL.Classes
                             };
                             m_StateCountyData.Add(stateCounty);
                         }
-                        ReadFields(true);
                     }
 
                     return StatusCode.Successful;

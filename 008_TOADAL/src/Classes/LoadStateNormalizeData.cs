@@ -24,8 +24,8 @@ namespace TOADAL.Classes
         public IReadOnlyList<StateNormalizeData> StateNormalizeData => m_LoadData.StateNormalizeData;
 
         /// <summary>
-        /// Only the result of the open check is returned; a failure inside Load still shows as
-        /// Successful.
+        /// A file that cannot be opened gives InputOutputError; otherwise Load's status is
+        /// returned, so a bad row shows as SQLError.
         /// </summary>
         public async Task<StatusCode> LoadFile()
         {
@@ -33,7 +33,7 @@ namespace TOADAL.Classes
             {
                 StatusCode status = (m_LoadData.OpenRead()) ? StatusCode.Successful : StatusCode.InputOutputError;
                 if (status == StatusCode.Successful)
-                    await m_LoadData.Load();
+                    status = await m_LoadData.Load();
 
                 return status;
             }
