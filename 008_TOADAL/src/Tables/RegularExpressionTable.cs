@@ -849,6 +849,7 @@ namespace TOADAL.Tables
                     using (SQLiteCommand sqlCommand = new SQLiteCommand(UpdateSQL(record), m_SQLConnection))
                     {
                         AddRecordParameters(sqlCommand, record);
+                        sqlCommand.Parameters.AddWithValue("@Id", record.Id);
                         return (sqlCommand.ExecuteNonQuery() > 0 ? StatusCode.Success : StatusCode.NotFound);
                     }
 
@@ -1907,8 +1908,7 @@ namespace TOADAL.Tables
                 LongDescription = @LongDescription,
                 RegularExpression = @RegularExpression
             WHERE
-                StateCode = {record.StateCode} AND
-                CountyCode = {record.CountyCode};
+                Id = @Id;
             ".Trim();
         }
 

@@ -72,9 +72,9 @@ namespace TOADAL.Tables
                     OpenTableConnection(m_SQLConnection);
                     transaction = m_SQLConnection.BeginTransaction();
 
-                    // Distinct uses the record type's own equality. StateName and
-                    // StateAbbreviation are UNIQUE NOCASE, so records that differ only by county
-                    // still repeat the state, and the second insert fails the whole load.
+                    // Distinct uses the record type's own equality, which compares only the
+                    // abbreviation, so each state is inserted once however many counties it has.
+                    // StateName and StateAbbreviation are UNIQUE NOCASE.
                     foreach (StateCountyData @record in datasource.Distinct().OrderBy(record => record.StateName).ThenBy(record => record.CountyName)) 
                     {
                         using SQLiteCommand sqlCommand = new SQLiteCommand(InsertTableSQL(), m_SQLConnection);
