@@ -1,5 +1,11 @@
+using System.Data.SQLite;
 using System.IO;
+using System.Linq;
+using TOAAddInGlobals;
+using TOAAddInGlobals.DALModels;
 using TOADAL;
+using TOADAL.Classes;
+using TOADAL.Tables;
 using WellaRio.Processing;
 using Xunit;
 
@@ -39,6 +45,61 @@ namespace TOA.Tests
             File.WriteAllLines(Path.Combine(folder, "00000-FederalCases.txt"), new[] { "Federal cases", "#00000-MissingFile" });
 
             Assert.Equal(StatusCode.Error, DAL.RegularExpressionTable.LoadTable(folder).Result);
+        }
+
+        private static string TempFile(params string[] lines)
+        {
+            string file = Path.Combine(Path.GetTempPath(), "toa-data-" + System.Guid.NewGuid().ToString("N") + ".csv");
+            File.WriteAllLines(file, lines);
+            return file;
+        }
+
+        [Fact]
+        public void TheDataLoadersReadTheLastRowAndFailOnABadRow()
+        {
+            var counties = new LoadStateCountyData(TempFile("FIPS,CountyName,StateAbbreviation", "36000,New York,NY", "56000,Wyoming,WY"));
+            Assert.Equal(StatusCode.Success, counties.LoadFile().Result);
+            Assert.Equal(new[] { "NY", "WY" }, counties.StateCountyData.Select(county => county.StateAbbreviation));
+
+            Assert.Equal(StatusCode.SQLError, new LoadStateCountyData(TempFile("FIPS,CountyName,StateAbbreviation", "360,New York,NY")).LoadFile().Result);
+            Assert.Equal(StatusCode.SQLError, new LoadAuthorityCategoryData(TempFile("AuthorityName,CategoryId", "FederalCases", "StateCases,2")).LoadFile().Result);
+            Assert.Equal(StatusCode.SQLError, new LoadStateNormalizeData(TempFile("StateCode,CountyCode,Expression,Normalized", "36,0,Penal Law", "36,0,CPLR,CPLR")).LoadFile().Result);
+            Assert.Equal(StatusCode.SQLError, new LoadsStateOptionData(TempFile("StateCode", "StateBookName", "", "36", "", "0", "Bluebook")).LoadFile().Result);
+        }
+
+        [Fact]
+        public void AReopenedDatabaseIsRebuiltAndRead()
+        {
+            string tableDataFolder = TOAGlobal.ExecutingAssemblyFolder("TableData");
+            // Closed, opened plainly (read-only), then rebuilt over that open connection.
+            Assert.Equal(StatusCode.Success, DAL.CloseDatabase());
+            DAL.OpenDatabase().Wait();
+            Assert.Equal(StatusCode.Success, DAL.OpenDatabase(true, tableDataFolder).Result);
+            Assert.Equal(StatusCode.Success, DAL.OpenDatabase().Result);
+
+            // A plain open reads the per-user copy, which the next start takes from the rebuilt file.
+            ProcessingFunction.UpdateFile(DAL.DatabaseFilename, DAL.UserDatabaseFilename);
+            Assert.Equal(StatusCode.Success, DAL.CloseDatabase());
+            Assert.Equal(StatusCode.Success, DAL.OpenDatabase().Result);
+            Assert.Contains(DAL.StateTable.SelectAll(), state => state.StateAbbreviation == "NY");
+        }
+
+        [Fact]
+        public void UpdatingAnExpressionChangesOnlyThatRecord()
+        {
+            string file = TempFile();
+            var connection = new SQLiteConnection("Data Source=" + file);
+            var table = new RegularExpressionTable(connection);
+            Assert.Equal(StatusCode.Success, table.CreateTable().Result);
+            connection.Open();
+            foreach (string name in new[] { "First", "Second" })
+                table.Insert(new RegularExpressionRecord { Name = name, StateCode = 36, Description = name, RegularExpression = "x" });
+            connection.Close();
+
+            RegularExpressionRecord first = table.SelectAll().Result.First(record => record.Name == "First");
+            first.Description = "Changed";
+            Assert.Equal(StatusCode.Success, table.Update(first).Result);
+            Assert.Equal(new[] { "Changed", "Second" }, table.SelectAll().Result.Select(record => record.Description));
         }
     }
 }
