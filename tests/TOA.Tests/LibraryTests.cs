@@ -1,8 +1,17 @@
 using System;
+using System.Collections.Specialized;
+using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
 using garrovio;
 using garrovio.Entities;
 using WellaRio.Cryptography;
+using WellaRio.Graphic;
+using WellaRio.Helpers;
+using WellaRio.Internet;
 using WellaRio.Processing;
 using Xunit;
 
@@ -119,6 +128,22 @@ namespace TOA.Tests
             Assert.Contains("00000001 ==> ", text);
             Assert.Contains("File.cs.Class.Procedure", text);
             Assert.Contains("00000002 ==> first line", text);
+        }
+
+        [Fact]
+        public void AFileEncryptedOrMovedOntoItselfIsKept()
+        {
+            var file = WriteTemp("State statutes");
+            Assert.False(new Encryption("key text", "iv text").EncryptFile(file, file));
+            Assert.True(FileIO.MoveFile(file, file, true));
+            Assert.Equal("State statutes", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void TrimFolderKeepsTheSeparatorOfARoot()
+        {
+            string root = Path.GetPathRoot(Path.GetTempPath());
+            Assert.Equal(root, FileIO.TrimFolder(root));
         }
 
         private static string WriteTemp(string text)

@@ -198,6 +198,10 @@ namespace WellaRio.Cryptography
             {
                 throw new ArgumentException("Destination filename not provided");
             }
+            if (string.Compare(Path.GetFullPath(sourceFilename), Path.GetFullPath(destinationFilename), true) == 0)
+            {
+                throw new ArgumentException("Destination filename is the source file");
+            }
             try
             {
                 if (File.Exists(destinationFilename))

@@ -87,12 +87,13 @@ namespace WellaRio.Processing
                         //Inherit the Origninal Attributes.
                         var diSource = new FileInfo(sourceFilename);
                         // With parentAttributes false the copy becomes Normal. The timestamps are
-                        // copied after the attributes, so the copy's LastWriteTime equals the
-                        // source's, which is what UpdateFile compares.
-                        diDest.Attributes = parentAttributes ? diSource.Attributes : FileAttributes.Normal;
+                        // copied before the attributes, which may make the copy read-only, so the
+                        // copy's LastWriteTime equals the source's, which is what UpdateFile
+                        // compares.
                         diDest.CreationTime = diSource.CreationTime;
                         diDest.LastAccessTime = diSource.LastAccessTime;
                         diDest.LastWriteTime = diSource.LastWriteTime;
+                        diDest.Attributes = parentAttributes ? diSource.Attributes : FileAttributes.Normal;
                         return true;
                     }
 
@@ -185,9 +186,11 @@ namespace WellaRio.Processing
                     var fiSource = new FileInfo(sourceFilename);
                     var fiDestination = new FileInfo(destinationFilename);
                     // Both paths are full paths from FileInfo and are compared case-insensitively.
-                    if (!force && string.Compare(fiSource.FullName, fiDestination.FullName, true) == 0)
+                    // A file moved onto itself is left where it is, and only force reports that
+                    // as done.
+                    if (string.Compare(fiSource.FullName, fiDestination.FullName, true) == 0)
                     {
-                        return false;
+                        return force;
                     }
 
                     // MoveTo on this framework cannot overwrite, so an existing destination has
@@ -618,8 +621,12 @@ namespace WellaRio.Processing
         public static string TrimFolder(string folder)
         {
             // Only whitespace and trailing backslashes are removed, and "/" is kept. "C:\Data\\ "
-            // gives "C:\Data", and null stays null.
-            return folder?.Trim().TrimEnd(' ', Path.DirectorySeparatorChar);
+            // gives "C:\Data", and null stays null. A root keeps one separator: "C:\" stays "C:\",
+            // since "C:" names the drive's current folder.
+            folder = folder?.Trim();
+            var trimmed = folder?.TrimEnd(' ', Path.DirectorySeparatorChar);
+            return trimmed != folder && (trimmed == "" || trimmed.EndsWith(Path.VolumeSeparatorChar.ToString()))
+                ? trimmed + Path.DirectorySeparatorChar : trimmed;
         }
 
         private static bool ScanFiles(DirectoryInfo subFolder)
