@@ -146,6 +146,20 @@ namespace TOA.Tests
             Assert.Equal(root, FileIO.TrimFolder(root));
         }
 
+        public class Node { public Node Next { get; set; } }
+
+        [Fact]
+        public void SavingAnObjectThatCannotBeSerializedLeavesTheFileAsItWas()
+        {
+            var file = WriteTemp("saved before");
+            var loop = new Node();
+            loop.Next = loop;
+
+            Assert.False(FileSerializationIO.SaveXML(file, loop));
+            Assert.False(FileSerializationIO.SaveJSON(file, loop));
+            Assert.Equal("saved before", File.ReadAllText(file));
+        }
+
         private static string WriteTemp(string text)
         {
             var file = Path.GetTempFileName();

@@ -23,12 +23,16 @@ namespace WellaRio.Processing
             {
                 lock (m_Lock)
                 {
+                    // The object is serialized before the file is opened, so a failure ("")
+                    // leaves an existing file as it was.
+                    string XMLString = ToXML<T>(objectToSerialize);
+                    if (XMLString.Length == 0) return false;
+
                     // The attributes are reset first so a read-only file can be overwritten.
                     FileIO.SetFileAttributes(filename, System.IO.FileAttributes.Normal);
 
                     using (StreamWriter sw = new StreamWriter(new FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write), System.Text.Encoding.UTF8))
                     {
-                        string XMLString = ToXML<T>(objectToSerialize);
                         sw.Write(XMLString);
                     }
                     return true;
@@ -74,11 +78,13 @@ namespace WellaRio.Processing
             {
                 lock (m_Lock)
                 {
+                    string JSONString = ToJSON<T>(objectToSerialize);
+                    if (JSONString.Length == 0) return false;
+
                     FileIO.SetFileAttributes(filename, System.IO.FileAttributes.Normal);
 
                     using (StreamWriter sw = new StreamWriter(new FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write), System.Text.Encoding.UTF8))
                     {
-                        string JSONString = ToJSON<T>(objectToSerialize);
                         sw.Write(JSONString);
                     }
                     return true;
