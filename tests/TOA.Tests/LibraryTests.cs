@@ -160,6 +160,24 @@ namespace TOA.Tests
             Assert.Equal("saved before", File.ReadAllText(file));
         }
 
+        [Fact]
+        public void TextOfHexOrBase64CharactersIsEncodedToo()
+        {
+            Assert.Equal("31393733", Conversion.StringToHexString("1973"));
+            Assert.Equal("Q2FzZQ==", Conversion.Base64EncodeString("Case"));
+        }
+
+        [Fact]
+        public void PixelSubStringGivesTheLongestPrefixWithinTheWidth()
+        {
+            var font = SystemFonts.DefaultFont;
+            string wide = Conversion.PixelSubString(new string('W', 60), font, 100);
+            Assert.InRange(GraphicFunction.PixelSizeOfString(font, wide).Width, 1, 99);
+
+            const string text = "Roe v. Wade, 410 U.S. 113 W";
+            Assert.Equal("Roe v. Wade, 410 U.S. 113 ", Conversion.PixelSubString(text, font, GraphicFunction.PixelSizeOfString(font, text).Width - 1));
+        }
+
         private static string WriteTemp(string text)
         {
             var file = Path.GetTempFileName();

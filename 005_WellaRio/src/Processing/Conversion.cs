@@ -197,7 +197,7 @@ namespace WellaRio.Processing
             {
                 try
                 {
-                    if (_IsHexString(value))
+                    if (value == null)
                         return "";
 
                     return _BytesToHexString(Encoding.UTF8.GetBytes(value), uppercase);
@@ -269,7 +269,7 @@ namespace WellaRio.Processing
             {
                 try
                 {
-                    if (_IsBase64String(value))
+                    if (value == null)
                         return "";
 
                     return Convert.ToBase64String(Encoding.UTF8.GetBytes(value));
@@ -507,8 +507,8 @@ namespace WellaRio.Processing
         /// <returns>Returns the string passed in if it's less than the maxPixelWidth, otherwise the original string is returned as a substring with an ellipse added.</returns>
         public static string EllipseString(string value, Font font, float maxPixelLength)
         {
-            // The result can be a little wider than maxPixelLength, because PixelSubString leaves
-            // room for one more "l" but nothing beyond that.
+            // The result stays within maxPixelLength, because PixelSubString is given the width
+            // left after the "..." and leaves room for one more "l" besides.
             float currentPixelLength = GraphicFunction.PixelSizeOfString(font, value).Width;
 
             // If the passed string is less than the provided width, just return the passed string.
@@ -534,21 +534,24 @@ namespace WellaRio.Processing
             // Find the average pixel width of a single character.
             float charPixelLength = GraphicFunction.PixelSizeOfString(font, "l").Width;
             // Starts scanning from the count of "l" widths that fit, since "l" is taken as the
-            // average character width.
-            int numCharsTruncated = (int)Math.Truncate(maxPixelWidth / charPixelLength);
+            // average character width; wider text steps back first to a prefix that fits.
+            int numCharsTruncated = Math.Min((int)Math.Truncate(maxPixelWidth / charPixelLength), value.Length);
+            while (numCharsTruncated > 0 &&
+                GraphicFunction.PixelSizeOfString(font, value.Substring(0, numCharsTruncated)).Width + charPixelLength >= maxPixelWidth)
+                numCharsTruncated--;
 
-            for (int i = numCharsTruncated; i < value.Length; i++)
+            for (int i = numCharsTruncated + 1; i <= value.Length; i++)
             {
                 // Cut the string, leaving one character open for the ellipse
                 string truncatedString = value.Substring(0, i);
                 currentPixelLength = GraphicFunction.PixelSizeOfString(font, truncatedString).Width;
 
-                // Stops one "l" width early: with 100 pixels and a 5-pixel "l", the text is cut
-                // once it reaches 95 pixels.
+                // Stops one "l" width early: with 100 pixels and a 5-pixel "l", the longest
+                // prefix under 95 pixels is returned.
                 if ((currentPixelLength + charPixelLength) >= maxPixelWidth)
-                    return truncatedString; // We pass back the string before it goes past the pixel width
+                    return value.Substring(0, i - 1); // We pass back the string before it goes past the pixel width
             }
-            // A string that never reaches the limit before its last character returns "".
+            // The whole text is wider than the limit, so the loop returns by its last character.
             return ""; // We should never hit this.
         }
 
