@@ -178,6 +178,15 @@ namespace TOA.Tests
             Assert.Equal("Roe v. Wade, 410 U.S. 113 ", Conversion.PixelSubString(text, font, GraphicFunction.PixelSizeOfString(font, text).Width - 1));
         }
 
+        [Fact]
+        public void EventHelperRunsAgainAfterAnActionThrew()
+        {
+            Assert.Throws<InvalidOperationException>(() => EventHelper.Once(() => throw new InvalidOperationException()));
+            bool ran = false;
+            EventHelper.Once(() => ran = true);
+            Assert.True(ran);
+        }
+
         private static string WriteTemp(string text)
         {
             var file = Path.GetTempFileName();

@@ -15,8 +15,14 @@ namespace WellaRio.Helpers
                     return;
                 }
                 m_Skip = true;
-                function.Invoke();
-                m_Skip = false;
+                try
+                {
+                    function.Invoke();
+                }
+                finally
+                {
+                    m_Skip = false;
+                }
             }
         }
     }
