@@ -187,6 +187,30 @@ namespace TOA.Tests
             Assert.True(ran);
         }
 
+        [Fact]
+        public async Task WebAccessSendsEachPairEncodedAndReportsACancelledDownload()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add($"http://localhost:{port}/");
+                listener.Start();
+                var query = listener.GetContextAsync().ContinueWith(t => { var q = t.Result.Request.QueryString; t.Result.Response.Close(); return q; });
+                var web = new WebAccess($"http://localhost:{port}/", new NameValueCollection { { "case", "Roe v. Wade" }, { "year", "1973" } }) { URLEncode = true };
+
+                Assert.Equal(HttpStatusCode.OK, web.Post());
+                var received = await query;
+                Assert.Equal(("Roe v. Wade", "1973"), (received["case"], received["year"]));
+            }
+
+            var cancelled = new CancellationTokenSource();
+            cancelled.Cancel();
+            Assert.Equal(StatusCode.Cancelled, await new WebAccess().DownloadFileAsync(Path.GetTempFileName() + ".html", $"http://localhost:{port}/", null, cancelled));
+        }
+
         private static string WriteTemp(string text)
         {
             var file = Path.GetTempFileName();

@@ -54,11 +54,11 @@ namespace WellaRio.Internet
                     builder.Append("&");
                 }
 
-                builder.Append(Items.GetKey(index));
+                builder.Append(URLEncode ? HttpUtility.UrlEncode(Items.GetKey(index)) : Items.GetKey(index));
                 builder.Append("=");
-                builder.Append(Items[index]);
+                builder.Append(URLEncode ? HttpUtility.UrlEncode(Items[index]) : Items[index]);
             }
-            return PostData(URL, URLEncode ? HttpUtility.UrlEncode(builder.ToString()) : builder.ToString());
+            return PostData(URL, builder.ToString());
         }
 
         public HttpStatusCode Post(string url)
@@ -190,6 +190,10 @@ namespace WellaRio.Internet
             catch (HttpRequestException)
             {
                 throw;
+            }
+            catch (OperationCanceledException) when (cancellationSource.IsCancellationRequested)
+            {
+                return StatusCode.Cancelled;
             }
             catch
             {
