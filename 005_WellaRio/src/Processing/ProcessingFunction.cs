@@ -193,16 +193,17 @@ namespace WellaRio.Processing
             }
         }
 
-        public static bool SetAccessRights(string fullPath, WellKnownSidType userType = WellKnownSidType.WorldSid, FileSystemRights rights = FileSystemRights.FullControl)
+        public static bool SetAccessRights(string fullPath, WellKnownSidType? userType = null, FileSystemRights rights = FileSystemRights.FullControl)
         {
             try
             {
                 var directory = new DirectoryInfo(fullPath);
                 var directorySecurity = directory.GetAccessControl();
-                // The rule is added beside the existing ones and by default grants Everyone full
-                // control. It reaches the files and subfolders directly inside the folder, and
-                // NoPropagateInherit stops it going deeper.
-                var accessRule = new FileSystemAccessRule(new SecurityIdentifier(userType, null), rights, InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow);
+                // The rule is added beside the existing ones and by default grants the current
+                // user full control. It reaches the files and subfolders directly inside the
+                // folder, and NoPropagateInherit stops it going deeper.
+                var sid = userType.HasValue ? new SecurityIdentifier(userType.Value, null) : WindowsIdentity.GetCurrent().User;
+                var accessRule = new FileSystemAccessRule(sid, rights, InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow);
                 directorySecurity.AddAccessRule(accessRule);
                 directory.SetAccessControl(directorySecurity);
 
