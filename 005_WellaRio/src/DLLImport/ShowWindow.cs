@@ -61,7 +61,7 @@ namespace WellaRio.DLLImport
         public const int RESTORE = 9;
         public const int SHOWDEFAULT = 10;
         public const int FORCEMINIMIZE = 11;
-        public const int MAX = 1;
+        public const int MAX = 11;
     }
 
 }

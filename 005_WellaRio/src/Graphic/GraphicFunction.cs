@@ -19,7 +19,10 @@ namespace WellaRio.Graphic
                         graphics.SmoothingMode = SmoothingMode.AntiAlias;
                         graphics.FillRectangle(Brushes.Transparent, new Rectangle(0, 0, image.Width, image.Height));
                         graphics.FillRectangle(rectangleColor, 0, 0, width, height);
-                        graphics.DrawString(text, font, new SolidBrush(textColor), new RectangleF(0, 0, width, height), stringFormat);
+                        using (SolidBrush textBrush = new SolidBrush(textColor))
+                        {
+                            graphics.DrawString(text, font, textBrush, new RectangleF(0, 0, width, height), stringFormat);
+                        }
                         return image;
                     }
                 }
@@ -54,7 +57,8 @@ namespace WellaRio.Graphic
 
         public static SizeF PixelSizeOfString(Font font, string text)
         {
-            using (Graphics graphics = Graphics.FromImage(new Bitmap(1, 1)))
+            using (Bitmap bitmap = new Bitmap(1, 1))
+            using (Graphics graphics = Graphics.FromImage(bitmap))
             {
                 return graphics.MeasureString(text, font);
             }

@@ -177,9 +177,9 @@ namespace WellaRio.Processing
             {
                 lock (m_Lock)
                 {
-                    // When formatted is true the output is compact (Formatting.None), and when
-                    // false it is indented, so the flag has the opposite effect of its name.
-                    return JsonConvert.SerializeObject(objectToSeralize, formatted ? Newtonsoft.Json.Formatting.None : Newtonsoft.Json.Formatting.Indented);
+                    // When formatted is true the output is indented, and when false it is compact
+                    // (Formatting.None).
+                    return JsonConvert.SerializeObject(objectToSeralize, formatted ? Newtonsoft.Json.Formatting.Indented : Newtonsoft.Json.Formatting.None);
                 };
             }
             catch

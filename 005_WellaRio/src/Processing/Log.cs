@@ -33,7 +33,7 @@ namespace WellaRio.Processing
                 Directory.CreateDirectory(m_Folder);
                 // The name is built from local time to the second, so two calls within the same
                 // second share one file.
-                m_Filename = Path.Combine(m_Folder, DateTime.Now.ToString("yyyy-MM-dd-hh-mm-ss") + ".txt");
+                m_Filename = Path.Combine(m_Folder, DateTime.Now.ToString("yyyy-MM-dd-HH-mm-ss") + ".txt");
             }
         }
 

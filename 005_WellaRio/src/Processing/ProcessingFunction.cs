@@ -71,7 +71,7 @@ namespace WellaRio.Processing
 
             // Only the digits are kept. Each insert shifts later characters by one, so the
             // positions step by four: "12345678901" becomes "1-234-567-8901", "0123456789" becomes
-            // "012-345-6789", and "1234567" becomes "1234-567".
+            // "012-345-6789", and "1234567" becomes "123-4567".
             switch (sb.Length)
             {
                 case 11: // In case of "1-234-567-8901"
@@ -84,7 +84,7 @@ namespace WellaRio.Processing
                     sb.Insert(7, seperator);
                     break;
                 case 7: // // In case of "123-4567"
-                    sb.Insert(4, seperator);
+                    sb.Insert(3, seperator);
                     break;
                 // Any other digit count returns the input as given, untrimmed.
                 default:

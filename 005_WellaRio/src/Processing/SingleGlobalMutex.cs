@@ -20,7 +20,12 @@ namespace WellaRio.Processing
             {
                 // A zero or negative timeout waits without limit.
                 m_HasHandle = m_Mutex.WaitOne(timeout <= 0 ? System.Threading.Timeout.Infinite : timeout, false);
-                if (!m_HasHandle) throw new TimeoutException("Timeout waiting for exclusive access on SingleGlobalMutex");
+                if (!m_HasHandle)
+                {
+                    // No object reaches the caller to dispose, so the handle is closed here.
+                    m_Mutex.Dispose();
+                    throw new TimeoutException("Timeout waiting for exclusive access on SingleGlobalMutex");
+                }
             }
             catch (AbandonedMutexException)
             {
