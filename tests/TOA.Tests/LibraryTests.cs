@@ -103,13 +103,13 @@ namespace TOA.Tests
         [Fact]
         public void DelimitedImportReadsTheVerticalLayout()
         {
-            var file = WriteTemp("StateCode\r\nName\r\n\r\n06\r\nCalifornia\r\n\r\n36\r\nNew York\r\n");
+            var file = WriteTemp("StateCode\r\nName\r\nAbbreviation\r\n\r\n06\r\nCalifornia\r\nCA\r\n\r\n36\r\nNew York\r\nNY\r\n");
             var import = new BaseDelimitedImportExport { VerticalHeader = true, VerticalFields = true };
             Assert.True(import.OpenRead(file));
             import.ReadHeader();
 
             import.ReadFields();
-            Assert.Equal(new[] { "06", "California" }, import.DataLine);
+            Assert.Equal(new[] { "06", "California", "CA" }, import.DataLine);
             import.ReadFields();
             Assert.Equal("New York", import.FieldData("Name"));
             import.CloseRead();

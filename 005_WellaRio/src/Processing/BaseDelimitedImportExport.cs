@@ -204,7 +204,11 @@ namespace WellaRio.Processing
                 RawDataLine = ReadLine(dataLine);
                 if (!Blank(RawDataLine))
                 {
-                    foreach (string field in Conversion.SplitWithQualifier(RawDataLine, FieldDelimiter, TextDelimiter))
+                    // When the qualifier is the delimiter itself (both '\0', as the vertical setters
+                    // leave them), the line is split plainly: the qualifier rule would count every
+                    // delimiter as a qualifier and join the fields.
+                    IEnumerable<string> fields = TextDelimiter == FieldDelimiter ? RawDataLine.Split(FieldDelimiter) : Conversion.SplitWithQualifier(RawDataLine, FieldDelimiter, TextDelimiter);
+                    foreach (string field in fields)
                     {
                         DataLine.Add(field.Trim(charsToTrim));
                     };
