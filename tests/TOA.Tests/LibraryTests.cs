@@ -1,8 +1,17 @@
 using System;
+using System.Collections.Specialized;
+using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
 using garrovio;
 using garrovio.Entities;
 using WellaRio.Cryptography;
+using WellaRio.Graphic;
+using WellaRio.Helpers;
+using WellaRio.Internet;
 using WellaRio.Processing;
 using Xunit;
 
@@ -94,13 +103,13 @@ namespace TOA.Tests
         [Fact]
         public void DelimitedImportReadsTheVerticalLayout()
         {
-            var file = WriteTemp("StateCode\r\nName\r\n\r\n06\r\nCalifornia\r\n\r\n36\r\nNew York\r\n");
+            var file = WriteTemp("StateCode\r\nName\r\nAbbreviation\r\n\r\n06\r\nCalifornia\r\nCA\r\n\r\n36\r\nNew York\r\nNY\r\n");
             var import = new BaseDelimitedImportExport { VerticalHeader = true, VerticalFields = true };
             Assert.True(import.OpenRead(file));
             import.ReadHeader();
 
             import.ReadFields();
-            Assert.Equal(new[] { "06", "California" }, import.DataLine);
+            Assert.Equal(new[] { "06", "California", "CA" }, import.DataLine);
             import.ReadFields();
             Assert.Equal("New York", import.FieldData("Name"));
             import.CloseRead();
@@ -119,6 +128,87 @@ namespace TOA.Tests
             Assert.Contains("00000001 ==> ", text);
             Assert.Contains("File.cs.Class.Procedure", text);
             Assert.Contains("00000002 ==> first line", text);
+        }
+
+        [Fact]
+        public void AFileEncryptedOrMovedOntoItselfIsKept()
+        {
+            var file = WriteTemp("State statutes");
+            Assert.False(new Encryption("key text", "iv text").EncryptFile(file, file));
+            Assert.True(FileIO.MoveFile(file, file, true));
+            Assert.Equal("State statutes", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void TrimFolderKeepsTheSeparatorOfARoot()
+        {
+            string root = Path.GetPathRoot(Path.GetTempPath());
+            Assert.Equal(root, FileIO.TrimFolder(root));
+        }
+
+        public class Node { public Node Next { get; set; } }
+
+        [Fact]
+        public void SavingAnObjectThatCannotBeSerializedLeavesTheFileAsItWas()
+        {
+            var file = WriteTemp("saved before");
+            var loop = new Node();
+            loop.Next = loop;
+
+            Assert.False(FileSerializationIO.SaveXML(file, loop));
+            Assert.False(FileSerializationIO.SaveJSON(file, loop));
+            Assert.Equal("saved before", File.ReadAllText(file));
+        }
+
+        [Fact]
+        public void TextOfHexOrBase64CharactersIsEncodedToo()
+        {
+            Assert.Equal("31393733", Conversion.StringToHexString("1973"));
+            Assert.Equal("Q2FzZQ==", Conversion.Base64EncodeString("Case"));
+        }
+
+        [Fact]
+        public void PixelSubStringGivesTheLongestPrefixWithinTheWidth()
+        {
+            var font = SystemFonts.DefaultFont;
+            string wide = Conversion.PixelSubString(new string('W', 60), font, 100);
+            Assert.InRange(GraphicFunction.PixelSizeOfString(font, wide).Width, 1, 99);
+
+            const string text = "Roe v. Wade, 410 U.S. 113 W";
+            Assert.Equal("Roe v. Wade, 410 U.S. 113 ", Conversion.PixelSubString(text, font, GraphicFunction.PixelSizeOfString(font, text).Width - 1));
+        }
+
+        [Fact]
+        public void EventHelperRunsAgainAfterAnActionThrew()
+        {
+            Assert.Throws<InvalidOperationException>(() => EventHelper.Once(() => throw new InvalidOperationException()));
+            bool ran = false;
+            EventHelper.Once(() => ran = true);
+            Assert.True(ran);
+        }
+
+        [Fact]
+        public async Task WebAccessSendsEachPairEncodedAndReportsACancelledDownload()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add($"http://localhost:{port}/");
+                listener.Start();
+                var query = listener.GetContextAsync().ContinueWith(t => { var q = t.Result.Request.QueryString; t.Result.Response.Close(); return q; });
+                var web = new WebAccess($"http://localhost:{port}/", new NameValueCollection { { "case", "Roe v. Wade" }, { "year", "1973" } }) { URLEncode = true };
+
+                Assert.Equal(HttpStatusCode.OK, web.Post());
+                var received = await query;
+                Assert.Equal(("Roe v. Wade", "1973"), (received["case"], received["year"]));
+            }
+
+            var cancelled = new CancellationTokenSource();
+            cancelled.Cancel();
+            Assert.Equal(StatusCode.Cancelled, await new WebAccess().DownloadFileAsync(Path.GetTempFileName() + ".html", $"http://localhost:{port}/", null, cancelled));
         }
 
         private static string WriteTemp(string text)

@@ -23,12 +23,16 @@ namespace WellaRio.Processing
             {
                 lock (m_Lock)
                 {
+                    // The object is serialized before the file is opened, so a failure ("")
+                    // leaves an existing file as it was.
+                    string XMLString = ToXML<T>(objectToSerialize);
+                    if (XMLString.Length == 0) return false;
+
                     // The attributes are reset first so a read-only file can be overwritten.
                     FileIO.SetFileAttributes(filename, System.IO.FileAttributes.Normal);
 
                     using (StreamWriter sw = new StreamWriter(new FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write), System.Text.Encoding.UTF8))
                     {
-                        string XMLString = ToXML<T>(objectToSerialize);
                         sw.Write(XMLString);
                     }
                     return true;
@@ -74,11 +78,13 @@ namespace WellaRio.Processing
             {
                 lock (m_Lock)
                 {
+                    string JSONString = ToJSON<T>(objectToSerialize);
+                    if (JSONString.Length == 0) return false;
+
                     FileIO.SetFileAttributes(filename, System.IO.FileAttributes.Normal);
 
                     using (StreamWriter sw = new StreamWriter(new FileStream(filename, System.IO.FileMode.Create, System.IO.FileAccess.Write), System.Text.Encoding.UTF8))
                     {
-                        string JSONString = ToJSON<T>(objectToSerialize);
                         sw.Write(JSONString);
                     }
                     return true;
@@ -171,9 +177,9 @@ namespace WellaRio.Processing
             {
                 lock (m_Lock)
                 {
-                    // When formatted is true the output is compact (Formatting.None), and when
-                    // false it is indented, so the flag has the opposite effect of its name.
-                    return JsonConvert.SerializeObject(objectToSeralize, formatted ? Newtonsoft.Json.Formatting.None : Newtonsoft.Json.Formatting.Indented);
+                    // When formatted is true the output is indented, and when false it is compact
+                    // (Formatting.None).
+                    return JsonConvert.SerializeObject(objectToSeralize, formatted ? Newtonsoft.Json.Formatting.Indented : Newtonsoft.Json.Formatting.None);
                 };
             }
             catch

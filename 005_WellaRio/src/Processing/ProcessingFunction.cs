@@ -71,7 +71,7 @@ namespace WellaRio.Processing
 
             // Only the digits are kept. Each insert shifts later characters by one, so the
             // positions step by four: "12345678901" becomes "1-234-567-8901", "0123456789" becomes
-            // "012-345-6789", and "1234567" becomes "1234-567".
+            // "012-345-6789", and "1234567" becomes "123-4567".
             switch (sb.Length)
             {
                 case 11: // In case of "1-234-567-8901"
@@ -84,7 +84,7 @@ namespace WellaRio.Processing
                     sb.Insert(7, seperator);
                     break;
                 case 7: // // In case of "123-4567"
-                    sb.Insert(4, seperator);
+                    sb.Insert(3, seperator);
                     break;
                 // Any other digit count returns the input as given, untrimmed.
                 default:
@@ -193,16 +193,17 @@ namespace WellaRio.Processing
             }
         }
 
-        public static bool SetAccessRights(string fullPath, WellKnownSidType userType = WellKnownSidType.WorldSid, FileSystemRights rights = FileSystemRights.FullControl)
+        public static bool SetAccessRights(string fullPath, WellKnownSidType? userType = null, FileSystemRights rights = FileSystemRights.FullControl)
         {
             try
             {
                 var directory = new DirectoryInfo(fullPath);
                 var directorySecurity = directory.GetAccessControl();
-                // The rule is added beside the existing ones and by default grants Everyone full
-                // control. It reaches the files and subfolders directly inside the folder, and
-                // NoPropagateInherit stops it going deeper.
-                var accessRule = new FileSystemAccessRule(new SecurityIdentifier(userType, null), rights, InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow);
+                // The rule is added beside the existing ones and by default grants the current
+                // user full control. It reaches the files and subfolders directly inside the
+                // folder, and NoPropagateInherit stops it going deeper.
+                var sid = userType.HasValue ? new SecurityIdentifier(userType.Value, null) : WindowsIdentity.GetCurrent().User;
+                var accessRule = new FileSystemAccessRule(sid, rights, InheritanceFlags.ContainerInherit | InheritanceFlags.ObjectInherit, PropagationFlags.NoPropagateInherit, AccessControlType.Allow);
                 directorySecurity.AddAccessRule(accessRule);
                 directory.SetAccessControl(directorySecurity);
 
