@@ -337,6 +337,22 @@ namespace TOA.Tests
         }
 
         [Fact]
+        public void RefreshGridListsTheCurrentAuthoritysOtherCitationsInTheShownCitationsGrid()
+        {
+            using (var pane = new Found())
+            {
+                pane.Select(AuthorityType.FederalCases);
+                ClickRow(pane.Tree, pane.Authority("410 U.S. 113").TOAEntryTitle);
+                var iqbal = pane.Authority("556 U.S. 662");
+                pane.Common.CurrentIdentifierRecord = iqbal;
+
+                pane.Control.RefreshGrid();
+
+                Assert.Equal(new object[] { iqbal.Occurrences[1] }, Rows(((DetailBaseControl)Field(pane.Control, "DetailBaseControl")).FormGrid));
+            }
+        }
+
+        [Fact]
         public void TheCategoryPickerRenamesACategoryInThePaneAndInTheDocument()
         {
             using (var pane = new Found())

@@ -93,18 +93,14 @@ namespace CalvoVo.Controls
             {
                 if (masterGrid)
                 {
-                    ActiveBaseControl activeBaseControl = new ActiveBaseControl();
-                    activeBaseControl.Initialize(Global, Common);
-                    activeBaseControl.RefreshGridControl();
+                    ActiveBaseControl.RefreshGridControl();
                 }
 
                 if (detailGrid)
                 {
                     if (Common.CurrentIdentifierRecord != null)
                     {
-                        DetailBaseControl detailBaseControl = new DetailBaseControl();
-                        detailBaseControl.Initialize(Global, Common);
-                        detailBaseControl.RefreshGridDataSource(Common.FoundAuthorityDataSource, m_SelectedTabPage);
+                        DetailBaseControl.RefreshGridDataSource(Common.CurrentIdentifierRecord, m_SelectedTabPage);
                     }
                 }
                 // CitationExceptions is always reset on the displayed active control after a
