@@ -488,6 +488,26 @@ namespace TOA.Tests
         }
 
         [Fact]
+        public void WithReorderOnARowDroppedBelowTheLastRowBecomesTheLast()
+        {
+            using (var pane = new Found())
+            {
+                pane.Select(AuthorityType.FederalCases);
+                List<string> titles = pane.Titles;
+                Click(pane.TreeControl("btnReorder"));
+                var view = pane.Tree.Controls.OfType<TreeView>().Single();
+                var data = new DataObject();
+                data.SetData(typeof(DevExpress.XtraTreeList.Nodes.TreeListNode).FullName, pane.Tree.Nodes[0]);
+                var below = view.PointToScreen(new System.Drawing.Point(10, view.ClientSize.Height - 3));
+
+                typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(pane.Tree, new object[] { new DragEventArgs(data, 0, below.X, below.Y, DragDropEffects.Move, DragDropEffects.Move) });
+
+                Assert.Equal(titles.Skip(1).Concat(titles.Take(1)), pane.Titles);
+            }
+        }
+
+        [Fact]
         public void CheckCasesResolvesAKnownCaseAndGivesTheExceptionsOfAMisspelledAndAnUnknownOne()
         {
             using (new CaseService())

@@ -459,7 +459,8 @@ namespace CalvoVo.Controls
                         TreeList tlTreeList = sender as TreeList;
                         Point pt = tlTreeList.PointToClient(new Point(e.X, e.Y));
                         srcNode = e.Data.GetData(typeof(DevExpress.XtraTreeList.Nodes.TreeListNode)) as DevExpress.XtraTreeList.Nodes.TreeListNode;
-                        targetNode = tlTreeList.CalcHitInfo(pt).Node;
+                        // A drop below the last row, where no node is hit, goes after the last node.
+                        targetNode = tlTreeList.CalcHitInfo(pt).Node ?? tlTreeList.Nodes[tlTreeList.Nodes.Count - 1];
 
                         // The node is moved in the tree first, then the same move is made in
                         // IdentifierDataSource using the node Ids, so the list order matches what
