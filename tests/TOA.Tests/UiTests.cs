@@ -576,6 +576,29 @@ namespace TOA.Tests
         }
 
         [Fact]
+        public void TheResolverWritesEveryCorrectionOfARecordToItsOwnCitationAndItsOtherCitations()
+        {
+            using (new CaseService())
+            using (var pane = new Found(MisspellRoe))
+            {
+                var grid = CheckCases(pane);
+                var roe = pane.Authority("410 U.S. 113");
+                roe.ResolutionExceptions.Add(new ResolutionException { ExceptionId = ResolutionExceptionType.TitleDoesNotMatch, ErrorLevel = (int)ResolutionExceptionLevel.Warning, AsCited = "(1973)", AsFound = "(1972)" });
+
+                WhenShown<CitationResolverForm>(() => Click(Descendants(grid).Single(control => control.Name == "ButtonResolveExceptions")), resolver =>
+                {
+                    while (resolver.CurrentRecord != roe) Click((Control)Field(resolver, "ButtonNextCitation"));
+                    foreach (var card in Descendants(resolver).OfType<CitationExceptionControl>().ToList())
+                        Click(Descendants(card).Single(control => control.Name == "ButtonReplace"));
+                    Click((Control)Field(resolver, "ButtonApplyChanges"));
+                    resolver.Close();
+                });
+
+                Assert.Contains("limits. Roe v. Wade, 410 U.S. 113 (1972). Even read generously, the policy is lawful under Roe v. Wade, 410 U.S. 113 (1972), and", pane.Common.Document.Content.Text);
+            }
+        }
+
+        [Fact]
         public void IgnoreSelectedMarksTheCheckedExceptionsIgnoredAndTakesThemOffTheGridAlsoAfterTheNextCheck()
         {
             using (new CaseService())

@@ -102,20 +102,20 @@ namespace CalvoVo.Controls
                     currentRecord.TitleOnBrief = currentRecord.TitleOnBrief.Replace(asCited, asFound);
                     Global.FindReplaceText(findBookmark, asCited, asFound);
                     Global.UpdateFieldText(field, asCited, asFound);
-                    // findBookmark and field are reassigned here, so the next exception in the
-                    // outer loop writes to the last occurrence's bookmark, not the record's own.
+                    // Each occurrence's bookmark and field are its own, so the next exception in
+                    // the outer loop still writes to the record's own bookmark and field.
                     // Every occurrence gets the updated FullTitle; the one sharing the record's
                     // bookmark number skips the text and field update, since that text was already
                     // changed above.
                     foreach (var occurrence in currentRecord.Occurrences)
                     {
-                        findBookmark = Global.GotoBookmark(occurrence.AuthorityType, occurrence.BookmarkNumber);
-                        field = Global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber);
+                        var occurrenceBookmark = Global.GotoBookmark(occurrence.AuthorityType, occurrence.BookmarkNumber);
+                        var occurrenceField = Global.GetFieldByBookmarkNumber(occurrence.AuthorityType, occurrence.BookmarkNumber);
                         occurrence.FullTitle = currentRecord.FullTitle;
                         if (currentRecord.BookmarkNumber == occurrence.BookmarkNumber)
                             continue;
-                        Global.FindReplaceText(findBookmark, asCited, asFound);
-                        Global.UpdateFieldText(field, asCited, asFound);
+                        Global.FindReplaceText(occurrenceBookmark, asCited, asFound);
+                        Global.UpdateFieldText(occurrenceField, asCited, asFound);
                     }
                 }
                 // A deep clone is returned so the shared lists receive a copy rather than the
