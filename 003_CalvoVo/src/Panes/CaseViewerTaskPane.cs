@@ -239,10 +239,10 @@ namespace CalvoVo.Panes
             try
             {
                 // Only Verified or Approved records are fetched. Any other status shows a message
-                // page with an empty title.
+                // page with an empty title, cleared on the UI thread as the page is.
                 if (!ValidDocument)
                 {
-                    DisplayTitle(null);
+                    synchronizationContext.Post(entry => DisplayTitle(null), null);
                     return NoDocumentHTML("Document has not been resolved");
                 }
 
