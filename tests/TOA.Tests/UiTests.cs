@@ -761,6 +761,35 @@ namespace TOA.Tests
         }
 
         [Fact]
+        public void TheCaseViewerShowsACaseWhoseDownloadFailsAndAnOpinionOfAListWithoutTheOpinionShownBefore()
+        {
+            using (var service = new CaseService())
+            using (var pane = new Found())
+            {
+                pane.Processing.CheckAuthority(pane.Authority("347 U.S. 483"));
+                pane.Select(AuthorityType.FederalCases);
+                var roe = pane.Authority("410 U.S. 113");
+                ClickRow(pane.Tree, roe.TOAEntryTitle);
+                pane.AddIn.Click("CaseViewer", true);
+                var viewer = pane.AddIn.Pane<CaseViewerTaskPane>("Case Viewer");
+                var opinion = (Control)Field(viewer, "RichEditDocumentViewer");
+                var title = (Control)Field(viewer, "MemoTitle");
+                bool Titled(string text) => !(bool)Field(viewer, "m_DocumentRendering") && title.Text.StartsWith(text);
+                WaitFor(() => Titled("Roe v. Wade") && opinion.Text.Contains("Roe v. Wade"));
+
+                // Brown, checked before, with the case service gone.
+                service.Dispose();
+                Click((Control)Field(viewer, "ButtonNextDocument"));
+                WaitFor(() => Titled("Brown v. Board of Education"));
+                Assert.DoesNotContain("Roe v. Wade", opinion.Text);
+
+                viewer.OpinionDataSource(new List<SearchResult> { roe.SearchResult });
+                viewer.DocumentRowHandle = 0;
+                WaitFor(() => Titled("Roe v. Wade"));
+            }
+        }
+
+        [Fact]
         public void ACategoryTabDraggedToANewPlaceOrdersTheUpdatedTable()
         {
             using (var pane = new Found())

@@ -252,6 +252,8 @@ namespace CalvoVo.Panes
                 // Records marked NotFound skip the network call entirely.
                 if (string.Compare(sourceDatabase, NotFound, true) != 0)
                 {
+                    // Cleared first, so a download that fails shows no earlier record's document.
+                    m_DocumentText = "";
                     try
                     {
                         // GetHtmlDocument stores its result in m_DocumentText. Its exceptions are
@@ -317,6 +319,8 @@ namespace CalvoVo.Panes
         private void UpdateDisplayRecord(DisplayRecord displayRecord)
         {
             IdentifierResult identifierResult = GetIdentifier(displayRecord);
+            // An opinion record (OpinionDataSource) has no identifier and keeps its own fields.
+            if (identifierResult == null) return;
             displayRecord.ResolutionStatus = identifierResult.ResolutionStatus;
             // When there is no usable search result, the source fields are reset, so a record
             // never keeps an older file or opinion.
