@@ -40,6 +40,13 @@ namespace Microsoft.Office.Interop.Word
         wdStyleTypeParagraph = 1,
     }
 
+    public enum WdBuiltinStyle
+    {
+        wdStyleHeading1 = -2,
+        wdStyleTableOfAuthorities = -45,
+        wdStyleTOAHeading = -47,
+    }
+
     public enum WdParagraphAlignment
     {
         wdAlignParagraphLeft = 0,

@@ -334,14 +334,20 @@ namespace GarlaDor.Classes
             Microsoft.Office.Interop.Word.Style paaStyle = null;
 
             // Keeps the last paragraph style whose localized name matches exactly. With no match
-            // paaStyle stays null and the reads below throw, so every style named by the defaults
-            // must exist in the document.
+            // (Word in another language names its built-in styles in that language) the style is
+            // taken by its built-in number below.
             foreach (Microsoft.Office.Interop.Word.Style style in Common.Document.Styles)
             {
                 if (style.Type == Microsoft.Office.Interop.Word.WdStyleType.wdStyleTypeParagraph && style.NameLocal == styleType)
                 {
                     paaStyle = style;
                 }
+            }
+            if (paaStyle == null)
+            {
+                paaStyle = Common.Document.Styles[styleType == "Heading 1" ? Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading1
+                    : styleType == "TOA Heading" ? Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleTOAHeading
+                    : Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleTableOfAuthorities];
             }
 
             FontSettings fontSettings = new FontSettings()
