@@ -200,10 +200,10 @@ namespace CalvoVo.Forms
                         m_Authorites.Add(item);
                 }
                 ListBoxAuthorities.DataSource = null; // remove last binding
-                // The list box shows a sequence sorted by description, not m_Authorites itself, so
+                // The list box shows a list sorted by description, not m_Authorites itself, so
                 // it has to be rebound after every reload. m_Authorites still decides whether
                 // Apply is enabled.
-                ListBoxAuthorities.DataSource = m_Authorites.OrderBy(item => item.AuthorityDescription);
+                ListBoxAuthorities.DataSource = m_Authorites.OrderBy(item => item.AuthorityDescription).ToList();
             }
             catch (Exception ex)
             {
