@@ -38,7 +38,7 @@ namespace CalvoVo.Classes.States
         /// <summary>
         /// Routes logging through the shared logger, tagged with a file and class name.
         /// </summary>
-        private void LogMessage(string procedureName, Exception ex = null) { TOAGlobal.LogMessage("NVStatutes.cs", "NYStatutes", procedureName, ex); }
+        private void LogMessage(string procedureName, Exception ex = null) { TOAGlobal.LogMessage("NVStatutes.cs", "NVStatutes", procedureName, ex); }
 
         #endregion Private Methods
     }
