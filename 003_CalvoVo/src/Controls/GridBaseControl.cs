@@ -513,6 +513,7 @@ namespace CalvoVo.Controls
                     Global.RefreshAuthorityDataSources();
                 }
 
+                success = true;
                 return success;
             }
             catch
