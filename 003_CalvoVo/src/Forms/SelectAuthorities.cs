@@ -136,9 +136,9 @@ namespace CalvoVo.Forms
             if (string.IsNullOrWhiteSpace(newDescription))
                 return TOACommon.CustomAuthorityText;
 
-            // Word and the stored XML are only touched when the text really changed, ignoring
-            // case, so re-confirming the same name writes nothing.
-            if (string.Compare(newDescription, CurrentRecord.AuthorityDescription, true) != 0) {
+            // Word and the stored XML are only touched when the text really changed, a change of
+            // case included, so re-confirming the same name writes nothing.
+            if (string.Compare(newDescription, CurrentRecord.AuthorityDescription, false) != 0) {
                 // Replace Authority header text
                 Global.SetWordTOACategory(Common.Document, index, newDescription);
 
