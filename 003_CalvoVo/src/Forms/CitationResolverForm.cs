@@ -353,6 +353,8 @@ namespace CalvoVo.Forms
     private void SetFields()
     {
 
+      // The earlier record's panes are disposed, not only taken off the panel.
+      foreach (Control pane in StackPanel.Controls.Cast<Control>().ToArray()) pane.Dispose();
       StackPanel.Controls.Clear();
       StackPanel.SuspendLayout();
 
