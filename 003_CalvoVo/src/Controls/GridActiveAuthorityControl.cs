@@ -576,6 +576,8 @@ namespace CalvoVo.Controls
             {
                 TreeList tlTreeList = sender as TreeList;
                 tlTreeList.OptionsBehavior.Editable = true;
+                // With no row checked no title is carried over from an earlier edit.
+                selectedItem = "";
                 var id = "";
                 for (int i = 0; i < TreeList.Nodes.Count; i++)
                 {
