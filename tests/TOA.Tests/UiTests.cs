@@ -488,22 +488,30 @@ namespace TOA.Tests
         }
 
         [Fact]
-        public void WithReorderOnARowDroppedBelowTheLastRowBecomesTheLast()
+        public void WithReorderOnARowDroppedOnAnotherTakesItsPlaceAndOneDroppedBelowTheRowsBecomesTheLast()
         {
             using (var pane = new Found())
             {
+                // A removed authority stays in the list without a row.
                 pane.Select(AuthorityType.FederalCases);
+                ClickRow(pane.Tree, pane.Authority("550 U.S. 544").TOAEntryTitle);
+                Answering(DialogResult.Yes, () => Click(pane.TreeControl("PictureDeleteView")));
                 List<string> titles = pane.Titles;
                 Click(pane.TreeControl("btnReorder"));
                 var view = pane.Tree.Controls.OfType<TreeView>().Single();
-                var data = new DataObject();
-                data.SetData(typeof(DevExpress.XtraTreeList.Nodes.TreeListNode).FullName, pane.Tree.Nodes[0]);
-                var below = view.PointToScreen(new System.Drawing.Point(10, view.ClientSize.Height - 3));
+                void Drop(int row, System.Drawing.Point at)
+                {
+                    var data = new DataObject();
+                    data.SetData(typeof(DevExpress.XtraTreeList.Nodes.TreeListNode).FullName, pane.Tree.Nodes[row]);
+                    at = view.PointToScreen(at);
+                    typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(pane.Tree, new object[] { new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move) });
+                }
 
-                typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic)
-                    .Invoke(pane.Tree, new object[] { new DragEventArgs(data, 0, below.X, below.Y, DragDropEffects.Move, DragDropEffects.Move) });
-
-                Assert.Equal(titles.Skip(1).Concat(titles.Take(1)), pane.Titles);
+                Drop(2, new System.Drawing.Point(10, view.Nodes[0].Bounds.Y + 5));
+                Assert.Equal(new[] { titles[2], titles[0], titles[1] }, pane.Titles);
+                Drop(0, new System.Drawing.Point(10, view.ClientSize.Height - 3));
+                Assert.Equal(titles, pane.Titles);
             }
         }
 

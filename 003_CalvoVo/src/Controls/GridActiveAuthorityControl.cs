@@ -463,13 +463,14 @@ namespace CalvoVo.Controls
                         targetNode = tlTreeList.CalcHitInfo(pt).Node ?? tlTreeList.Nodes[tlTreeList.Nodes.Count - 1];
 
                         // The node is moved in the tree first, then the same move is made in
-                        // IdentifierDataSource using the node Ids, so the list order matches what
-                        // the user sees.
+                        // IdentifierDataSource using the row numbers the nodes show, so the list
+                        // order matches what the user sees. As in a row click, a node's Id is not
+                        // its list index: removed authorities stay in the list without a node.
                         tlTreeList.SetNodeIndex(srcNode, tlTreeList.GetNodeIndex(targetNode));
                         // Setting the effect to None keeps the drop from being handled again once
                         // the move is done here.
                         e.Effect = DragDropEffects.None;
-                        MoveItems<IdentifierResult>(IdentifierDataSource, srcNode.Id, targetNode.Id);
+                        MoveItems<IdentifierResult>(IdentifierDataSource, Convert.ToInt32(srcNode.GetValue(ColumnNumber)) - 1, Convert.ToInt32(targetNode.GetValue(ColumnNumber)) - 1);
                         ChangeSerialNoOfItems(IdentifierDataSource);
                         // Marks the order as changed by the user. The rows are renumbered first so
                         // the refresh shows 1..n in the new order.
