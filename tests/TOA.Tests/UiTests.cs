@@ -337,6 +337,22 @@ namespace TOA.Tests
         }
 
         [Fact]
+        public void RefreshGridListsTheCurrentAuthoritysOtherCitationsInTheShownCitationsGrid()
+        {
+            using (var pane = new Found())
+            {
+                pane.Select(AuthorityType.FederalCases);
+                ClickRow(pane.Tree, pane.Authority("410 U.S. 113").TOAEntryTitle);
+                var iqbal = pane.Authority("556 U.S. 662");
+                pane.Common.CurrentIdentifierRecord = iqbal;
+
+                pane.Control.RefreshGrid();
+
+                Assert.Equal(new object[] { iqbal.Occurrences[1] }, Rows(((DetailBaseControl)Field(pane.Control, "DetailBaseControl")).FormGrid));
+            }
+        }
+
+        [Fact]
         public void TheCategoryPickerRenamesACategoryInThePaneAndInTheDocument()
         {
             using (var pane = new Found())
@@ -472,6 +488,34 @@ namespace TOA.Tests
         }
 
         [Fact]
+        public void WithReorderOnARowDroppedOnAnotherTakesItsPlaceAndOneDroppedBelowTheRowsBecomesTheLast()
+        {
+            using (var pane = new Found())
+            {
+                // A removed authority stays in the list without a row.
+                pane.Select(AuthorityType.FederalCases);
+                ClickRow(pane.Tree, pane.Authority("550 U.S. 544").TOAEntryTitle);
+                Answering(DialogResult.Yes, () => Click(pane.TreeControl("PictureDeleteView")));
+                List<string> titles = pane.Titles;
+                Click(pane.TreeControl("btnReorder"));
+                var view = pane.Tree.Controls.OfType<TreeView>().Single();
+                void Drop(int row, System.Drawing.Point at)
+                {
+                    var data = new DataObject();
+                    data.SetData(typeof(DevExpress.XtraTreeList.Nodes.TreeListNode).FullName, pane.Tree.Nodes[row]);
+                    at = view.PointToScreen(at);
+                    typeof(Control).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(pane.Tree, new object[] { new DragEventArgs(data, 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move) });
+                }
+
+                Drop(2, new System.Drawing.Point(10, view.Nodes[0].Bounds.Y + 5));
+                Assert.Equal(new[] { titles[2], titles[0], titles[1] }, pane.Titles);
+                Drop(0, new System.Drawing.Point(10, view.ClientSize.Height - 3));
+                Assert.Equal(titles, pane.Titles);
+            }
+        }
+
+        [Fact]
         public void CheckCasesResolvesAKnownCaseAndGivesTheExceptionsOfAMisspelledAndAnUnknownOne()
         {
             using (new CaseService())
@@ -536,6 +580,29 @@ namespace TOA.Tests
                     }
                 }
                 Assert.True(roe.ResolutionExceptions.Single().ManuallyResolved);
+            }
+        }
+
+        [Fact]
+        public void TheResolverWritesEveryCorrectionOfARecordToItsOwnCitationAndItsOtherCitations()
+        {
+            using (new CaseService())
+            using (var pane = new Found(MisspellRoe))
+            {
+                var grid = CheckCases(pane);
+                var roe = pane.Authority("410 U.S. 113");
+                roe.ResolutionExceptions.Add(new ResolutionException { ExceptionId = ResolutionExceptionType.TitleDoesNotMatch, ErrorLevel = (int)ResolutionExceptionLevel.Warning, AsCited = "(1973)", AsFound = "(1972)" });
+
+                WhenShown<CitationResolverForm>(() => Click(Descendants(grid).Single(control => control.Name == "ButtonResolveExceptions")), resolver =>
+                {
+                    while (resolver.CurrentRecord != roe) Click((Control)Field(resolver, "ButtonNextCitation"));
+                    foreach (var card in Descendants(resolver).OfType<CitationExceptionControl>().ToList())
+                        Click(Descendants(card).Single(control => control.Name == "ButtonReplace"));
+                    Click((Control)Field(resolver, "ButtonApplyChanges"));
+                    resolver.Close();
+                });
+
+                Assert.Contains("limits. Roe v. Wade, 410 U.S. 113 (1972). Even read generously, the policy is lawful under Roe v. Wade, 410 U.S. 113 (1972), and", pane.Common.Document.Content.Text);
             }
         }
 
@@ -698,6 +765,35 @@ namespace TOA.Tests
                 // Next moves the document's selection to the second case.
                 Click((Control)Field(viewer, "ButtonNextDocument"));
                 Assert.Equal(addIn.Document.Bookmarks[addIn.Processing.Global.BookmarkName(BookmarkType.Automated, cases[1].AuthorityType, cases[1].BookmarkNumber)].Start, addIn.Document.Application.Selection.Start);
+            }
+        }
+
+        [Fact]
+        public void TheCaseViewerShowsACaseWhoseDownloadFailsAndAnOpinionOfAListWithoutTheOpinionShownBefore()
+        {
+            using (var service = new CaseService())
+            using (var pane = new Found())
+            {
+                pane.Processing.CheckAuthority(pane.Authority("347 U.S. 483"));
+                pane.Select(AuthorityType.FederalCases);
+                var roe = pane.Authority("410 U.S. 113");
+                ClickRow(pane.Tree, roe.TOAEntryTitle);
+                pane.AddIn.Click("CaseViewer", true);
+                var viewer = pane.AddIn.Pane<CaseViewerTaskPane>("Case Viewer");
+                var opinion = (Control)Field(viewer, "RichEditDocumentViewer");
+                var title = (Control)Field(viewer, "MemoTitle");
+                bool Titled(string text) => !(bool)Field(viewer, "m_DocumentRendering") && title.Text.StartsWith(text);
+                WaitFor(() => Titled("Roe v. Wade") && opinion.Text.Contains("Roe v. Wade"));
+
+                // Brown, checked before, with the case service gone.
+                service.Dispose();
+                Click((Control)Field(viewer, "ButtonNextDocument"));
+                WaitFor(() => Titled("Brown v. Board of Education"));
+                Assert.DoesNotContain("Roe v. Wade", opinion.Text);
+
+                viewer.OpinionDataSource(new List<SearchResult> { roe.SearchResult });
+                viewer.DocumentRowHandle = 0;
+                WaitFor(() => Titled("Roe v. Wade"));
             }
         }
 

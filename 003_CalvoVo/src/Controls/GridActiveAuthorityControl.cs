@@ -459,16 +459,18 @@ namespace CalvoVo.Controls
                         TreeList tlTreeList = sender as TreeList;
                         Point pt = tlTreeList.PointToClient(new Point(e.X, e.Y));
                         srcNode = e.Data.GetData(typeof(DevExpress.XtraTreeList.Nodes.TreeListNode)) as DevExpress.XtraTreeList.Nodes.TreeListNode;
-                        targetNode = tlTreeList.CalcHitInfo(pt).Node;
+                        // A drop below the last row, where no node is hit, goes after the last node.
+                        targetNode = tlTreeList.CalcHitInfo(pt).Node ?? tlTreeList.Nodes[tlTreeList.Nodes.Count - 1];
 
                         // The node is moved in the tree first, then the same move is made in
-                        // IdentifierDataSource using the node Ids, so the list order matches what
-                        // the user sees.
+                        // IdentifierDataSource using the row numbers the nodes show, so the list
+                        // order matches what the user sees. As in a row click, a node's Id is not
+                        // its list index: removed authorities stay in the list without a node.
                         tlTreeList.SetNodeIndex(srcNode, tlTreeList.GetNodeIndex(targetNode));
                         // Setting the effect to None keeps the drop from being handled again once
                         // the move is done here.
                         e.Effect = DragDropEffects.None;
-                        MoveItems<IdentifierResult>(IdentifierDataSource, srcNode.Id, targetNode.Id);
+                        MoveItems<IdentifierResult>(IdentifierDataSource, Convert.ToInt32(srcNode.GetValue(ColumnNumber)) - 1, Convert.ToInt32(targetNode.GetValue(ColumnNumber)) - 1);
                         ChangeSerialNoOfItems(IdentifierDataSource);
                         // Marks the order as changed by the user. The rows are renumbered first so
                         // the refresh shows 1..n in the new order.
@@ -575,6 +577,8 @@ namespace CalvoVo.Controls
             {
                 TreeList tlTreeList = sender as TreeList;
                 tlTreeList.OptionsBehavior.Editable = true;
+                // With no row checked no title is carried over from an earlier edit.
+                selectedItem = "";
                 var id = "";
                 for (int i = 0; i < TreeList.Nodes.Count; i++)
                 {
