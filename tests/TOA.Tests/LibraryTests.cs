@@ -211,7 +211,7 @@ namespace TOA.Tests
             Assert.Equal(StatusCode.Cancelled, await new WebAccess().DownloadFileAsync(Path.GetTempFileName() + ".html", $"http://localhost:{port}/", null, cancelled));
         }
 
-        private static string WriteTemp(string text)
+        internal static string WriteTemp(string text)
         {
             var file = Path.GetTempFileName();
             File.WriteAllText(file, text);

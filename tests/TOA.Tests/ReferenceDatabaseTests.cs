@@ -47,12 +47,7 @@ namespace TOA.Tests
             Assert.Equal(StatusCode.Error, DAL.RegularExpressionTable.LoadTable(folder).Result);
         }
 
-        private static string TempFile(params string[] lines)
-        {
-            string file = Path.Combine(Path.GetTempPath(), "toa-data-" + System.Guid.NewGuid().ToString("N") + ".csv");
-            File.WriteAllLines(file, lines);
-            return file;
-        }
+        private static string TempFile(params string[] lines) => WellaRioTests.WriteTemp(string.Join("\r\n", lines));
 
         [Fact]
         public void TheDataLoadersReadTheLastRowAndFailOnABadRow()
