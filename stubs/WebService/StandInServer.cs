@@ -1,6 +1,6 @@
 // Stand-in for the vendor's web API (sign-in, licence, devices, trial, accounts, and the case
 // service), so the add-in can be run and tested here; not the vendor's code. Written from the
-// client's calls in 001_garrovio (RestClient, ApiClientImpl, Commands, Entities).
+// client's calls in garrovio (RestClient, ApiClientImpl, Commands, Entities).
 //
 // What it answers:
 // - GET /                    200: the client's connectivity check (RestClient.IsConnectedToInternet).
