@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (XtraBars.Navigation: navigation bar, navigation frame, accordion):
-// the types and members 003_CalvoVo uses, written from those callers over plain WinForms panels;
+// the types and members CalvoVo uses, written from those callers over plain WinForms panels;
 // not the vendor's code.
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (XtraRichEdit: the read-only document viewer): the types and
-// members 003_CalvoVo uses, written from those callers over a RichTextBox that shows an HTML
+// members CalvoVo uses, written from those callers over a RichTextBox that shows an HTML
 // document's text; not the vendor's code.
 using System;
 using System.IO;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (XtraTab: tab control, tab pages, header buttons): the types and
-// members 003_CalvoVo uses, written from those callers over System.Windows.Forms.TabControl; not the
+// members CalvoVo uses, written from those callers over System.Windows.Forms.TabControl; not the
 // vendor's code.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (XtraTreeList: TreeList, columns, nodes and their events): the
-// types and members 003_CalvoVo uses, written from those callers; the tree is shown in a TreeView.
+// types and members CalvoVo uses, written from those callers; the tree is shown in a TreeView.
 // Not the vendor's code.
 using System;
 using System.Collections;
