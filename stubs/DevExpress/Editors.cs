@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (XtraEditors: forms, panels, buttons, editors, repository items,
-// message box): the types and members CalvoVo and 004_DXLibrary use, written from those callers
+// message box): the types and members CalvoVo and DXLibrary use, written from those callers
 // over plain WinForms controls; not the vendor's code.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (XtraGrid: GridControl, GridView, GridColumn and their events):
-// the types and members CalvoVo and 004_DXLibrary use, written from those callers; a GridView
+// the types and members CalvoVo and DXLibrary use, written from those callers; a GridView
 // shows its rows in a DataGridView hosted by the GridControl. Not the vendor's code.
 using System;
 using System.Collections;

@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (XtraSplashScreen, XtraWaitForm: the wait form and its manager):
-// the types and members 004_DXLibrary uses, written from those callers; the wait form is a small
+// the types and members DXLibrary uses, written from those callers; the wait form is a small
 // modeless form on the caller's thread. Not the vendor's code.
 using System;
 using System.Windows.Forms;

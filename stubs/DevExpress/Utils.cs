@@ -1,5 +1,5 @@
 // Stand-in for DevExpress WinForms (Utils, LookAndFeel, layout, drag-and-drop helpers): the types and
-// members CalvoVo and 004_DXLibrary use, written from those callers over plain WinForms and
+// members CalvoVo and DXLibrary use, written from those callers over plain WinForms and
 // System.Drawing; not the vendor's code.
 using System;
 using System.Collections.Generic;
