@@ -26,8 +26,7 @@ namespace garrovio.Commands
             {
                 // The reply wraps the installer under an AddInInstaller key; a null reply or any
                 // failure returns null.
-                fullProp response = null;
-                response = client.MakeRequest<fullProp>(uri, HttpVerb.GET, request);
+                AddInVersionResponse response = client.MakeRequest<AddInVersionResponse>(uri, HttpVerb.GET, request);
                 if (response != null)
                 {
                     return response.AddInInstaller;
@@ -47,7 +46,7 @@ namespace garrovio.Commands
         /// <summary>
         /// Shape of the JSON reply, used only to reach the nested AddInInstaller.
         /// </summary>
-        public class fullProp
+        public class AddInVersionResponse
         {
             public AddInInstaller AddInInstaller { get; set; }
         }
