@@ -323,10 +323,10 @@ namespace garrovio
                     var addInResponse = AddInVersionCommand.AddInVersion(this.restClient, version);
                     return addInResponse;
                 }
-                catch (System.Net.WebException id2wex)
+                catch (System.Net.WebException webException)
                 {
-                    System.Net.HttpWebResponse httpResponse = (System.Net.HttpWebResponse)id2wex.Response;
-                    Logger.Error($"Error retrieving license manifest. Error: {id2wex.Message}");
+                    System.Net.HttpWebResponse httpResponse = (System.Net.HttpWebResponse)webException.Response;
+                    Logger.Error($"Error retrieving license manifest. Error: {webException.Message}");
                     if (httpResponse != null && httpResponse.StatusCode == System.Net.HttpStatusCode.ServiceUnavailable)
                     {
                         return null;
