@@ -267,14 +267,12 @@ namespace garrovio
 
         public bool RegisterAccount(RegistrationRequest req)
         {
-            var result = RegistrationCommand.RegisterAccount(this.restClient, req);
-            return result;
+            return RegistrationCommand.RegisterAccount(this.restClient, req);
         }
         
         public bool VerifyAccount(VerificationRequest req)
         {
-            var result = VerificationCommand.VerifyAccount(this.restClient, req);
-            return result;
+            return VerificationCommand.VerifyAccount(this.restClient, req);
         }
 
         public StartTrialResponse StartLicense(StartLicenseRequest req)
@@ -295,9 +293,7 @@ namespace garrovio
                 webServiceClient = InitializeWebServiceClient(licenseFile.WebServiceUrlInfo);
             }
 
-            var result = ValidateCasesCommand.ValidateCases(cases, webServiceClient);
-
-            return result;
+            return ValidateCasesCommand.ValidateCases(cases, webServiceClient);
         }
 
         public DocumentResponse GetHTMLDocument(DocumentRequest document)
@@ -308,9 +304,7 @@ namespace garrovio
                 webServiceClient = InitializeWebServiceClient(licenseFile.WebServiceUrlInfo);
             }
 
-            var result = GetHTMLDocumentCommand.GetDocument(document, webServiceClient);
-
-            return result;
+            return GetHTMLDocumentCommand.GetDocument(document, webServiceClient);
         }
 
         public AddInInstaller GetAddInVersion(string version = "")

@@ -13,8 +13,7 @@ namespace garrovio.Commands
         /// </summary>
         public static DocumentResponse GetDocument(DocumentRequest document, RestClient webServiceClient)
         {
-            DocumentResponse response = webServiceClient.MakeRequest<DocumentResponse>("/FindHtml", HttpVerb.POST, document);
-            return response;
+            return webServiceClient.MakeRequest<DocumentResponse>("/FindHtml", HttpVerb.POST, document);
         }
     }
 }

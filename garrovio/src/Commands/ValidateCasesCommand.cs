@@ -14,8 +14,7 @@ namespace garrovio.Commands
         /// </summary>
         public static List<CaseResult> ValidateCases(List<CaseRequest> cases, RestClient webServiceClient)
         {
-            List<CaseResult> response = webServiceClient.MakeRequest<List<CaseResult>>("", HttpVerb.POST, cases);
-            return response;
+            return webServiceClient.MakeRequest<List<CaseResult>>("", HttpVerb.POST, cases);
         }
     }
 }
