@@ -308,7 +308,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public enum GridEditingMode { Default, Inplace }
 
-    public enum RowVisibleState { Hidden, Visible, PartiallyVisible }
+    public enum RowVisibleState { Hidden, Visible, Partially }
 
     #region Options
 
@@ -690,7 +690,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             var shown = Table.GetRowDisplayRectangle(rowHandle, true);
             if (shown.Height <= 0) return RowVisibleState.Hidden;
             var full = Table.GetRowDisplayRectangle(rowHandle, false);
-            return (shown.Height < full.Height) ? RowVisibleState.PartiallyVisible : RowVisibleState.Visible;
+            return (shown.Height < full.Height) ? RowVisibleState.Partially : RowVisibleState.Visible;
         }
 
         public void MakeRowVisible(int rowHandle)

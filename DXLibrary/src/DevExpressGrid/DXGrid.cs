@@ -330,7 +330,7 @@ namespace DXLibrary.DevExpressGrid
                 var rowVisibleState = gridView.IsRowVisible(gridView.FocusedRowHandle);
                 // Partially visible rows are scrolled as well, so the focused row is never shown
                 // clipped.
-                if ((rowVisibleState == RowVisibleState.Hidden) || (rowVisibleState == RowVisibleState.PartiallyVisible))
+                if ((rowVisibleState == RowVisibleState.Hidden) || (rowVisibleState == RowVisibleState.Partially))
                 {
                     gridView.MakeRowVisible(gridView.FocusedRowHandle);
                 }
