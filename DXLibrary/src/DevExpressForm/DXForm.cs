@@ -367,8 +367,8 @@ namespace DXLibrary.DevExpressForm
         private static void MessageBoxArgs_Closed(object sender, XtraMessageBoxClosedArgs e) { MessageBoxClosed(e); } 
 
         // DevExpress message box properties
-        private static readonly Font m_FormFont = new Font("Calibre", 10, FontStyle.Regular);
-        private static readonly Font m_ButtonFont = new Font("Calibre", 10, FontStyle.Bold);
+        private static readonly Font m_FormFont = new Font("Calibri", 10, FontStyle.Regular);
+        private static readonly Font m_ButtonFont = new Font("Calibri", 10, FontStyle.Bold);
 
         private static MessageBoxDefaultButton m_MessageDefaultButton = MessageBoxDefaultButton.Button1;
 
