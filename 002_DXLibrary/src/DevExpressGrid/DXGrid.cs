@@ -7,7 +7,7 @@ using DevExpress.XtraGrid.Views.Grid;
 namespace DXLibrary.DevExpressGrid
 {
     /// <summary>
-    /// Static helpers for GridControl and GridView; most return false, null or int.MinValue on bad
+    /// Static helpers for GridControl and GridView; most return false, null or InvalidRowHandle on bad
     /// input or any exception instead of throwing.
     /// </summary>
     public class DXGrid
@@ -92,10 +92,10 @@ namespace DXLibrary.DevExpressGrid
         }
         public static object FocusedRowData(GridView gridView)
         {
-            // int.MinValue doubles as the "no view" marker here, so a null view returns null
+            // InvalidRowHandle doubles as the "no view" marker here, so a null view returns null
             // without calling GetRow.
-            int rowHandle = gridView?.FocusedRowHandle ?? int.MinValue;
-            if (rowHandle == int.MinValue)
+            int rowHandle = gridView?.FocusedRowHandle ?? GridControl.InvalidRowHandle;
+            if (rowHandle == GridControl.InvalidRowHandle)
             {
                 return null;
             }
@@ -103,18 +103,18 @@ namespace DXLibrary.DevExpressGrid
         }
         public static int FocusedRowHandle(GridView gridView)
         {
-            // Both a null view and an empty view give int.MinValue, the same value the helpers
+            // Both a null view and an empty view give InvalidRowHandle, the same value the helpers
             // below treat as "no row".
             if (GridViewRowCount(gridView) <= 0)
             {
-                return int.MinValue;
+                return GridControl.InvalidRowHandle;
             }
             return gridView.FocusedRowHandle;
         }
         public static object GetRowData(GridView gridView, int rowHandle)
         {
             int rowCount = GridViewRowCount(gridView);
-            if (rowCount == 0 || rowHandle == int.MinValue)
+            if (rowCount == 0 || rowHandle == GridControl.InvalidRowHandle)
             {
                 return null;
             }
@@ -132,7 +132,7 @@ namespace DXLibrary.DevExpressGrid
             try
             {
                 int rowHandle = FocusedRowHandle(gridView);
-                if (rowHandle == int.MinValue)
+                if (rowHandle == GridControl.InvalidRowHandle)
                 {
                     // With no rows there is no row to focus, so only keyboard focus is moved to
                     // the view.
@@ -204,11 +204,11 @@ namespace DXLibrary.DevExpressGrid
             try
             {
                 // BeginUpdate runs before the null check, so a null view throws here and the catch
-                // turns it into int.MinValue.
+                // turns it into InvalidRowHandle.
                 gridView.BeginUpdate();
                 if (gridView is null)
                 {
-                    return int.MinValue;
+                    return GridControl.InvalidRowHandle;
                 }
                 gridView.AddNewRow();
                 gridView.RefreshData();
@@ -217,7 +217,7 @@ namespace DXLibrary.DevExpressGrid
             }
             catch
             {
-                return int.MinValue;
+                return GridControl.InvalidRowHandle;
             }
             finally
             {
@@ -233,7 +233,7 @@ namespace DXLibrary.DevExpressGrid
             {
                 gridView.BeginUpdate();
                 int focusedRowHandle = FocusedRowHandle(gridView);
-                if (focusedRowHandle == int.MinValue)
+                if (focusedRowHandle == GridControl.InvalidRowHandle)
                 {
                     return false;
                 }
@@ -257,8 +257,8 @@ namespace DXLibrary.DevExpressGrid
             {
                 gridView.BeginUpdate();
                 int handle = gridView.LocateByValue(fieldName, value);
-                // int.MinValue is the value LocateByValue gives when no row matches.
-                if (handle == int.MinValue)
+                // InvalidRowHandle is the value LocateByValue gives when no row matches.
+                if (handle == GridControl.InvalidRowHandle)
                 {
                     return false;
                 }
@@ -281,7 +281,7 @@ namespace DXLibrary.DevExpressGrid
             {
                 return;
             }
-            if (gridView.FocusedRowHandle != int.MinValue)
+            if (gridView.FocusedRowHandle != GridControl.InvalidRowHandle)
             {
                 RowVisibleState rowVisibleState = gridView.IsRowVisible(gridView.FocusedRowHandle);
                 if (rowVisibleState == RowVisibleState.Hidden || rowVisibleState == RowVisibleState.Partially)
