@@ -291,7 +291,7 @@ namespace DXLibrary.DevExpressGrid
             }
             // A focused row is handled above even when no column is focused; only the column step
             // needs FocusedColumn.
-            if ((gridView?.FocusedColumn ?? null) == null)
+            if ((gridView?.FocusedColumn) == null)
             {
                 return;
             }
