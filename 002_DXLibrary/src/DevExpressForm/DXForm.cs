@@ -104,7 +104,7 @@ namespace DXLibrary.DevExpressForm
 
         public static void AboutDialog(IWin32Window owner, string title, string applicationName, string applicationVersion, string description)
         {
-            using (frmAbout frmAbout = new frmAbout()
+            using (frmAbout dlg = new frmAbout()
             {
                 Title = title,
                 ApplicationName = (string.IsNullOrEmpty(applicationName) ? "N/A" : applicationName),
@@ -114,7 +114,7 @@ namespace DXLibrary.DevExpressForm
                 StartPosition = (owner is null ? FormStartPosition.CenterScreen : FormStartPosition.CenterParent)
             })
             {
-                frmAbout.ShowDialog(owner);
+                dlg.ShowDialog(owner);
             }
         }
 
