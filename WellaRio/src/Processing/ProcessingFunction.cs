@@ -285,7 +285,7 @@ namespace WellaRio.Processing
             }
         }
 
-        public static Process GetProcessIdByApplicationName(string applicationName)
+        public static Process GetProcessByApplicationName(string applicationName)
         {
             try
             {
