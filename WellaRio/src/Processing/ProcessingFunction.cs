@@ -343,15 +343,15 @@ namespace WellaRio.Processing
                 // single-quoted WQL literal. Win32_Process.Name includes the extension.
                 var escapedName = processName?.Replace("\\", "\\\\").Replace("'", "\\'");
                 var search = new ManagementObjectSearcher(String.Format("Select * from Win32_Process where Name='{0}'", escapedName));
-                var getOwner = search.Get();
-                if (getOwner.Count == 0) return; // No process is running.
+                var processes = search.Get();
+                if (processes.Count == 0) return; // No process is running.
 
-                foreach (ManagementObject mo in getOwner)
+                foreach (ManagementObject mo in processes)
                 {
                     // Any exception, such as a process exiting before GetProcessById, silently
                     // ends the loop and leaves later matches running.
                     int id = Convert.ToInt32(mo["ProcessId"]);
-                    using (Process tp = Process.GetProcessById(id))
+                    using (Process process = Process.GetProcessById(id))
                     {
                         #region " Detect the process for the given user. but userID is used as LocalSystem on Session0 mode "
                         if (currentUser)
@@ -368,12 +368,12 @@ namespace WellaRio.Processing
 
                             if (string.CompareOrdinal(userName, userID) == 0)
                             {
-                                tp.Kill(); // Checks process.HasExited before terminated.
+                                process.Kill(); // Checks process.HasExited before terminated.
                             }
                         }
                         else
                         {
-                            tp.Kill(); // Checks process.HasExited before terminated.
+                            process.Kill(); // Checks process.HasExited before terminated.
                         }
                         #endregion
                     }
