@@ -81,19 +81,19 @@ namespace WellaRio.Processing
                 lock (m_LockFile)
                 {
                     File.Copy(sourceFilename, destinationFilename, true);
-                    var diDest = new FileInfo(destinationFilename);
-                    if (diDest != null && diDest.Exists)
+                    var fiDestination = new FileInfo(destinationFilename);
+                    if (fiDestination != null && fiDestination.Exists)
                     {
                         //Inherit the Origninal Attributes.
-                        var diSource = new FileInfo(sourceFilename);
+                        var fiSource = new FileInfo(sourceFilename);
                         // With parentAttributes false the copy becomes Normal. The timestamps are
                         // copied before the attributes, which may make the copy read-only, so the
                         // copy's LastWriteTime equals the source's, which is what UpdateFile
                         // compares.
-                        diDest.CreationTime = diSource.CreationTime;
-                        diDest.LastAccessTime = diSource.LastAccessTime;
-                        diDest.LastWriteTime = diSource.LastWriteTime;
-                        diDest.Attributes = parentAttributes ? diSource.Attributes : FileAttributes.Normal;
+                        fiDestination.CreationTime = fiSource.CreationTime;
+                        fiDestination.LastAccessTime = fiSource.LastAccessTime;
+                        fiDestination.LastWriteTime = fiSource.LastWriteTime;
+                        fiDestination.Attributes = parentAttributes ? fiSource.Attributes : FileAttributes.Normal;
                         return true;
                     }
 
@@ -120,8 +120,8 @@ namespace WellaRio.Processing
                 lock (m_LockFile)
                 {
                     // Clearing the attributes first lets a ReadOnly file be deleted.
-                    var diDest = new FileInfo(filename) { Attributes = FileAttributes.Normal };
-                    diDest.Delete();
+                    var fileInfo = new FileInfo(filename) { Attributes = FileAttributes.Normal };
+                    fileInfo.Delete();
                     return true;
                 }
             }
