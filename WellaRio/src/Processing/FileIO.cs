@@ -635,9 +635,9 @@ namespace WellaRio.Processing
 
             // Checks only this folder's own files; callers walk the subfolders.
             Parallel.ForEach(subFolder.EnumerateFiles(),
-                (filename, state) =>
+                (file, state) =>
                 {
-                    if (!IsFileLocked(filename.FullName)) return;
+                    if (!IsFileLocked(file.FullName)) return;
                     result = true;
                     state.Break();
                 }
@@ -650,10 +650,10 @@ namespace WellaRio.Processing
         {
             // Covers only this folder's own files. ReadOnly is cleared so that Delete succeeds.
             Parallel.ForEach(folderInfo.EnumerateFiles(),
-                filename =>
+                file =>
                 {
-                    filename.Attributes = FileAttributes.Normal;
-                    filename.Delete();
+                    file.Attributes = FileAttributes.Normal;
+                    file.Delete();
                 }
             );
         }
@@ -669,12 +669,12 @@ namespace WellaRio.Processing
 
             Parallel.ForEach(folderInfo.EnumerateFiles(),
                 () => 0L,
-                (filename, loopState, subTotal) =>
+                (file, loopState, subTotal) =>
                 {
                     // Sums only this folder's own files, and files marked as reparse points count
                     // as 0 bytes.
-                    subTotal += (filename.Attributes & FileAttributes.ReparsePoint) != FileAttributes.ReparsePoint
-                        ? filename.Length : 0L;
+                    subTotal += (file.Attributes & FileAttributes.ReparsePoint) != FileAttributes.ReparsePoint
+                        ? file.Length : 0L;
                     return subTotal;
                 },
                 totalSize => Interlocked.Add(ref folderSize, totalSize)
