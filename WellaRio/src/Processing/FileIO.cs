@@ -541,8 +541,7 @@ namespace WellaRio.Processing
                 {
                     // GetRandomFileName returns an 8.3 name, so dropping the extension leaves the
                     // 8-character random part, upper-cased.
-                    var fileName = Path.GetFileNameWithoutExtension(Path.GetRandomFileName()).ToUpper();
-                    return fileName;
+                    return Path.GetFileNameWithoutExtension(Path.GetRandomFileName()).ToUpper();
                 }
             }
             catch
