@@ -179,7 +179,7 @@ namespace WellaRio.Internet
                                 totalBytesRead += bytesRead;
                                 if (reportProgress)
                                 {
-                                    progress.Report((int)(((double)totalBytesRead / (double)downloadLength) * 100));
+                                    progress.Report((int)(((double)totalBytesRead / downloadLength) * 100));
                                 }
                             }
                         }
