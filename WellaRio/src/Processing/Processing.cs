@@ -9,8 +9,6 @@ namespace WellaRio.Processing
     {
         public static class SingletonForm
         {
-            private const int SW_RESTORE = 0x09;
-
             private static System.Threading.Mutex m_InstanceMutex;
 
             private static IntPtr GetCurrentInstanceWindowHandle()
@@ -40,7 +38,7 @@ namespace WellaRio.Processing
                     //Restore window if minimised.  Do not restore if already in normal or maximised window state, since we don't want to change the current state of the window.
                     if (DLLImport32.IsIconic(hWnd) != 0)
                     {
-                        DLLImport32.ShowWindow(hWnd, SW_RESTORE);
+                        DLLImport32.ShowWindow(hWnd, ShowWindow.RESTORE);
                     }
                     // Set foreground window.
                     DLLImport32.SetForegroundWindow(hWnd);
