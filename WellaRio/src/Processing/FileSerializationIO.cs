@@ -171,7 +171,7 @@ namespace WellaRio.Processing
             };
         }
 
-        public static string ToJSON<T>(T objectToSeralize, bool formatted = false) where T : new()
+        public static string ToJSON<T>(T objectToSerialize, bool formatted = false) where T : new()
         {
             try
             {
@@ -179,7 +179,7 @@ namespace WellaRio.Processing
                 {
                     // When formatted is true the output is indented, and when false it is compact
                     // (Formatting.None).
-                    return JsonConvert.SerializeObject(objectToSeralize, formatted ? Newtonsoft.Json.Formatting.Indented : Newtonsoft.Json.Formatting.None);
+                    return JsonConvert.SerializeObject(objectToSerialize, formatted ? Newtonsoft.Json.Formatting.Indented : Newtonsoft.Json.Formatting.None);
                 };
             }
             catch
