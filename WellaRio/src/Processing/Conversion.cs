@@ -566,22 +566,22 @@ namespace WellaRio.Processing
             if (!typeof(T).IsEnum)
                 throw new ArgumentException("Parameter must be an enum");
 
-            var bEnum = new Dictionary<T, string>();
+            var enumNames = new Dictionary<T, string>();
             foreach (var value in Enum.GetValues(typeof(T)))
             {
                 if (addCamelSpace)
                 {
                     // there is some interesting regex quirky
                     Regex r = new Regex("(?<=[^A-Z])(?=[A-Z]) | (?=[A-Z][^A-Z])", RegexOptions.IgnorePatternWhitespace);
-                    bEnum[(T)value] = r.Replace(value.ToString(), " ").Trim();
+                    enumNames[(T)value] = r.Replace(value.ToString(), " ").Trim();
                 }
                 else
                 {
-                    bEnum[(T)value] = value.ToString().Trim();
+                    enumNames[(T)value] = value.ToString().Trim();
                 };
             };
 
-            return bEnum;
+            return enumNames;
         }
 
         // deep copy using byte array object
