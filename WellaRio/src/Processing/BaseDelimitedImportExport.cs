@@ -1,4 +1,3 @@
-using WellaRio.Processing;
 using System;
 using System.Collections.Generic;
 using System.IO;

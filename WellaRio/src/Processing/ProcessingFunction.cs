@@ -13,7 +13,6 @@ using System.Threading;
 using System.Windows.Forms;
 using WellaRio.Cryptography;
 using WellaRio.CommonCode;
-using WellaRio.Processing;
 using WellaRio.DLLImport;
 
 namespace WellaRio.Processing
