@@ -44,10 +44,10 @@ namespace WellaRio.Internet
             {
                 if (!string.IsNullOrWhiteSpace(address))
                 {
-                    var setting = address.Split('|');
-                    var n = setting.Length;
-                    var emailAddress = n > 0 ? setting[0].Trim() : "";
-                    var displayName = n > 1 ? setting[1].Trim() : "";
+                    var parts = address.Split('|');
+                    var n = parts.Length;
+                    var emailAddress = n > 0 ? parts[0].Trim() : "";
+                    var displayName = n > 1 ? parts[1].Trim() : "";
                     if (!string.IsNullOrWhiteSpace(emailAddress))
                     {
                         return (new MailAddress(emailAddress, displayName));
