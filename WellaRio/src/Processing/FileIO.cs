@@ -81,19 +81,19 @@ namespace WellaRio.Processing
                 lock (m_LockFile)
                 {
                     File.Copy(sourceFilename, destinationFilename, true);
-                    var diDest = new FileInfo(destinationFilename);
-                    if (diDest != null && diDest.Exists)
+                    var fiDestination = new FileInfo(destinationFilename);
+                    if (fiDestination != null && fiDestination.Exists)
                     {
                         //Inherit the Origninal Attributes.
-                        var diSource = new FileInfo(sourceFilename);
+                        var fiSource = new FileInfo(sourceFilename);
                         // With parentAttributes false the copy becomes Normal. The timestamps are
                         // copied before the attributes, which may make the copy read-only, so the
                         // copy's LastWriteTime equals the source's, which is what UpdateFile
                         // compares.
-                        diDest.CreationTime = diSource.CreationTime;
-                        diDest.LastAccessTime = diSource.LastAccessTime;
-                        diDest.LastWriteTime = diSource.LastWriteTime;
-                        diDest.Attributes = parentAttributes ? diSource.Attributes : FileAttributes.Normal;
+                        fiDestination.CreationTime = fiSource.CreationTime;
+                        fiDestination.LastAccessTime = fiSource.LastAccessTime;
+                        fiDestination.LastWriteTime = fiSource.LastWriteTime;
+                        fiDestination.Attributes = parentAttributes ? fiSource.Attributes : FileAttributes.Normal;
                         return true;
                     }
 
@@ -120,8 +120,8 @@ namespace WellaRio.Processing
                 lock (m_LockFile)
                 {
                     // Clearing the attributes first lets a ReadOnly file be deleted.
-                    var diDest = new FileInfo(filename) { Attributes = FileAttributes.Normal };
-                    diDest.Delete();
+                    var fileInfo = new FileInfo(filename) { Attributes = FileAttributes.Normal };
+                    fileInfo.Delete();
                     return true;
                 }
             }
@@ -541,8 +541,7 @@ namespace WellaRio.Processing
                 {
                     // GetRandomFileName returns an 8.3 name, so dropping the extension leaves the
                     // 8-character random part, upper-cased.
-                    var fileName = Path.GetFileNameWithoutExtension(Path.GetRandomFileName()).ToUpper();
-                    return fileName;
+                    return Path.GetFileNameWithoutExtension(Path.GetRandomFileName()).ToUpper();
                 }
             }
             catch
@@ -635,9 +634,9 @@ namespace WellaRio.Processing
 
             // Checks only this folder's own files; callers walk the subfolders.
             Parallel.ForEach(subFolder.EnumerateFiles(),
-                (filename, state) =>
+                (file, state) =>
                 {
-                    if (!IsFileLocked(filename.FullName)) return;
+                    if (!IsFileLocked(file.FullName)) return;
                     result = true;
                     state.Break();
                 }
@@ -650,10 +649,10 @@ namespace WellaRio.Processing
         {
             // Covers only this folder's own files. ReadOnly is cleared so that Delete succeeds.
             Parallel.ForEach(folderInfo.EnumerateFiles(),
-                filename =>
+                file =>
                 {
-                    filename.Attributes = FileAttributes.Normal;
-                    filename.Delete();
+                    file.Attributes = FileAttributes.Normal;
+                    file.Delete();
                 }
             );
         }
@@ -669,12 +668,12 @@ namespace WellaRio.Processing
 
             Parallel.ForEach(folderInfo.EnumerateFiles(),
                 () => 0L,
-                (filename, loopState, subTotal) =>
+                (file, loopState, subTotal) =>
                 {
                     // Sums only this folder's own files, and files marked as reparse points count
                     // as 0 bytes.
-                    subTotal += (filename.Attributes & FileAttributes.ReparsePoint) != FileAttributes.ReparsePoint
-                        ? filename.Length : 0L;
+                    subTotal += (file.Attributes & FileAttributes.ReparsePoint) != FileAttributes.ReparsePoint
+                        ? file.Length : 0L;
                     return subTotal;
                 },
                 totalSize => Interlocked.Add(ref folderSize, totalSize)
