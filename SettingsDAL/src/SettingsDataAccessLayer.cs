@@ -258,14 +258,14 @@ namespace SettingsDAL
             {
                 if (Settings.Exists(section, key))
                 {
-                    SettingRecord value = Settings.Select(section, key);
+                    SettingRecord settingRecord = Settings.Select(section, key);
 
                     if (typeof(T).IsEnum)
                     {
-                        return (T)Enum.Parse(typeof(T), value.Value);
+                        return (T)Enum.Parse(typeof(T), settingRecord.Value);
                     }
 
-                    return (T)Convert.ChangeType(value.Value, typeof(T));
+                    return (T)Convert.ChangeType(settingRecord.Value, typeof(T));
                 }
 
                 // A missing string setting with no default comes back as "" rather than null.
