@@ -334,22 +334,22 @@ namespace SettingsDAL
         }
 
         /// <summary>
-        /// Only section[0].Section is cleared, so all records are expected to share that section.
+        /// Only sectionRecords[0].Section is cleared, so all records are expected to share that section.
         /// Values are written back as strings, and the new rows get ValueDataType "String". A
         /// failing SetSetting does not stop the loop, and the result is true once the loop ends.
         /// </summary>
-        public bool RestoreSection(List<SettingRecord> section)
+        public bool RestoreSection(List<SettingRecord> sectionRecords)
         {
-            if (section == null || section.Count == 0)
+            if (sectionRecords == null || sectionRecords.Count == 0)
             {
                 return false;
             }
 
             try
             {
-                DeleteSetting(section[0].Section);      // Clean slate
+                DeleteSetting(sectionRecords[0].Section);      // Clean slate
 
-                foreach (SettingRecord sectionRecord in section)
+                foreach (SettingRecord sectionRecord in sectionRecords)
                 {
                     SetSetting(sectionRecord.Section, sectionRecord.SettingsKey, sectionRecord.Value);
                 }
