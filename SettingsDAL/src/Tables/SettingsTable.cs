@@ -150,7 +150,7 @@ namespace SettingsDAL.Tables
 
                     using (SQLiteDataReader reader = command.ExecuteReader())
                     {
-                        List<SettingRecord> sectionRecord = new List<SettingRecord>();
+                        List<SettingRecord> sectionRecords = new List<SettingRecord>();
 
                         while (reader.Read())
                         {
@@ -158,10 +158,10 @@ namespace SettingsDAL.Tables
 
                             SetRecord(@record, reader);
 
-                            sectionRecord.Add(@record);
+                            sectionRecords.Add(@record);
                         }
 
-                        return sectionRecord;
+                        return sectionRecords;
                     }
                 }
             }
