@@ -43,14 +43,14 @@ namespace TOAAddInGlobals
 
         // Any cite that contains "u.s." sorts ahead of one that doesn't; for example "42 u.s.c. §
         // 1983" comes before "12 vc § 3007".
-        int a = cite1.Contains("u.s.") ? 1 : 2;
-        int b = cite2.Contains("u.s.") ? 1 : 2;
-        r = a.CompareTo(b);
+        int usRank1 = cite1.Contains("u.s.") ? 1 : 2;
+        int usRank2 = cite2.Contains("u.s.") ? 1 : 2;
+        r = usRank1.CompareTo(usRank2);
         if (r != 0) { return r; }
 
-        int c = cite1.Contains("const") ? 1 : 2;
-        int d = cite2.Contains("const") ? 1 : 2;
-        r = c.CompareTo(d);
+        int constRank1 = cite1.Contains("const") ? 1 : 2;
+        int constRank2 = cite2.Contains("const") ? 1 : 2;
+        r = constRank1.CompareTo(constRank2);
         if (r != 0) { return r; }
       }
 
