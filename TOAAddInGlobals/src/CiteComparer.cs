@@ -19,8 +19,7 @@ namespace TOAAddInGlobals
       if (TOAGlobal.IsCaseAuthority(ir1.AuthorityType) || TOAGlobal.IsCaseAuthority(ir2.AuthorityType))
       {
         // String.CompareTo is culture-sensitive, so cases sort by plain text and not by number.
-        result = ir1.TOAEntryTitle.CompareTo(ir2.TOAEntryTitle);
-        return result;
+        return ir1.TOAEntryTitle.CompareTo(ir2.TOAEntryTitle);
       }
 
       // Let's clean the strings up a little bit
