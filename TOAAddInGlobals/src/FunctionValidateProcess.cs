@@ -131,7 +131,7 @@ namespace TOAAddInGlobals
             return m_FederalFunctions.IndexOf(functionDelegate);
         }
 
-        private bool NameException(FunctionDelegate functionDelegate, string functionName)
+        private bool NameException(FunctionDelegate functionDelegate, string prefix)
         {
             if (functionDelegate == null)
             {
@@ -139,7 +139,7 @@ namespace TOAAddInGlobals
             }
 
             // The prefix check is case-sensitive.
-            return !functionDelegate.Method.Name.StartsWith(functionName);
+            return !functionDelegate.Method.Name.StartsWith(prefix);
         }
     }
 }
