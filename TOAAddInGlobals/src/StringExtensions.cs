@@ -235,14 +235,14 @@ namespace TOAAddInGlobals
       List<FFMatch> Matches = new List<FFMatch>();
 
       // Change all to lower case for purpose of matching
-      string upperDoc = doc.ToLower();
-      string upperSearchString = searchString.ToLower();
+      string lowerDoc = doc.ToLower();
+      string lowerSearchString = searchString.ToLower();
 
       // Maximum edit distance that still counts as a match
-      int CutOffDistance = (upperSearchString.Length * percentWrong) / 100;
+      int CutOffDistance = (lowerSearchString.Length * percentWrong) / 100;
 
       // Bust up the document into lines
-      string[] lines = upperDoc.Split('\n');
+      string[] lines = lowerDoc.Split('\n');
 
       // For each line
       for (int line = 0; line < lines.Count(); line++)
@@ -250,10 +250,10 @@ namespace TOAAddInGlobals
         // Slide the length of our search string chopping up the
         //   string we're checking with our minimum distances as
         //   defined by the CutOffDistance
-        for (int i = 0; i <= lines[line].Length - Math.Min(upperSearchString.Length, lines[line].Length); i++)
+        for (int i = 0; i <= lines[line].Length - Math.Min(lowerSearchString.Length, lines[line].Length); i++)
         {
-          string matchText = lines[line].Substring(i, Math.Min(upperSearchString.Length, lines[line].Length));
-          int distance = EditDistance(upperSearchString, matchText);
+          string matchText = lines[line].Substring(i, Math.Min(lowerSearchString.Length, lines[line].Length));
+          int distance = EditDistance(lowerSearchString, matchText);
           if (distance <= CutOffDistance)
           {
             FFMatch match = new FFMatch() { Distance = distance, Line = line + 1, Position = i + 1, MatchText = matchText };
