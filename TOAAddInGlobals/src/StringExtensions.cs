@@ -288,18 +288,18 @@ namespace TOAAddInGlobals
       // the length of the other, since that number of insertions
       // would be required.
       int lenOrig = original.Length;
-      int lenDiff = modified.Length;
+      int lenModified = modified.Length;
 
       // Create distance matrix
-      int[,] distance = new int[lenOrig + 1, lenDiff + 1];
+      int[,] distance = new int[lenOrig + 1, lenModified + 1];
       // The first column and row hold the cost of deleting or inserting every character up to that
       // point.
       for (int i = 0; i <= lenOrig; distance[i, 0] = i++) ;
-      for (int j = 0; j <= lenDiff; distance[0, j] = j++) ;
+      for (int j = 0; j <= lenModified; distance[0, j] = j++) ;
 
       for (int i = 1; i <= lenOrig; i++)
       {
-        for (int j = 1; j <= lenDiff; j++)
+        for (int j = 1; j <= lenModified; j++)
         {
           int cost = modified[j - 1] == original[i - 1] ? 0 : 1;
           int[] Min = new int[] { distance[i - 1, j] + 1, distance[i, j - 1] + 1, distance[i - 1, j - 1] + cost };
@@ -315,7 +315,7 @@ namespace TOAAddInGlobals
         }
       }
 
-      return distance[lenOrig, lenDiff];
+      return distance[lenOrig, lenModified];
     }
 
     /// <summary>
