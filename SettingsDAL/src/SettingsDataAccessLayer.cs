@@ -258,14 +258,14 @@ namespace SettingsDAL
             {
                 if (Settings.Exists(section, key))
                 {
-                    SettingRecord value = Settings.Select(section, key);
+                    SettingRecord settingRecord = Settings.Select(section, key);
 
                     if (typeof(T).IsEnum)
                     {
-                        return (T)Enum.Parse(typeof(T), value.Value);
+                        return (T)Enum.Parse(typeof(T), settingRecord.Value);
                     }
 
-                    return (T)Convert.ChangeType(value.Value, typeof(T));
+                    return (T)Convert.ChangeType(settingRecord.Value, typeof(T));
                 }
 
                 // A missing string setting with no default comes back as "" rather than null.
@@ -334,22 +334,22 @@ namespace SettingsDAL
         }
 
         /// <summary>
-        /// Only section[0].Section is cleared, so all records are expected to share that section.
+        /// Only sectionRecords[0].Section is cleared, so all records are expected to share that section.
         /// Values are written back as strings, and the new rows get ValueDataType "String". A
         /// failing SetSetting does not stop the loop, and the result is true once the loop ends.
         /// </summary>
-        public bool RestoreSection(List<SettingRecord> section)
+        public bool RestoreSection(List<SettingRecord> sectionRecords)
         {
-            if (section == null || section.Count == 0)
+            if (sectionRecords == null || sectionRecords.Count == 0)
             {
                 return false;
             }
 
             try
             {
-                DeleteSetting(section[0].Section);      // Clean slate
+                DeleteSetting(sectionRecords[0].Section);      // Clean slate
 
-                foreach (SettingRecord sectionRecord in section)
+                foreach (SettingRecord sectionRecord in sectionRecords)
                 {
                     SetSetting(sectionRecord.Section, sectionRecord.SettingsKey, sectionRecord.Value);
                 }

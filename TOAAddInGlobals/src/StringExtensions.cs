@@ -235,14 +235,14 @@ namespace TOAAddInGlobals
       List<FFMatch> Matches = new List<FFMatch>();
 
       // Change all to lower case for purpose of matching
-      string upperDoc = doc.ToLower();
-      string upperSearchString = searchString.ToLower();
+      string lowerDoc = doc.ToLower();
+      string lowerSearchString = searchString.ToLower();
 
       // Maximum edit distance that still counts as a match
-      int CutOffDistance = (upperSearchString.Length * percentWrong) / 100;
+      int CutOffDistance = (lowerSearchString.Length * percentWrong) / 100;
 
       // Bust up the document into lines
-      string[] lines = upperDoc.Split('\n');
+      string[] lines = lowerDoc.Split('\n');
 
       // For each line
       for (int line = 0; line < lines.Count(); line++)
@@ -250,10 +250,10 @@ namespace TOAAddInGlobals
         // Slide the length of our search string chopping up the
         //   string we're checking with our minimum distances as
         //   defined by the CutOffDistance
-        for (int i = 0; i <= lines[line].Length - Math.Min(upperSearchString.Length, lines[line].Length); i++)
+        for (int i = 0; i <= lines[line].Length - Math.Min(lowerSearchString.Length, lines[line].Length); i++)
         {
-          string matchText = lines[line].Substring(i, Math.Min(upperSearchString.Length, lines[line].Length));
-          int distance = EditDistance(upperSearchString, matchText);
+          string matchText = lines[line].Substring(i, Math.Min(lowerSearchString.Length, lines[line].Length));
+          int distance = EditDistance(lowerSearchString, matchText);
           if (distance <= CutOffDistance)
           {
             FFMatch match = new FFMatch() { Distance = distance, Line = line + 1, Position = i + 1, MatchText = matchText };
@@ -288,18 +288,18 @@ namespace TOAAddInGlobals
       // the length of the other, since that number of insertions
       // would be required.
       int lenOrig = original.Length;
-      int lenDiff = modified.Length;
+      int lenModified = modified.Length;
 
       // Create distance matrix
-      int[,] distance = new int[lenOrig + 1, lenDiff + 1];
+      int[,] distance = new int[lenOrig + 1, lenModified + 1];
       // The first column and row hold the cost of deleting or inserting every character up to that
       // point.
       for (int i = 0; i <= lenOrig; distance[i, 0] = i++) ;
-      for (int j = 0; j <= lenDiff; distance[0, j] = j++) ;
+      for (int j = 0; j <= lenModified; distance[0, j] = j++) ;
 
       for (int i = 1; i <= lenOrig; i++)
       {
-        for (int j = 1; j <= lenDiff; j++)
+        for (int j = 1; j <= lenModified; j++)
         {
           int cost = modified[j - 1] == original[i - 1] ? 0 : 1;
           int[] Min = new int[] { distance[i - 1, j] + 1, distance[i, j - 1] + 1, distance[i - 1, j - 1] + cost };
@@ -315,7 +315,7 @@ namespace TOAAddInGlobals
         }
       }
 
-      return distance[lenOrig, lenDiff];
+      return distance[lenOrig, lenModified];
     }
 
     /// <summary>
