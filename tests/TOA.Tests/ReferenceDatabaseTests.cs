@@ -59,7 +59,7 @@ namespace TOA.Tests
             Assert.Equal(StatusCode.SQLError, new LoadStateCountyData(TempFile("FIPS,CountyName,StateAbbreviation", "360,New York,NY")).LoadFile().Result);
             Assert.Equal(StatusCode.SQLError, new LoadAuthorityCategoryData(TempFile("AuthorityName,CategoryId", "FederalCases", "StateCases,2")).LoadFile().Result);
             Assert.Equal(StatusCode.SQLError, new LoadStateNormalizeData(TempFile("StateCode,CountyCode,Expression,Normalized", "36,0,Penal Law", "36,0,CPLR,CPLR")).LoadFile().Result);
-            Assert.Equal(StatusCode.SQLError, new LoadsStateOptionData(TempFile("StateCode", "StateBookName", "", "36", "", "0", "Bluebook")).LoadFile().Result);
+            Assert.Equal(StatusCode.SQLError, new LoadStateOptionData(TempFile("StateCode", "StateBookName", "", "36", "", "0", "Bluebook")).LoadFile().Result);
         }
 
         [Fact]

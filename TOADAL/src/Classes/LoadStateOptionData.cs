@@ -11,11 +11,11 @@ namespace TOADAL.Classes
     /// <summary>
     /// Loads per-state citation and processing options from a comma-delimited file.
     /// </summary>
-    public class LoadsStateOptionData
+    public class LoadStateOptionData
     {
         private readonly LoadStateOptionCSV m_LoadData;
 
-        public LoadsStateOptionData(string filename)
+        public LoadStateOptionData(string filename)
         {
             m_LoadData = new LoadStateOptionCSV(filename);
         }

@@ -62,14 +62,14 @@ namespace TOADAL.Tables
                 try
                 {
                     string pathName = Path.Combine(folder, "StateOptionData.csv");
-                    LoadsStateOptionData loadsStateOptionData = new LoadsStateOptionData(pathName);
-                    if (await loadsStateOptionData.LoadFile() != StatusCode.Okay)
+                    LoadStateOptionData loadStateOptionData = new LoadStateOptionData(pathName);
+                    if (await loadStateOptionData.LoadFile() != StatusCode.Okay)
                         return StatusCode.NotFound;
 
                     OpenTableConnection(m_SQLConnection);
                     transaction = m_SQLConnection.BeginTransaction();
 
-                    foreach (StateOptionData @record in loadsStateOptionData.StateOptionData)
+                    foreach (StateOptionData @record in loadStateOptionData.StateOptionData)
                     {
                         using SQLiteCommand sqlCommand = new SQLiteCommand(InsertTableSQL(), m_SQLConnection);
                         sqlCommand.Parameters.AddWithValue("@StateCode", @record.StateCode);
