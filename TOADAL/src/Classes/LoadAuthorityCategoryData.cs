@@ -51,7 +51,7 @@ namespace TOADAL.Classes
 
     internal class LoadAuthorityCategoryCSV: BaseDelimitedImportExport
     {
-        private readonly List<AuthorityCategoryData> m_StateOptionData = new List<AuthorityCategoryData>();
+        private readonly List<AuthorityCategoryData> m_AuthorityCategoryData = new List<AuthorityCategoryData>();
         private readonly string m_Filename = "";
 
         public LoadAuthorityCategoryCSV(string filename) : base()
@@ -60,7 +60,7 @@ namespace TOADAL.Classes
             m_Filename = filename;
         }
 
-        public IReadOnlyList<AuthorityCategoryData> AuthorityCategoryData => m_StateOptionData.AsReadOnly();
+        public IReadOnlyList<AuthorityCategoryData> AuthorityCategoryData => m_AuthorityCategoryData.AsReadOnly();
 
         public async Task<StatusCode> Load()
         {
@@ -68,7 +68,7 @@ namespace TOADAL.Classes
             {
                 try
                 {
-                    m_StateOptionData.Clear();
+                    m_AuthorityCategoryData.Clear();
 
                     if (!OpenRead(m_Filename))
                         return StatusCode.InputProcessFileNotFound;
@@ -124,7 +124,7 @@ namespace TOADAL.Classes
                 AuthorityName = AuthorityName,
                 CategoryId = Conversion.ToInt32(FieldData("CategoryId"), 0)
             };
-            m_StateOptionData.Add(authorityCategoryData);
+            m_AuthorityCategoryData.Add(authorityCategoryData);
         }
     }
 }
