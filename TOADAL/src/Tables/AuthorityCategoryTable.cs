@@ -68,18 +68,18 @@ namespace TOADAL.Tables
 
             try
             {
-               var loadsAuthorityCategoryCSV = new LoadAuthorityCategoryData(Path.Combine(folder, "AuthorityCategoryData.csv"));
+               var loadAuthorityCategoryData = new LoadAuthorityCategoryData(Path.Combine(folder, "AuthorityCategoryData.csv"));
 
                // A CSV that fails to load returns Failure with the table untouched and no
                // connection opened.
-               if (await loadsAuthorityCategoryCSV.LoadFile() != StatusCode.Success)
+               if (await loadAuthorityCategoryData.LoadFile() != StatusCode.Success)
                   return StatusCode.Failure;
 
                OpenTableConnection(m_SQLConnection);
 
                transaction = m_SQLConnection.BeginTransaction();
 
-               foreach (var iAuthorityCategory in loadsAuthorityCategoryCSV.AuthorityCategoryData)
+               foreach (var iAuthorityCategory in loadAuthorityCategoryData.AuthorityCategoryData)
                {
                   // The category id is written into the SQL text while the name goes in as a
                   // parameter; the id is an integer in the interpolation here.

@@ -64,8 +64,8 @@ namespace TOADAL.Tables
                 try
                 {
                     string pathName = Path.Combine(folder, "StateNormalizeData.csv");
-                    LoadStateNormalizeData loadsStateNormalizeData = new LoadStateNormalizeData(pathName);
-                    if (await loadsStateNormalizeData.LoadFile() != StatusCode.Okay)
+                    LoadStateNormalizeData loadStateNormalizeData = new LoadStateNormalizeData(pathName);
+                    if (await loadStateNormalizeData.LoadFile() != StatusCode.Okay)
                         return StatusCode.NotFound;
 
                     OpenTableConnection(m_SQLConnection);
@@ -73,7 +73,7 @@ namespace TOADAL.Tables
 
                     // Expression has no UNIQUE constraint, so duplicate rows in the CSV are all
                     // stored.
-                    foreach (StateNormalizeData @record in loadsStateNormalizeData.StateNormalizeData)
+                    foreach (StateNormalizeData @record in loadStateNormalizeData.StateNormalizeData)
                     {
                         using SQLiteCommand sqlCommand = new SQLiteCommand(InsertTableSQL(), m_SQLConnection);
                         sqlCommand.Parameters.AddWithValue("@StateCode", @record.StateCode);
