@@ -254,7 +254,7 @@ namespace TOADAL.Tables
         /// Read-only views over the live caches, so they reflect the next SelectAll without being
         /// fetched again.
         /// </summary>
-        public IReadOnlyList<WeightedAuthoritiesRecord> AbbrWeightedAuthorities => m_WeightedAuthorities.AsReadOnly();
+        public IReadOnlyList<WeightedAuthoritiesRecord> WeightedAuthorities => m_WeightedAuthorities.AsReadOnly();
         public IReadOnlyList<string> WeightedAuthoritiesList => m_WeightedAuthoritiesList.AsReadOnly();
 
         private void SetRecord(WeightedAuthoritiesRecord record, SQLiteDataReader reader)
