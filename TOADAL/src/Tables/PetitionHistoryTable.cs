@@ -207,8 +207,8 @@ namespace TOADAL.Tables
 
                     using (SQLiteCommand command = new SQLiteCommand(TableLoadedSQL(), m_SQLConnection))
                     {
-                        // This returns StatusCode.Successful, not StatusCode.Success, so callers
-                        // must compare against Successful. If ExecuteScalar gives something that
+                        // StatusCode.Successful has the same value as StatusCode.Success, so
+                        // callers may compare against either. If ExecuteScalar gives something that
                         // cannot be converted, it is treated as 0, which means no data.
                         return DatabaseFunction.ToInt32(command.ExecuteScalar(), 0) > 0 ? StatusCode.Successful : StatusCode.DatabaseTableDoesNotContainData;
                     }
