@@ -282,7 +282,7 @@ namespace TOADAL.Tables
 
       private void LogMessage(string procedureName, Exception ex = null)
       {
-         TOAGlobal.LogMessage("Reporterss.cs", "ReporterTable", procedureName, ex);
+         TOAGlobal.LogMessage("Reporters.cs", "ReporterTable", procedureName, ex);
       }
 
       /// <summary>
