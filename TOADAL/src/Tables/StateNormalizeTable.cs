@@ -235,7 +235,7 @@ namespace TOADAL.Tables
         /// </summary>
         private string SelectByStateCodeSQL(int stateCode)
         {
-            string whereClause = $@"
+            string sqlStatement = $@"
             SELECT
                 Id,
                 StateCode,
@@ -248,7 +248,7 @@ namespace TOADAL.Tables
                 StateCode = {stateCode}
             ";
 
-            return whereClause.Trim();
+            return sqlStatement.Trim();
         }
 
         #endregion SQL Methods

@@ -279,7 +279,7 @@ namespace TOADAL.Tables
         /// </summary>
         private string SelectByStateCodeSQL(int stateCode)
         {
-            string whereClause = $@"
+            string sqlStatement = $@"
             SELECT
                 Id,
                 StateCode,
@@ -299,7 +299,7 @@ namespace TOADAL.Tables
                 StateCode = {stateCode}
             ";
 
-            return whereClause.Trim();
+            return sqlStatement.Trim();
         }
         #endregion SQL Methods
     }

@@ -384,12 +384,12 @@ namespace TOADAL.Tables
         /// </summary>
         private string SelectByStateCodeSQL(int stateCode)
         {
-            string whereClause = $@"
+            string sqlStatement = $@"
             {SelectStatement()}
             AND tbl1.StateCode = {stateCode}
             ";
 
-            return whereClause.Trim();
+            return sqlStatement.Trim();
         }
 
         private string SelectActiveStatesListSQL()
