@@ -62,14 +62,14 @@ namespace TOADAL.Tables
                 try
                 {
                     string pathName = Path.Combine(folder, "StateOptionData.csv");
-                    LoadsStateOptionData loadsStateOptionData = new LoadsStateOptionData(pathName);
-                    if (await loadsStateOptionData.LoadFile() != StatusCode.Okay)
+                    LoadStateOptionData loadStateOptionData = new LoadStateOptionData(pathName);
+                    if (await loadStateOptionData.LoadFile() != StatusCode.Okay)
                         return StatusCode.NotFound;
 
                     OpenTableConnection(m_SQLConnection);
                     transaction = m_SQLConnection.BeginTransaction();
 
-                    foreach (StateOptionData @record in loadsStateOptionData.StateOptionData)
+                    foreach (StateOptionData @record in loadStateOptionData.StateOptionData)
                     {
                         using SQLiteCommand sqlCommand = new SQLiteCommand(InsertTableSQL(), m_SQLConnection);
                         sqlCommand.Parameters.AddWithValue("@StateCode", @record.StateCode);
@@ -279,7 +279,7 @@ namespace TOADAL.Tables
         /// </summary>
         private string SelectByStateCodeSQL(int stateCode)
         {
-            string whereClause = $@"
+            string sqlStatement = $@"
             SELECT
                 Id,
                 StateCode,
@@ -299,7 +299,7 @@ namespace TOADAL.Tables
                 StateCode = {stateCode}
             ";
 
-            return whereClause.Trim();
+            return sqlStatement.Trim();
         }
         #endregion SQL Methods
     }
