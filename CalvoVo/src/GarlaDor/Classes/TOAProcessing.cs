@@ -267,7 +267,7 @@ namespace GarlaDor.Classes
         private object CreateStateClass(StateRecord stateRecord, string kind)
         {
             Type type = typeof(NormalizeCitation).Assembly.GetType($"CalvoVo.Classes.States.{stateRecord.StateAbbreviation}{kind}")
-                ?? typeof(NormalizeCitation).Assembly.GetType($"CalvoVo.Classes.States._ST_{kind}");
+                ?? typeof(NormalizeCitation).Assembly.GetType($"CalvoVo.Classes.States.Default{kind}");
             return Activator.CreateInstance(type, Global, stateRecord);
         }
 

@@ -10,10 +10,10 @@ using TOAAddInGlobals.Models;
 namespace CalvoVo.Classes.States
 {
     /// <summary>
-    /// Rule authority with the same shape as the per-state rule classes. It only keeps the shared
-    /// global and the state record; it registers no validation step.
+    /// Statute authority with the same shape as the per-state statute classes. It only keeps the
+    /// shared global and the state record; it registers no validation step.
     /// </summary>
-    public class _ST_Rules : StateInitialize, IStateRuleAuthority
+    public class DefaultStatutes : StateInitialize, IStateStatuteAuthority
     {
         #region Private Members
 
@@ -26,7 +26,7 @@ namespace CalvoVo.Classes.States
         /// <summary>
         /// This constructor leaves the global validation functions untouched.
         /// </summary>
-        public _ST_Rules(TOAGlobal global, StateRecord stateRecord) : base(stateRecord)
+        public DefaultStatutes(TOAGlobal global, StateRecord stateRecord) : base(stateRecord)
         {
             Global = global;
         }
@@ -38,7 +38,7 @@ namespace CalvoVo.Classes.States
         /// <summary>
         /// Routes logging through the shared logger, tagged with this file and class.
         /// </summary>
-        private void LogMessage(string procedureName, Exception ex = null) { TOAGlobal.LogMessage("_ST_Rules.cs", "_ST_Rules", procedureName, ex); }
+        private void LogMessage(string procedureName, Exception ex = null) { TOAGlobal.LogMessage("DefaultStatutes.cs", "DefaultStatutes", procedureName, ex); }
 
         #endregion Private Methods
     }

@@ -13,7 +13,7 @@ namespace CalvoVo.Classes.States
     /// Case authority with the same shape as the per-state case classes. Building it replaces the
     /// shared validation step, so the case handler built last decides which step runs.
     /// </summary>
-    public class _ST_Cases : StateInitialize, IStateCaseAuthority
+    public class DefaultCases : StateInitialize, IStateCaseAuthority
     {
         #region Private Members
 
@@ -23,7 +23,7 @@ namespace CalvoVo.Classes.States
 
         #region Constructors
 
-        public _ST_Cases(TOAGlobal global, StateRecord stateRecord) : base(stateRecord)
+        public DefaultCases(TOAGlobal global, StateRecord stateRecord) : base(stateRecord)
         {
             Global = global;
 
@@ -86,7 +86,7 @@ namespace CalvoVo.Classes.States
             }
         }
 
-        private void LogMessage(string procedureName, Exception ex = null) { TOAGlobal.LogMessage("_ST_Cases.cs", "_ST_Cases", procedureName, ex); }
+        private void LogMessage(string procedureName, Exception ex = null) { TOAGlobal.LogMessage("DefaultCases.cs", "DefaultCases", procedureName, ex); }
 
         #endregion Private Methods
     }
