@@ -11,15 +11,15 @@ namespace CalvoVo.Classes
         public static string Bitness() 
         {
             // Default kept unless every lookup below succeeds.
-            string sBit = "x86";
-            using (RegistryKey gKey = Registry.ClassesRoot.OpenSubKey(@"Word.Application\CurVer"))
+            string bitness = "x86";
+            using (RegistryKey curVerKey = Registry.ClassesRoot.OpenSubKey(@"Word.Application\CurVer"))
             {
-                if (gKey != null)
+                if (curVerKey != null)
                 {
-                    object o1 = gKey.GetValue("");
-                    if (o1 != null)
+                    object curVer = curVerKey.GetValue("");
+                    if (curVer != null)
                     {
-                        string sVer = o1 as string;
+                        string sVer = curVer as string;
                         // Expected sVer looks like this: Word.Application.14
                         sVer = sVer.Substring("Word.Application.".Length);
                         // TryParse overwrites this value, so the 32 never reaches the key path.
@@ -30,14 +30,14 @@ namespace CalvoVo.Classes
                             // The key is read in the process's own registry view, so a 32-bit Word
                             // reads it under Wow6432Node and a 64-bit Word the native one; built as
                             // e.g. "16.0" from a CurVer of Word.Application.16.
-                            using (RegistryKey oKey = Registry.LocalMachine.OpenSubKey($@"Software\Microsoft\Office\{iVer}.0\Outlook"))
+                            using (RegistryKey outlookKey = Registry.LocalMachine.OpenSubKey($@"Software\Microsoft\Office\{iVer}.0\Outlook"))
                             {
-                                if (oKey != null)
+                                if (outlookKey != null)
                                 {
-                                    object o2 = oKey.GetValue("Bitness");
-                                    if (o2 != null)
+                                    object bitnessValue = outlookKey.GetValue("Bitness");
+                                    if (bitnessValue != null)
                                     {
-                                        sBit = o2 as string;
+                                        bitness = bitnessValue as string;
                                     }
                                 }
                             }
@@ -45,7 +45,7 @@ namespace CalvoVo.Classes
                     }
                 }
             }
-            return sBit;
+            return bitness;
         }
     }
 }
