@@ -62,12 +62,12 @@ namespace CalvoVo.Classes
                 for (int i = 0; i < docs.Count(); i++)
                 {
                     // find the search field so we can use reflection.
-                    T aType = docs[i];
-                    Type type = aType.GetType();
+                    T item = docs[i];
+                    Type type = item.GetType();
                     System.Reflection.PropertyInfo prop = type.GetProperty(matchField);
-                    string String01 = prop.GetValue(docs[i]).ToString();
+                    string fieldValue = prop.GetValue(docs[i]).ToString();
 
-                    int nDis = EditDistance(String01, text);
+                    int nDis = EditDistance(fieldValue, text);
 
                     // Strict <, as in ClosestString. The earliest item wins ties, and default(T)
                     // is returned when nothing is under the threshold.
@@ -106,16 +106,16 @@ namespace CalvoVo.Classes
 
             for (int p_cent = bottomPCent; p_cent <= topPCent; p_cent += 10)
             {
-                foreach (T aType in docs)
+                foreach (T item in docs)
                 {
-                    Type type = aType.GetType();
+                    Type type = item.GetType();
                     System.Reflection.PropertyInfo prop = type.GetProperty(matchField);
 
-                    string String01 = prop.GetValue(aType).ToString();
-                    FFMatch matchResult = TextUtils.FindPhrase(String01, text, p_cent);
+                    string fieldValue = prop.GetValue(item).ToString();
+                    FFMatch matchResult = TextUtils.FindPhrase(fieldValue, text, p_cent);
                     if (matchResult != null)
                     {
-                        rslts.Add(aType);
+                        rslts.Add(item);
                     }
                 }
                 if (rslts.Count() > 0)
