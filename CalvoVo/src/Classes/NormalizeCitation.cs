@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using TOAAddInGlobals;
 using TOAAddInGlobals.Models;
-using DAL = TOADAL.TOADataAccessLayer;
 
 namespace CalvoVo.Classes
 {
