@@ -101,11 +101,11 @@ namespace CalvoVo.Controls
 
                 // The && short-circuits, so the hidden grid is refreshed only when
                 // CitationExceptions is true.
-                bool exeptionDisplay = (this.CitationExceptions 
+                bool exceptionDisplay = (this.CitationExceptions 
                     && this.HiddenAuthorities.RefreshTreeDataSource(Common.FoundAuthorityDataSource, setFirstRecord));  
 
                 ActiveIdentifierTab.PageVisible = true;
-                HiddenIdentifierTab.PageVisible = exeptionDisplay;
+                HiddenIdentifierTab.PageVisible = exceptionDisplay;
             }
 
         }
@@ -148,10 +148,10 @@ namespace CalvoVo.Controls
         /// </summary>
         public void RefreshGridControl()
         {
-            int currenctRow = ActiveAuthorities.FocusedRowHandle;
+            int currentRow = ActiveAuthorities.FocusedRowHandle;
             Global.LoadFoundAuthorityDatasource();
             ActiveAuthorities.RefreshTreeDataSource(Common.FoundAuthorityDataSource, false);
-            ActiveAuthorities.GotoCurrentRow(currenctRow);
+            ActiveAuthorities.GotoCurrentRow(currentRow);
         }
 
         /// <summary>

@@ -544,14 +544,14 @@ namespace CalvoVo.Controls
                 BeginGridUpdate();
 
                 // Identifier's bookmark number
-                int idnetifierBookmarkNumber = datasource.BookmarkNumber;
+                int identifierBookmarkNumber = datasource.BookmarkNumber;
 
                 // ** Occurrence **
                 foreach (var record in datasource.Occurrences)
                 {
                     // Skips the occurrence that shares the identifier's own bookmark number, so
                     // that place is not listed again among its occurrences.
-                    if (record.BookmarkNumber == idnetifierBookmarkNumber)
+                    if (record.BookmarkNumber == identifierBookmarkNumber)
                     {
                         continue;
                     }
@@ -606,7 +606,7 @@ namespace CalvoVo.Controls
             RefreshTreeDataSource(Common.HiddenAuthorityDataSource);
         }
 
-        internal void SelectRow(string bookmarkNumber, string occurance)
+        internal void SelectRow(string bookmarkNumber, string occurrenceTitle)
         {
             foreach (IdentifierResult record in Common.FoundAuthorityDataSource)
             {
@@ -615,7 +615,7 @@ namespace CalvoVo.Controls
                     // Convert.ToInt32 throws on a bookmark number that is not numeric. The loop
                     // does not stop at a match, so when several occurrences match, the last one
                     // becomes current.
-                    if (occur.FullTitle == occurance && occur.BookmarkNumber == Convert.ToInt32(bookmarkNumber))
+                    if (occur.FullTitle == occurrenceTitle && occur.BookmarkNumber == Convert.ToInt32(bookmarkNumber))
                     {
                         Common.CurrentOccurrenceRecord = occur;
                         Global.GotoBookmark(BookmarkType.Authority, occur.AuthorityType, occur.BookmarkNumber);
