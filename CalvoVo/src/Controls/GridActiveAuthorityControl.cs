@@ -265,17 +265,17 @@ namespace CalvoVo.Controls
             }
         }
 
-        private Boolean value = false;  
+        private Boolean skipConfirmation = false;  
         private Boolean IsReOrderEnabled = false;
         private string selectedItem = "";
 
         /// <summary>
-        /// The confirmation is skipped while value is true. The flag is reset to false after the
+        /// The confirmation is skipped while skipConfirmation is true. It is reset to false after the
         /// removal.
         /// </summary>
         private void TabCommandActiveAuthority_OnDeleteCitationClick(Int32 rowCount, Int32 checkedRowCount)
         {
-            if (!value)
+            if (!skipConfirmation)
             {
                 StringBuilder Message = new StringBuilder();
                 Message.AppendLine("This will remove the selected citations from the Found Authorities list and the Table of Authorities.");
@@ -312,7 +312,7 @@ namespace CalvoVo.Controls
                     }
                     Global.RefreshAuthorityDataSources();
                     RefreshTreeDataSource(Common.FoundAuthorityDataSource, true);
-                    value = false;
+                    skipConfirmation = false;
                 }
             }
             catch (Exception)
@@ -381,7 +381,7 @@ namespace CalvoVo.Controls
 
                         Global.RefreshAuthorityDataSources();
                         RefreshTreeDataSource(Common.FoundAuthorityDataSource, true);
-                        value = false;
+                        skipConfirmation = false;
                     }
                 }
                 else
