@@ -74,15 +74,9 @@ namespace CalvoVo.Controls
             GridView targetView = e.Target as GridView;
             Point point = targetView.GridControl.PointToClient(Cursor.Position);
             GridHitInfo hitInfo = targetView.CalcHitInfo(point);
-            if (hitInfo.InRowCell)
-            {
-                int rowHanlde = hitInfo.RowHandle;
-                GridColumn column = hitInfo.Column;
-            }
-            var ri = hitInfo.RowHandle;
             if (isFirstTime)
             {
-                dragIndex = targetView.GetDataSourceRowIndex(ri);
+                dragIndex = targetView.GetDataSourceRowIndex(hitInfo.RowHandle);
                 firstTimeDragIndex = dragIndex;
                 isFirstTime = false;
             }
@@ -100,15 +94,9 @@ namespace CalvoVo.Controls
             GridView targetView = e.Target as GridView;
             Point point = targetView.GridControl.PointToClient(Cursor.Position);
             GridHitInfo hitInfo = targetView.CalcHitInfo(point);
-            if (hitInfo.InRowCell)
-            {
-                int rowHanlde = hitInfo.RowHandle;
-                GridColumn column = hitInfo.Column;
-            }
-            var ri = hitInfo.RowHandle;
             // The target row is turned into a data source index, so the move happens in the bound
             // list and not just in the view order.
-            dropIndex= targetView.GetDataSourceRowIndex(ri);
+            dropIndex= targetView.GetDataSourceRowIndex(hitInfo.RowHandle);
             MoveItems<IdentifierResult>(IdentifierDataSource, dragIndex, dropIndex);
             ChangeSerialNoOfItems(IdentifierDataSource);
             // Re-arms Behavior_DragOver so the next drag records a fresh source row.
@@ -122,13 +110,12 @@ namespace CalvoVo.Controls
         public void ChangeSerialNoOfItems<T>(IList<T> list)
         {
             Int32 SerialNo = 1;
-            foreach (T o in list)
+            foreach (T item in list)
             {
-                Object temp = o;
-                var obj = temp.GetType().GetProperty("DisplayRowNumber");
-                if (obj != null && obj.CanWrite)
+                var property = item.GetType().GetProperty("DisplayRowNumber");
+                if (property != null && property.CanWrite)
                 {
-                    obj.SetValue(temp, SerialNo, null);
+                    property.SetValue(item, SerialNo, null);
                 }
                 SerialNo++;
             }
@@ -330,7 +317,7 @@ namespace CalvoVo.Controls
         {
             if ((Global != null) && (Common != null))
             {
-                bool result = AddAuthority();
+                AddAuthority();
             }
         }
 
@@ -377,7 +364,7 @@ namespace CalvoVo.Controls
                 {
                     using (Forms.MoveCitations MoveDialog = new Forms.MoveCitations(Global, Common, ReOrderlist))
                     {
-                        DialogResult result = MoveDialog.ShowDialog();
+                        MoveDialog.ShowDialog();
 
                         Global.RefreshAuthorityDataSources();
                         RefreshTreeDataSource(Common.FoundAuthorityDataSource, true);
@@ -611,10 +598,7 @@ namespace CalvoVo.Controls
             }
             else
             {
-                (var aRange, var aText, var Name) = Global.SelectedTextBookmarkOverlap();
-                Range = aRange;
-                Text = aText;
-                string BookmarkName = Name;
+                (Range, Text, var BookmarkName) = Global.SelectedTextBookmarkOverlap();
 
                 if (!String.IsNullOrWhiteSpace(BookmarkName))
                 {
@@ -653,13 +637,10 @@ namespace CalvoVo.Controls
         {
 
             int TOABookmarkNumber = Global.TOABookmarkNumber(bookmarkName);
-            IdentifierResult identifier = null;
 
             AuthorityType authorityType = Global.TOAAuthorityType(bookmarkName);
 
-            (IdentifierResult Identifier, Int32 Index) = Global.GetIdentifierByBookmark(authorityType, TOABookmarkNumber);
-            identifier = Identifier;
-            Int32 index = Index;
+            (IdentifierResult identifier, Int32 index) = Global.GetIdentifierByBookmark(authorityType, TOABookmarkNumber);
 
             if (identifier != null)
             {
