@@ -246,7 +246,7 @@ namespace CalvoVo.Controls
         [System.ComponentModel.Browsable(false)]
         public List<IdentifierResult> ActiveGridDataSource 
         {
-            get { return ActiveAuthorities?.IdentifierDataSource ?? null; }
+            get { return ActiveAuthorities?.IdentifierDataSource; }
         }
 
         /// <summary>

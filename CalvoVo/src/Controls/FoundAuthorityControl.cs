@@ -169,7 +169,7 @@ namespace CalvoVo.Controls
                 }
 
                 ValidateAuthorities validateAuthorities = new ValidateAuthorities(Global, ActiveBaseControl.ActiveGridDataSource, cases);
-                StatusCode statusCode = validateAuthorities.ValidateCases();
+                validateAuthorities.ValidateCases();
 
                 // The active grid is redrawn so it shows whatever ValidateCases wrote back into
                 // its data source.
@@ -424,8 +424,7 @@ namespace CalvoVo.Controls
                 // The Tag is converted through its string form, and -1 is used when it is not a
                 // number. A page that never had its Tag set by SetTabNames therefore maps to
                 // (AuthorityType)(-1) rather than None.
-                AuthorityType authorityType = (AuthorityType)Conversion.ToInt32($"{page.Tag}", -1);
-                return page != null ? (AuthorityType)Conversion.ToInt32($"{page.Tag}", -1) : AuthorityType.None; ;
+                return page != null ? (AuthorityType)Conversion.ToInt32($"{page.Tag}", -1) : AuthorityType.None;
             }
             catch (Exception ex)
             {

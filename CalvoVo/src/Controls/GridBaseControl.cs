@@ -405,8 +405,7 @@ namespace CalvoVo.Controls
                 // keep the previous ones.
                 if (m_TreeList != null)
                 {
-                    Node r = new Node(null, null);
-                    m_TreeList.DataSource = r;
+                    m_TreeList.DataSource = new Node(null, null);
                 }
 
                 return false;
@@ -487,8 +486,6 @@ namespace CalvoVo.Controls
 
         internal bool RefreshGridDataSource(List<IdentifierResult> IdentifierResult, ActiveHiddenTabPage selectedTabPage)
         {
-            bool success = false;
-
             try
             {
                 BeginGridUpdate();
@@ -513,8 +510,7 @@ namespace CalvoVo.Controls
                     Global.RefreshAuthorityDataSources();
                 }
 
-                success = true;
-                return success;
+                return true;
             }
             catch
             {

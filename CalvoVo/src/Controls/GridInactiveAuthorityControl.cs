@@ -122,9 +122,8 @@ namespace CalvoVo.Controls
                 // record the dialog is still editing.
                 result = WellaRio.Processing.Clone<IdentifierResult>.DeepClone(currentRecord);
             }
-            catch (Exception exception)
+            catch
             {
-                string message = exception.Message;
                 throw;
             }
             return result;
