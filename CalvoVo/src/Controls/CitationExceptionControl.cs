@@ -88,8 +88,8 @@ namespace CalvoVo.Controls
         /// </summary>
         private void HideFields(ResolutionException resolutionException)
         {
-            bool show = (resolutionException.ErrorLevel != 2);
-            bool link = (resolutionException.ErrorLevel > 2);
+            bool show = (resolutionException.ErrorLevel != (int)TOAAddInGlobals.ResolutionExceptionLevel.Info);
+            bool link = (resolutionException.ErrorLevel > (int)TOAAddInGlobals.ResolutionExceptionLevel.Info);
 
             LabelCitedInBrief.Visible = show;
             MemoCitedInBrief.Visible = show;

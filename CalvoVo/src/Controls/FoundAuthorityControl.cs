@@ -634,7 +634,7 @@ namespace CalvoVo.Controls
                         // Only the first 16 valid types in enum order are considered. On the 17th
                         // valid type, index is 16 and the loop stops, so entries for later types
                         // are not re-added here.
-                        if (index++ > 15) break;
+                        if (index++ >= TOACommon.MaxCategoryIndex) break;
 
                         if (!Common.AuthorityList.Exists(item => item.AuthorityType == authorityType))
                         {

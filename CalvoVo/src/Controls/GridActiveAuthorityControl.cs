@@ -243,7 +243,7 @@ namespace CalvoVo.Controls
             {
                 ResolutionStatusImage ResolutionImage = ResolutionImageMap((ResolutionStatus)e.CellValue);
 
-                if ((Int32)ResolutionImage != -1)
+                if (ResolutionImage != ResolutionStatusImage.None)
                 {
                     e.Graphics.DrawImageUnscaled(ImageCollection.Images[(Int32)ResolutionImage], e.Bounds);
                 }

@@ -448,7 +448,7 @@ namespace CalvoVo.Controls
                     // Create resolution exceptions if needed...they are always at the Identifier level.
                     // A record is listed while one of them is neither ignored nor resolved.
                     bool createResolutionException = record.ResolutionExceptions.Any(exception =>
-                        exception.ErrorLevel >= 2 && !exception.ManuallyIgnored && !exception.ManuallyResolved);
+                        exception.ErrorLevel >= (int)ResolutionExceptionLevel.Info && !exception.ManuallyIgnored && !exception.ManuallyResolved);
 
                     if (createResolutionException)
                     {

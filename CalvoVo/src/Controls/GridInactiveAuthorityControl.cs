@@ -85,7 +85,7 @@ namespace CalvoVo.Controls
                 var findBookmark = Global.GotoBookmark(currentRecord.AuthorityType, currentRecord.BookmarkNumber);
                 var field = Global.GetFieldByBookmarkNumber(currentRecord.AuthorityType, currentRecord.BookmarkNumber);
                 var errors = currentRecord.ResolutionExceptions.FindAll(record =>
-                    record.ErrorLevel >= 3);
+                    record.ErrorLevel >= (int)ResolutionExceptionLevel.Warning);
                 foreach (var exception in errors)
                 {
                     var asCited = exception.AsCited;
