@@ -347,8 +347,8 @@ namespace CalvoVo.Controls
             // Each handler is removed before it is added. This method runs on every tab switch,
             // often against a control that was wired before, and a plain += would raise each event
             // once per switch.
-            ActiveBaseControl.OnSelectedPageChanged -= new TOAGlobal.PageChangedEventHandler(AuthorityBaseControl_OnSelectedPageChanged);
-            ActiveBaseControl.OnSelectedPageChanged += new TOAGlobal.PageChangedEventHandler(AuthorityBaseControl_OnSelectedPageChanged);
+            ActiveBaseControl.OnSelectedPageChanged -= new TOAGlobal.PageChangedEventHandler(ActiveBaseControl_OnSelectedPageChanged);
+            ActiveBaseControl.OnSelectedPageChanged += new TOAGlobal.PageChangedEventHandler(ActiveBaseControl_OnSelectedPageChanged);
 
             ActiveBaseControl.OnActiveGridRowChanged -= new TOAGlobal.MasterGridRowChanged(ActiveBaseControl_OnActiveGridRowChanged);
             ActiveBaseControl.OnActiveGridRowChanged += new TOAGlobal.MasterGridRowChanged(ActiveBaseControl_OnActiveGridRowChanged);
@@ -362,8 +362,8 @@ namespace CalvoVo.Controls
             DetailBaseControl.OnCheckStateChanged -= new TOAGlobal.CheckedStateEventHandler(DetailBaseControl_OnCheckStateChanged);
             DetailBaseControl.OnCheckStateChanged += new TOAGlobal.CheckedStateEventHandler(DetailBaseControl_OnCheckStateChanged);
 
-            DetailBaseControl.OnRestoreAuthorities -= new System.Action(AuthorityBaseControl_OnRestoreAuthorities);
-            DetailBaseControl.OnRestoreAuthorities += new System.Action(AuthorityBaseControl_OnRestoreAuthorities);
+            DetailBaseControl.OnRestoreAuthorities -= new System.Action(DetailBaseControl_OnRestoreAuthorities);
+            DetailBaseControl.OnRestoreAuthorities += new System.Action(DetailBaseControl_OnRestoreAuthorities);
         }
         public void SetAuthorityTypeTab(bool useFirstAvailable = false)
         {
@@ -792,8 +792,8 @@ namespace CalvoVo.Controls
         }
         #endregion
 
-        #region AuthorityBaseControl
-        private void AuthorityBaseControl_OnSelectedPageChanged(ActiveHiddenTabPage selectedTabPage)
+        #region Grid Controls
+        private void ActiveBaseControl_OnSelectedPageChanged(ActiveHiddenTabPage selectedTabPage)
         {
             SelectedPageChanged(selectedTabPage);
             ExceptionsControl.ClearDataSource();
@@ -801,7 +801,7 @@ namespace CalvoVo.Controls
             OnAuthorityCheckStateChanged(this, null);
         }
 
-        private void AuthorityBaseControl_OnRestoreAuthorities()
+        private void DetailBaseControl_OnRestoreAuthorities()
         {
             Global.RestoreAuthorities();
             DetailBaseControl.SetViewMode(m_SelectedTabPage);
