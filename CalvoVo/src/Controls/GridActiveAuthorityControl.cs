@@ -352,17 +352,17 @@ namespace CalvoVo.Controls
         {
             try
             {
-                List<IdentifierResult> ReOrderlist = new List<IdentifierResult>();
+                List<IdentifierResult> moveList = new List<IdentifierResult>();
                 foreach(IdentifierResult item in IdentifierDataSource)
                 {
                     if(item.Selected)
                     {
-                        ReOrderlist.Add(item);
+                        moveList.Add(item);
                     }
                 }
-                if(ReOrderlist.Count>0)
+                if(moveList.Count>0)
                 {
-                    using (Forms.MoveCitations MoveDialog = new Forms.MoveCitations(Global, Common, ReOrderlist))
+                    using (Forms.MoveCitations MoveDialog = new Forms.MoveCitations(Global, Common, moveList))
                     {
                         MoveDialog.ShowDialog();
 
