@@ -169,7 +169,7 @@ namespace CalvoVo.Controls
                 }
 
                 ValidateAuthorities validateAuthorities = new ValidateAuthorities(Global, ActiveBaseControl.ActiveGridDataSource, cases);
-                StatusCode statusCode = validateAuthorities.ValidateCases();
+                validateAuthorities.ValidateCases();
 
                 // The active grid is redrawn so it shows whatever ValidateCases wrote back into
                 // its data source.
@@ -347,8 +347,8 @@ namespace CalvoVo.Controls
             // Each handler is removed before it is added. This method runs on every tab switch,
             // often against a control that was wired before, and a plain += would raise each event
             // once per switch.
-            ActiveBaseControl.OnSelectedPageChanged -= new TOAGlobal.PageChangedEventHandler(AuthorityBaseControl_OnSelectedPageChanged);
-            ActiveBaseControl.OnSelectedPageChanged += new TOAGlobal.PageChangedEventHandler(AuthorityBaseControl_OnSelectedPageChanged);
+            ActiveBaseControl.OnSelectedPageChanged -= new TOAGlobal.PageChangedEventHandler(ActiveBaseControl_OnSelectedPageChanged);
+            ActiveBaseControl.OnSelectedPageChanged += new TOAGlobal.PageChangedEventHandler(ActiveBaseControl_OnSelectedPageChanged);
 
             ActiveBaseControl.OnActiveGridRowChanged -= new TOAGlobal.MasterGridRowChanged(ActiveBaseControl_OnActiveGridRowChanged);
             ActiveBaseControl.OnActiveGridRowChanged += new TOAGlobal.MasterGridRowChanged(ActiveBaseControl_OnActiveGridRowChanged);
@@ -362,8 +362,8 @@ namespace CalvoVo.Controls
             DetailBaseControl.OnCheckStateChanged -= new TOAGlobal.CheckedStateEventHandler(DetailBaseControl_OnCheckStateChanged);
             DetailBaseControl.OnCheckStateChanged += new TOAGlobal.CheckedStateEventHandler(DetailBaseControl_OnCheckStateChanged);
 
-            DetailBaseControl.OnRestoreAuthorities -= new System.Action(AuthorityBaseControl_OnRestoreAuthorities);
-            DetailBaseControl.OnRestoreAuthorities += new System.Action(AuthorityBaseControl_OnRestoreAuthorities);
+            DetailBaseControl.OnRestoreAuthorities -= new System.Action(DetailBaseControl_OnRestoreAuthorities);
+            DetailBaseControl.OnRestoreAuthorities += new System.Action(DetailBaseControl_OnRestoreAuthorities);
         }
         public void SetAuthorityTypeTab(bool useFirstAvailable = false)
         {
@@ -424,8 +424,7 @@ namespace CalvoVo.Controls
                 // The Tag is converted through its string form, and -1 is used when it is not a
                 // number. A page that never had its Tag set by SetTabNames therefore maps to
                 // (AuthorityType)(-1) rather than None.
-                AuthorityType authorityType = (AuthorityType)Conversion.ToInt32($"{page.Tag}", -1);
-                return page != null ? (AuthorityType)Conversion.ToInt32($"{page.Tag}", -1) : AuthorityType.None; ;
+                return page != null ? (AuthorityType)Conversion.ToInt32($"{page.Tag}", -1) : AuthorityType.None;
             }
             catch (Exception ex)
             {
@@ -635,7 +634,7 @@ namespace CalvoVo.Controls
                         // Only the first 16 valid types in enum order are considered. On the 17th
                         // valid type, index is 16 and the loop stops, so entries for later types
                         // are not re-added here.
-                        if (index++ > 15) break;
+                        if (index++ >= TOACommon.MaxCategoryIndex) break;
 
                         if (!Common.AuthorityList.Exists(item => item.AuthorityType == authorityType))
                         {
@@ -793,8 +792,8 @@ namespace CalvoVo.Controls
         }
         #endregion
 
-        #region AuthorityBaseControl
-        private void AuthorityBaseControl_OnSelectedPageChanged(ActiveHiddenTabPage selectedTabPage)
+        #region Grid Controls
+        private void ActiveBaseControl_OnSelectedPageChanged(ActiveHiddenTabPage selectedTabPage)
         {
             SelectedPageChanged(selectedTabPage);
             ExceptionsControl.ClearDataSource();
@@ -802,7 +801,7 @@ namespace CalvoVo.Controls
             OnAuthorityCheckStateChanged(this, null);
         }
 
-        private void AuthorityBaseControl_OnRestoreAuthorities()
+        private void DetailBaseControl_OnRestoreAuthorities()
         {
             Global.RestoreAuthorities();
             DetailBaseControl.SetViewMode(m_SelectedTabPage);

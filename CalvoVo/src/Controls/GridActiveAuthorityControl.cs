@@ -74,15 +74,9 @@ namespace CalvoVo.Controls
             GridView targetView = e.Target as GridView;
             Point point = targetView.GridControl.PointToClient(Cursor.Position);
             GridHitInfo hitInfo = targetView.CalcHitInfo(point);
-            if (hitInfo.InRowCell)
-            {
-                int rowHanlde = hitInfo.RowHandle;
-                GridColumn column = hitInfo.Column;
-            }
-            var ri = hitInfo.RowHandle;
             if (isFirstTime)
             {
-                dragIndex = targetView.GetDataSourceRowIndex(ri);
+                dragIndex = targetView.GetDataSourceRowIndex(hitInfo.RowHandle);
                 firstTimeDragIndex = dragIndex;
                 isFirstTime = false;
             }
@@ -100,15 +94,9 @@ namespace CalvoVo.Controls
             GridView targetView = e.Target as GridView;
             Point point = targetView.GridControl.PointToClient(Cursor.Position);
             GridHitInfo hitInfo = targetView.CalcHitInfo(point);
-            if (hitInfo.InRowCell)
-            {
-                int rowHanlde = hitInfo.RowHandle;
-                GridColumn column = hitInfo.Column;
-            }
-            var ri = hitInfo.RowHandle;
             // The target row is turned into a data source index, so the move happens in the bound
             // list and not just in the view order.
-            dropIndex= targetView.GetDataSourceRowIndex(ri);
+            dropIndex= targetView.GetDataSourceRowIndex(hitInfo.RowHandle);
             MoveItems<IdentifierResult>(IdentifierDataSource, dragIndex, dropIndex);
             ChangeSerialNoOfItems(IdentifierDataSource);
             // Re-arms Behavior_DragOver so the next drag records a fresh source row.
@@ -122,13 +110,12 @@ namespace CalvoVo.Controls
         public void ChangeSerialNoOfItems<T>(IList<T> list)
         {
             Int32 SerialNo = 1;
-            foreach (T o in list)
+            foreach (T item in list)
             {
-                Object temp = o;
-                var obj = temp.GetType().GetProperty("DisplayRowNumber");
-                if (obj != null && obj.CanWrite)
+                var property = item.GetType().GetProperty("DisplayRowNumber");
+                if (property != null && property.CanWrite)
                 {
-                    obj.SetValue(temp, SerialNo, null);
+                    property.SetValue(item, SerialNo, null);
                 }
                 SerialNo++;
             }
@@ -256,7 +243,7 @@ namespace CalvoVo.Controls
             {
                 ResolutionStatusImage ResolutionImage = ResolutionImageMap((ResolutionStatus)e.CellValue);
 
-                if ((Int32)ResolutionImage != -1)
+                if (ResolutionImage != ResolutionStatusImage.None)
                 {
                     e.Graphics.DrawImageUnscaled(ImageCollection.Images[(Int32)ResolutionImage], e.Bounds);
                 }
@@ -265,17 +252,17 @@ namespace CalvoVo.Controls
             }
         }
 
-        private Boolean value = false;  
+        private Boolean skipConfirmation = false;  
         private Boolean IsReOrderEnabled = false;
         private string selectedItem = "";
 
         /// <summary>
-        /// The confirmation is skipped while value is true. The flag is reset to false after the
+        /// The confirmation is skipped while skipConfirmation is true. It is reset to false after the
         /// removal.
         /// </summary>
         private void TabCommandActiveAuthority_OnDeleteCitationClick(Int32 rowCount, Int32 checkedRowCount)
         {
-            if (!value)
+            if (!skipConfirmation)
             {
                 StringBuilder Message = new StringBuilder();
                 Message.AppendLine("This will remove the selected citations from the Found Authorities list and the Table of Authorities.");
@@ -312,7 +299,7 @@ namespace CalvoVo.Controls
                     }
                     Global.RefreshAuthorityDataSources();
                     RefreshTreeDataSource(Common.FoundAuthorityDataSource, true);
-                    value = false;
+                    skipConfirmation = false;
                 }
             }
             catch (Exception)
@@ -330,7 +317,7 @@ namespace CalvoVo.Controls
         {
             if ((Global != null) && (Common != null))
             {
-                bool result = AddAuthority();
+                AddAuthority();
             }
         }
 
@@ -365,23 +352,23 @@ namespace CalvoVo.Controls
         {
             try
             {
-                List<IdentifierResult> ReOrderlist = new List<IdentifierResult>();
+                List<IdentifierResult> moveList = new List<IdentifierResult>();
                 foreach(IdentifierResult item in IdentifierDataSource)
                 {
                     if(item.Selected)
                     {
-                        ReOrderlist.Add(item);
+                        moveList.Add(item);
                     }
                 }
-                if(ReOrderlist.Count>0)
+                if(moveList.Count>0)
                 {
-                    using (Forms.MoveCitations MoveDialog = new Forms.MoveCitations(Global, Common, ReOrderlist))
+                    using (Forms.MoveCitations MoveDialog = new Forms.MoveCitations(Global, Common, moveList))
                     {
-                        DialogResult result = MoveDialog.ShowDialog();
+                        MoveDialog.ShowDialog();
 
                         Global.RefreshAuthorityDataSources();
                         RefreshTreeDataSource(Common.FoundAuthorityDataSource, true);
-                        value = false;
+                        skipConfirmation = false;
                     }
                 }
                 else
@@ -611,10 +598,7 @@ namespace CalvoVo.Controls
             }
             else
             {
-                (var aRange, var aText, var Name) = Global.SelectedTextBookmarkOverlap();
-                Range = aRange;
-                Text = aText;
-                string BookmarkName = Name;
+                (Range, Text, var BookmarkName) = Global.SelectedTextBookmarkOverlap();
 
                 if (!String.IsNullOrWhiteSpace(BookmarkName))
                 {
@@ -653,13 +637,10 @@ namespace CalvoVo.Controls
         {
 
             int TOABookmarkNumber = Global.TOABookmarkNumber(bookmarkName);
-            IdentifierResult identifier = null;
 
             AuthorityType authorityType = Global.TOAAuthorityType(bookmarkName);
 
-            (IdentifierResult Identifier, Int32 Index) = Global.GetIdentifierByBookmark(authorityType, TOABookmarkNumber);
-            identifier = Identifier;
-            Int32 index = Index;
+            (IdentifierResult identifier, Int32 index) = Global.GetIdentifierByBookmark(authorityType, TOABookmarkNumber);
 
             if (identifier != null)
             {

@@ -405,8 +405,7 @@ namespace CalvoVo.Controls
                 // keep the previous ones.
                 if (m_TreeList != null)
                 {
-                    Node r = new Node(null, null);
-                    m_TreeList.DataSource = r;
+                    m_TreeList.DataSource = new Node(null, null);
                 }
 
                 return false;
@@ -449,7 +448,7 @@ namespace CalvoVo.Controls
                     // Create resolution exceptions if needed...they are always at the Identifier level.
                     // A record is listed while one of them is neither ignored nor resolved.
                     bool createResolutionException = record.ResolutionExceptions.Any(exception =>
-                        exception.ErrorLevel >= 2 && !exception.ManuallyIgnored && !exception.ManuallyResolved);
+                        exception.ErrorLevel >= (int)ResolutionExceptionLevel.Info && !exception.ManuallyIgnored && !exception.ManuallyResolved);
 
                     if (createResolutionException)
                     {
@@ -487,8 +486,6 @@ namespace CalvoVo.Controls
 
         internal bool RefreshGridDataSource(List<IdentifierResult> IdentifierResult, ActiveHiddenTabPage selectedTabPage)
         {
-            bool success = false;
-
             try
             {
                 BeginGridUpdate();
@@ -513,8 +510,7 @@ namespace CalvoVo.Controls
                     Global.RefreshAuthorityDataSources();
                 }
 
-                success = true;
-                return success;
+                return true;
             }
             catch
             {
@@ -544,14 +540,14 @@ namespace CalvoVo.Controls
                 BeginGridUpdate();
 
                 // Identifier's bookmark number
-                int idnetifierBookmarkNumber = datasource.BookmarkNumber;
+                int identifierBookmarkNumber = datasource.BookmarkNumber;
 
                 // ** Occurrence **
                 foreach (var record in datasource.Occurrences)
                 {
                     // Skips the occurrence that shares the identifier's own bookmark number, so
                     // that place is not listed again among its occurrences.
-                    if (record.BookmarkNumber == idnetifierBookmarkNumber)
+                    if (record.BookmarkNumber == identifierBookmarkNumber)
                     {
                         continue;
                     }
@@ -606,7 +602,7 @@ namespace CalvoVo.Controls
             RefreshTreeDataSource(Common.HiddenAuthorityDataSource);
         }
 
-        internal void SelectRow(string bookmarkNumber, string occurance)
+        internal void SelectRow(string bookmarkNumber, string occurrenceTitle)
         {
             foreach (IdentifierResult record in Common.FoundAuthorityDataSource)
             {
@@ -615,7 +611,7 @@ namespace CalvoVo.Controls
                     // Convert.ToInt32 throws on a bookmark number that is not numeric. The loop
                     // does not stop at a match, so when several occurrences match, the last one
                     // becomes current.
-                    if (occur.FullTitle == occurance && occur.BookmarkNumber == Convert.ToInt32(bookmarkNumber))
+                    if (occur.FullTitle == occurrenceTitle && occur.BookmarkNumber == Convert.ToInt32(bookmarkNumber))
                     {
                         Common.CurrentOccurrenceRecord = occur;
                         Global.GotoBookmark(BookmarkType.Authority, occur.AuthorityType, occur.BookmarkNumber);
