@@ -9,7 +9,7 @@ namespace CalvoVo.Forms
     /// <summary>
     /// Two choices: moving a citation or moving an occurrence.
     /// </summary>
-    internal enum enumDecider 
+    internal enum MoveChoice
     {
         MoveCitation,
         MoveOccurrence
