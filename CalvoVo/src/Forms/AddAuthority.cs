@@ -18,7 +18,7 @@ public partial class AddAuthority : DevExpress.XtraEditors.XtraForm
     private readonly TOACommon Common = null;
     private List<Models.IdentifierResult> m_GridDataSource = new();
     private Models.IdentifierResult m_SelectedRecord = null;
-    private bool m_AllowEvents = false;
+    private bool m_SuppressEvents = false;
     private bool m_GridDataExists = false;
 
 
@@ -57,7 +57,7 @@ public partial class AddAuthority : DevExpress.XtraEditors.XtraForm
         {
             // Events stay suppressed while the grid is rebound, so the FocusedRowChanged handler
             // does not change the selected record during binding.
-            m_AllowEvents = true;
+            m_SuppressEvents = true;
             m_GridDataSource.Clear();
             m_GridDataSource.AddRange(Common.FoundAuthorityDataSource);
 
@@ -69,7 +69,7 @@ public partial class AddAuthority : DevExpress.XtraEditors.XtraForm
             // This is set in finally so it is recomputed even if binding throws. ControlState
             // disables the authority type choice when the list is empty.
             m_GridDataExists = m_GridDataSource.Count > 0;
-            m_AllowEvents = false;
+            m_SuppressEvents = false;
         }
     }
 
@@ -220,7 +220,7 @@ public partial class AddAuthority : DevExpress.XtraEditors.XtraForm
     private void GridView_FocusedRowChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
     {
         // Ignored while AssignGridDataSource is rebinding the grid.
-        if(m_AllowEvents)
+        if(m_SuppressEvents)
             return;
 
         SetCurrentRecord(e.FocusedRowHandle);
