@@ -133,10 +133,10 @@ public partial class AddAuthority : DevExpress.XtraEditors.XtraForm
 
         int number = Global.TOABookmarkNumber(bookmarkName);
         Models.AuthorityType authorityType = Global.TOAAuthorityType(bookmarkName);
-        var (overlappedText, occurrenceType) = Global.GetIdentifierByBookmark(authorityType, number);
+        var (record, occurrenceIndex) = Global.GetIdentifierByBookmark(authorityType, number);
 
         // If no entry is found for the bookmark, the bookmark and highlighting are left unchanged.
-        if (overlappedText == null)
+        if (record == null)
         {
             return;
         }
@@ -149,20 +149,20 @@ public partial class AddAuthority : DevExpress.XtraEditors.XtraForm
         Global.DocumentBookmarks.Add(bookmark);
         Global.HighlightRange(range, Common.DocumentData.TOADefaultHighLightColor);
 
-        // Occurrence type 0 is the entry's first citation, which owns the TA field. Any other
+        // Occurrence index 0 is the entry's first citation, which owns the TA field. Any other
         // value indexes a later occurrence, and only its title changes.
-        if (occurrenceType == 0)
+        if (occurrenceIndex == 0)
         {
-            overlappedText.FullTitle = text;
-            overlappedText.TOAEntryTitle = text;
+            record.FullTitle = text;
+            record.TOAEntryTitle = text;
 
-            var field = Global.GetFieldByBookmarkNumber(overlappedText.AuthorityType, number);
-            string txt = Global.FormatTOAField(text, overlappedText.Identifier, Global.TOAEntryNumber(overlappedText.AuthorityType));
+            var field = Global.GetFieldByBookmarkNumber(record.AuthorityType, number);
+            string formattedText = Global.FormatTOAField(text, record.Identifier, Global.TOAEntryNumber(record.AuthorityType));
 
             if (field == null)
                 return;
 
-            field.Code.Text = " TA " + txt;
+            field.Code.Text = " TA " + formattedText;
             // Italics are cleared from the whole field code, then reapplied only to the long
             // citation.
             field.Code.FormattedText.Italic = 0;
@@ -171,7 +171,7 @@ public partial class AddAuthority : DevExpress.XtraEditors.XtraForm
         }
         else
         {
-            Models.Occurrence occurrence = overlappedText.Occurrences[occurrenceType];
+            Models.Occurrence occurrence = record.Occurrences[occurrenceIndex];
             occurrence.FullTitle = text;
         }
     }
