@@ -26,7 +26,7 @@ namespace CalvoVo.Forms
         readonly TOACommon Common;
         private readonly FoundAuthorityControl m_AuthorityControl;
         private readonly BindingList<XTextFragment> m_CitationsFound = new BindingList<XTextFragment>();
-        private readonly BindingList<AuthorityListData> m_Authorites = new BindingList<AuthorityListData>();
+        private readonly BindingList<AuthorityListData> m_Authorities = new BindingList<AuthorityListData>();
         private AuthorityListData m_SelectedAuthorityRecord;
         private int m_InitializedOffset;
         private string m_SelectedText = "";
@@ -48,7 +48,7 @@ namespace CalvoVo.Forms
             m_AuthorityControl = authorityControl;
 
             GridSelectCitations.DataSource = m_CitationsFound;
-            ListBoxAuthorities.DataSource = m_Authorites;
+            ListBoxAuthorities.DataSource = m_Authorities;
             GridCitationsToFind.NextFocusControl = ButtonFindMatches;
         }
 
@@ -188,7 +188,7 @@ namespace CalvoVo.Forms
             try
             {
                 ListBoxAuthorities.BeginUpdate();
-                m_Authorites.Clear();
+                m_Authorities.Clear();
                 foreach (var item in Global.Common.AuthorityList)
                 {
                     // Case authorities are never offered here; only visible non-case categories
@@ -197,13 +197,13 @@ namespace CalvoVo.Forms
                         continue;
 
                     if (item.Visible)
-                        m_Authorites.Add(item);
+                        m_Authorities.Add(item);
                 }
                 ListBoxAuthorities.DataSource = null; // remove last binding
-                // The list box shows a list sorted by description, not m_Authorites itself, so
-                // it has to be rebound after every reload. m_Authorites still decides whether
+                // The list box shows a list sorted by description, not m_Authorities itself, so
+                // it has to be rebound after every reload. m_Authorities still decides whether
                 // Apply is enabled.
-                ListBoxAuthorities.DataSource = m_Authorites.OrderBy(item => item.AuthorityDescription).ToList();
+                ListBoxAuthorities.DataSource = m_Authorities.OrderBy(item => item.AuthorityDescription).ToList();
             }
             catch (Exception ex)
             {
@@ -290,7 +290,7 @@ namespace CalvoVo.Forms
         {
             bool haveCitations = (citeCount + m_InitializedOffset) > 0;
             bool haveCitesFound = m_CitationsFound.Count > 0;
-            bool haveAuthority = m_Authorites.Count > 0;
+            bool haveAuthority = m_Authorities.Count > 0;
 
             ButtonFindMatches.Enabled = haveCitations;
             GridSelectCitations.Enabled = haveCitesFound;
