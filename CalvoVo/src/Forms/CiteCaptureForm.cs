@@ -12,7 +12,6 @@ namespace CalvoVo.Forms
     using System.Windows.Forms;
     using TOAAddInGlobals;
     using TOAAddInGlobals.Models;
-    using XTextFragment = TOAAddInGlobals.Models.TextFragment;
 
     /// <summary>
     /// Dialog that finds document text matching example citations and adds the ticked matches to a
@@ -25,7 +24,7 @@ namespace CalvoVo.Forms
         readonly TOAGlobal Global;
         readonly TOACommon Common;
         private readonly FoundAuthorityControl m_AuthorityControl;
-        private readonly BindingList<XTextFragment> m_CitationsFound = new BindingList<XTextFragment>();
+        private readonly BindingList<TextFragment> m_CitationsFound = new BindingList<TextFragment>();
         private readonly BindingList<AuthorityListData> m_Authorities = new BindingList<AuthorityListData>();
         private AuthorityListData m_SelectedAuthorityRecord;
         private int m_InitializedOffset;
@@ -98,7 +97,7 @@ namespace CalvoVo.Forms
         /// Returns true when the fragment overlaps any occurrence already recorded in the document
         /// data.
         /// </summary>
-        private bool IsConflictMatch(XTextFragment textFragment)
+        private bool IsConflictMatch(TextFragment textFragment)
         {
             // overlap collision section
             foreach (var item in Global.Common.DocumentData.Result)
