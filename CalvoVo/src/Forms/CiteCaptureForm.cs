@@ -102,12 +102,12 @@ namespace CalvoVo.Forms
             // overlap collision section
             foreach (var item in Global.Common.DocumentData.Result)
             {
-                foreach (var o in item.Occurrences)
+                foreach (var occurrence in item.Occurrences)
                 {
                     // Only occurrences in the same story type and paragraph number are compared
                     // with the fragment.
-                    if (textFragment.StoryType == o.StoryType && textFragment.ParagraphNumber == o.ParagraphNumber)
-                        if (textFragment.StartRange <= o.EndRange && textFragment.EndRange >= o.StartRange)
+                    if (textFragment.StoryType == occurrence.StoryType && textFragment.ParagraphNumber == occurrence.ParagraphNumber)
+                        if (textFragment.StartRange <= occurrence.EndRange && textFragment.EndRange >= occurrence.StartRange)
                             return true;
                 }
             }
@@ -152,12 +152,12 @@ namespace CalvoVo.Forms
                 // Captured before the dialog so the tab position can be compared once the
                 // categories change.
                 var lastVisibleIndex = m_AuthorityControl.VisibleIndex;
-                using (SelectAuthorities f = new SelectAuthorities(Global, Common))
+                using (SelectAuthorities form = new SelectAuthorities(Global, Common))
                 {
-                    if (f.ShowDialog(this) == DialogResult.OK)
+                    if (form.ShowDialog(this) == DialogResult.OK)
                     {
                         m_AuthorityControl.SortTabsByStatus();
-                        m_AuthorityControl.SetTabNames(f.Result);
+                        m_AuthorityControl.SetTabNames(form.Result);
                         m_AuthorityControl.SelectedTabPage = m_AuthorityControl.GetTabPageMap(Global.Common.SelectedAuthorityType);
 
                         // When the visible index grew, the selected tab page is moved to that
