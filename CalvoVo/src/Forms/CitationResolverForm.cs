@@ -725,7 +725,6 @@ namespace CalvoVo.Forms
 
     private void ApplyControlClickEvent(int index, string title)
     {
-      var resolutionExceptionates = Global.GetResolutionIndexException(CurrentRecord, index);
       ResolveException(ResolveState.Apply, index, title);
       // Title-not-found actions reassign display numbers across all results; the other pane type's
       // events do not.
@@ -734,8 +733,8 @@ namespace CalvoVo.Forms
 
     private void UpdateDocument(int index, bool updateDocument)
     {
-      var resolutionExceptionates = Global.GetResolutionIndexException(CurrentRecord, index);
-      if (resolutionExceptionates == null) return;
+      var resolutionException = Global.GetResolutionIndexException(CurrentRecord, index);
+      if (resolutionException == null) return;
     }
 
     private void IgnoreClickEvent(int index)
