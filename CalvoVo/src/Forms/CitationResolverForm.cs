@@ -703,8 +703,7 @@ namespace CalvoVo.Forms
 
     public void ShowCaseDocument(PaneState paneState)
     {
-      IdentifierResult identifierResult = CurrentRecord;
-      BenchlyTOA.Processing.ShowCaseDocument(PaneState.Update, identifierResult, true);
+      BenchlyTOA.Processing.ShowCaseDocument(PaneState.Update, CurrentRecord, true);
     }
 
     private void ResolveException(ResolveState resolveState, int index, string customTitle = "")
