@@ -276,13 +276,13 @@ namespace CalvoVo.Forms
     {
       switch (exceptionType)
       {
-        // Only ExceptionId 3 selects the title-not-found pane; every other id, listed or not, maps
-        // to None.
-        case 0:
-        case 1:
-        case 2:
+        // Only TitleDoesNotExist selects the title-not-found pane; every other id, listed or not,
+        // maps to None.
+        case TOAAddInGlobals.ResolutionExceptionType.CitationNotFound:
+        case TOAAddInGlobals.ResolutionExceptionType.TitleDoesNotMatch:
+        case TOAAddInGlobals.ResolutionExceptionType.CitationMisspelled:
           return ExceptionControl.None;
-        case 3:
+        case TOAAddInGlobals.ResolutionExceptionType.TitleDoesNotExist:
           return ExceptionControl.TitleNotFound;
         default:
           return ExceptionControl.None;
@@ -298,9 +298,9 @@ namespace CalvoVo.Forms
         {
           var controlSelector = SelectExceptionControl(resolutionException.ExceptionId);
 
-          // Only exceptions without a dedicated pane and with an ErrorLevel of 3 or more are
-          // shown; lower levels get no pane.
-          if (controlSelector == ExceptionControl.None && resolutionException.ErrorLevel >= 3)
+          // Only exceptions without a dedicated pane and with an ErrorLevel of Warning or more
+          // are shown; lower levels get no pane.
+          if (controlSelector == ExceptionControl.None && resolutionException.ErrorLevel >= (int)TOAAddInGlobals.ResolutionExceptionLevel.Warning)
           {
             CitationExceptionControl citationExceptionControl = new CitationExceptionControl(m_CurrentControlIndex, resolutionException) { Name = $"{m_CurrentControlIndex}" };
             m_CurrentControlIndex++;
