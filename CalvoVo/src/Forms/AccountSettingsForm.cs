@@ -20,11 +20,9 @@ namespace CalvoVo.Forms
 
             Global = global;
 
-            string SubscribedTo = SettingsDAL.GetSetting(SettingsCommon.ApplicationSection,
+            LabelAccountData.Text = SettingsDAL.GetSetting(SettingsCommon.ApplicationSection,
                                                          SettingsCommon.UserNameKey,
                                                          "");
-
-            LabelAccountData.Text = SubscribedTo;
 
             //Show Logging Information
             if (SettingsDAL.GetSetting(SettingsCommon.ApplicationSection, SettingsCommon.UseTraceLogKey, false))
@@ -47,11 +45,9 @@ namespace CalvoVo.Forms
             // button calls this.
             LabelVersionData.Text = TOAGlobal.CurrentVersionNumber;
 
-            string SubscribedTo = SettingsDAL.GetSetting(SettingsCommon.ApplicationSection,
+            LabelAccountData.Text = SettingsDAL.GetSetting(SettingsCommon.ApplicationSection,
                                                SettingsCommon.UserNameKey,
                                                          "");
-
-            LabelAccountData.Text = SubscribedTo;
         }
 
         private void ChangeAccount()
