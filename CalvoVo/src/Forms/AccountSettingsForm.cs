@@ -103,7 +103,7 @@ namespace CalvoVo.Forms
             // always end up matching what was persisted.
             if (SettingsDAL.GetSetting(SettingsCommon.ApplicationSection, SettingsCommon.UseTraceLogKey, false))
             {
-                SettingsDAL.SetSetting(@"Application", SettingsCommon.UseTraceLogKey, false);
+                SettingsDAL.SetSetting(SettingsCommon.ApplicationSection, SettingsCommon.UseTraceLogKey, false);
                 TOACommon.TraceLogs = false;
 
                 Log.EndLogFooter();
@@ -113,7 +113,7 @@ namespace CalvoVo.Forms
             }
             else
             {
-                SettingsDAL.SetSetting(@"Application", SettingsCommon.UseTraceLogKey, true);
+                SettingsDAL.SetSetting(SettingsCommon.ApplicationSection, SettingsCommon.UseTraceLogKey, true);
                 TOACommon.TraceLogs = true;
                 // The log path is read only after LogToDisk has run.
                 TOAGlobal.LogToDisk();
