@@ -52,11 +52,11 @@ namespace CalvoVo.Forms
 
         private void ChangeAccount()
         {
-            using (SignInForm ChangeAccount = new SignInForm())
+            using (SignInForm signInForm = new SignInForm())
             {
                 // The sign-in result is ignored; the name is re-read afterwards whether the user
                 // signed in or cancelled.
-                ChangeAccount.ShowDialog();
+                signInForm.ShowDialog();
             }
 
             UpdateScreenInformation();
