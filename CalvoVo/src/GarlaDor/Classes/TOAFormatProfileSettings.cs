@@ -331,7 +331,7 @@ namespace GarlaDor.Classes
         private void SetDefaultStyleAndFontSettings(TOAFormatProfileRecord settingsRecord,
             string styleType, string sectionType)
         {
-            Microsoft.Office.Interop.Word.Style paaStyle = null;
+            Microsoft.Office.Interop.Word.Style paragraphStyle = null;
 
             // Keeps the last paragraph style whose localized name matches exactly. With no match
             // (Word in another language names its built-in styles in that language) the style is
@@ -340,35 +340,35 @@ namespace GarlaDor.Classes
             {
                 if (style.Type == Microsoft.Office.Interop.Word.WdStyleType.wdStyleTypeParagraph && style.NameLocal == styleType)
                 {
-                    paaStyle = style;
+                    paragraphStyle = style;
                 }
             }
-            if (paaStyle == null)
+            if (paragraphStyle == null)
             {
-                paaStyle = Common.Document.Styles[styleType == "Heading 1" ? Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading1
+                paragraphStyle = Common.Document.Styles[styleType == "Heading 1" ? Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading1
                     : styleType == "TOA Heading" ? Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleTOAHeading
                     : Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleTableOfAuthorities];
             }
 
             FontSettings fontSettings = new FontSettings()
             {
-                Font = paaStyle.Font.Name,
-                FontSize = paaStyle.Font.Size,
-                IsBold = paaStyle.Font.Bold == 1,
-                IsItalic = paaStyle.Font.Italic == 1,
-                IsUnderline = paaStyle.Font.Underline == Microsoft.Office.Interop.Word.WdUnderline.wdUnderlineSingle
+                Font = paragraphStyle.Font.Name,
+                FontSize = paragraphStyle.Font.Size,
+                IsBold = paragraphStyle.Font.Bold == 1,
+                IsItalic = paragraphStyle.Font.Italic == 1,
+                IsUnderline = paragraphStyle.Font.Underline == Microsoft.Office.Interop.Word.WdUnderline.wdUnderlineSingle
             };
 
             ParagraphSettings paragraphSettings = new ParagraphSettings()
             {
-                SpaceBeforePoints = (int)paaStyle.ParagraphFormat.SpaceBefore,
-                SpaceAfterPoints = (int)paaStyle.ParagraphFormat.SpaceAfter,
+                SpaceBeforePoints = (int)paragraphStyle.ParagraphFormat.SpaceBefore,
+                SpaceAfterPoints = (int)paragraphStyle.ParagraphFormat.SpaceAfter,
 
-                LeftIndentInches = paaStyle.ParagraphFormat.LeftIndent / 72d,
-                RightIndentInches = paaStyle.ParagraphFormat.RightIndent / 72d,
-                HangingIndentInches = (paaStyle.ParagraphFormat.FirstLineIndent / 72d) * -1
+                LeftIndentInches = paragraphStyle.ParagraphFormat.LeftIndent / 72d,
+                RightIndentInches = paragraphStyle.ParagraphFormat.RightIndent / 72d,
+                HangingIndentInches = (paragraphStyle.ParagraphFormat.FirstLineIndent / 72d) * -1
             };
-            switch (paaStyle.ParagraphFormat.Alignment)
+            switch (paragraphStyle.ParagraphFormat.Alignment)
             {
                 case Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphJustify:
                     paragraphSettings.Alignment = TextAlignment.Justify;
@@ -387,7 +387,7 @@ namespace GarlaDor.Classes
                     paragraphSettings.Alignment = TextAlignment.Left;
                     break;
             }
-            switch (paaStyle.ParagraphFormat.LineSpacingRule)
+            switch (paragraphStyle.ParagraphFormat.LineSpacingRule)
             {
                 case Microsoft.Office.Interop.Word.WdLineSpacing.wdLineSpaceSingle:
                     paragraphSettings.LineSpacingRule = TextLineSpacingRule.Single;
