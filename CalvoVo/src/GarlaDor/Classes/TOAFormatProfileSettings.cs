@@ -518,18 +518,18 @@ namespace GarlaDor.Classes
             SettingsRecord.IncludeTitle = true;
             SettingsRecord.Title = "TABLE OF AUTHORITIES";
 
-            StyleSettings tocStyleSettings = new StyleSettings()
+            StyleSettings titleStyleSettings = new StyleSettings()
             {
                 StyleName = "Heading 1"
             };
 
-            FontSettings tocfontStyleSettings = new FontSettings()
+            FontSettings titleFontSettings = new FontSettings()
             {
                 Font = "Times New Roman",
                 FontSize = 16f
             };
-            SettingsRecord.TableStyleSettings = tocStyleSettings;
-            SettingsRecord.TableFontSettings = tocfontStyleSettings;
+            SettingsRecord.TableStyleSettings = titleStyleSettings;
+            SettingsRecord.TableFontSettings = titleFontSettings;
 
             // Overwrites both TableParagraphSettings and TableFontSettings with values read from
             // the document's "Heading 1" style, so the Times New Roman 16 font above survives only
@@ -543,11 +543,11 @@ namespace GarlaDor.Classes
             SettingsRecord.TableParagraphSettings.RightIndentInches = 0;
             SettingsRecord.TableParagraphSettings.HangingIndentInches = 0;
 
-            StyleSettings cpList1StyleSettings = new StyleSettings()
+            StyleSettings sectionsStyleSettings = new StyleSettings()
             {
                 StyleName = "TOA Heading"
             };
-            SettingsRecord.SectionsStyleSettings = cpList1StyleSettings;
+            SettingsRecord.SectionsStyleSettings = sectionsStyleSettings;
 
             SetDefaultStyleAndFontSettings(SettingsRecord, "TOA Heading", "SECTION");
 
@@ -564,11 +564,11 @@ namespace GarlaDor.Classes
             SettingsRecord.EntriesLineBreakBeforePetitionHistory = true;
             SettingsRecord.EntriesLineBreakBeforeEachCase = false;
             SettingsRecord.EntriesLineBreakAfterCitation = false;
-            StyleSettings tlStyleSettings = new StyleSettings()
+            StyleSettings entriesStyleSettings = new StyleSettings()
             {
                 StyleName = "Table of Authorities"
             };
-            ParagraphSettings tlParagraphSettings = new ParagraphSettings()
+            ParagraphSettings entriesParagraphSettings = new ParagraphSettings()
             {
                 Alignment = TextAlignment.Left,
                 SpaceBeforePoints = 0,
@@ -577,13 +577,13 @@ namespace GarlaDor.Classes
                 RightIndentInches = 0.3,
                 HangingIndentInches = 0.3
             };
-            SettingsRecord.EntriesStyleSettings = tlStyleSettings;
+            SettingsRecord.EntriesStyleSettings = entriesStyleSettings;
 
             // Only the entries font comes from the "Table of Authorities" style; the next line
             // replaces the paragraph settings this call just stored with the fixed values built
             // above.
             SetDefaultStyleAndFontSettings(SettingsRecord, "Table of Authorities", "ENTRIES");
-            SettingsRecord.EntriesParagraphSettings = tlParagraphSettings;
+            SettingsRecord.EntriesParagraphSettings = entriesParagraphSettings;
         }
 
         internal void ShowTOAMessageDialog()
