@@ -308,10 +308,8 @@ namespace GarlaDor.Classes
         private bool SerializeSettingRecord(string key)
         {
             // The record is stored as one JSON string in TOAFormatSection, keyed by profile name.
-            var retValue = SettingsDAL.SetSetting<string>(SettingsCommon.TOAFormatSection, key,
+            return SettingsDAL.SetSetting<string>(SettingsCommon.TOAFormatSection, key,
             FileSerializationIO.ToJSON<TOAFormatProfileRecord>(SettingsRecord));
-
-            return retValue;
         }
         private bool DeserializeSettingRecord(string key)
         {
