@@ -681,7 +681,6 @@ namespace GarlaDor.Classes
             {
                 m_FormatTOAControl.CbEnableIdProcessing.Checked = Common.DocumentData.EnableIdProcessing;
                 m_FormatTOAControl.SeIdLookUpRange.Value = Common.DocumentData.IdLookUpRange;
-                m_FormatTOAControl.SeIdLookUpRange.Value = Common.DocumentData.IdLookUpRange;
 
                 m_FormatTOAControl.CbSkipFirstEnabled.Checked = Common.DocumentData.EnableSkipFirst;
                 m_FormatTOAControl.SeSkipFirstCount.Value = Common.DocumentData.SkipFirstCount;
