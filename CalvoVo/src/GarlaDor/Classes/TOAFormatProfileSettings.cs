@@ -704,7 +704,7 @@ namespace GarlaDor.Classes
 		/// <param name="ex"></param>
         private void LogMessage(string procedureName, Exception ex = null)
         {
-            TOAAddInGlobals.TOAGlobal.LogMessage("UserSettings.cs", "UserSettings", procedureName, ex);
+            TOAAddInGlobals.TOAGlobal.LogMessage("TOAFormatProfileSettings.cs", "TOAFormatProfileSettings", procedureName, ex);
         }
     }
 }
