@@ -349,7 +349,7 @@ namespace GarlaDor
 
         private void ShowFoundAuthorities(TOAProcessing processing, bool visible)
         {
-            FoundAuthorityControl control = FoundAuthoritiesControl(processing);
+            FoundAuthoritiesControl(processing);
             Panes(processing).FoundAuthorities.Visible = visible;
             processing.RibbonState.ReviewChecked = visible;
             if (visible)
