@@ -417,8 +417,8 @@ namespace CalvoVo.Forms
         // Panes are named by their control index, so the active pane is found by that name and
         // removed before its exception is looked up. If no pane has that name, IndexOfKey gives
         // -1, RemoveAt throws, and the catch returns null.
-        var key = StackPanel.Controls.IndexOfKey($"{m_ActiveControlIndex}");
-        StackPanel.Controls.RemoveAt(key);
+        var paneIndex = StackPanel.Controls.IndexOfKey($"{m_ActiveControlIndex}");
+        StackPanel.Controls.RemoveAt(paneIndex);
 
         return Global.GetResolutionIndexException(CurrentRecord, m_ActiveControlIndex);
       }
