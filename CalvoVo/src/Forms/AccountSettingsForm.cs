@@ -20,11 +20,9 @@ namespace CalvoVo.Forms
 
             Global = global;
 
-            string SubscribedTo = SettingsDAL.GetSetting(SettingsCommon.ApplicationSection,
+            LabelAccountData.Text = SettingsDAL.GetSetting(SettingsCommon.ApplicationSection,
                                                          SettingsCommon.UserNameKey,
                                                          "");
-
-            LabelAccountData.Text = SubscribedTo;
 
             //Show Logging Information
             if (SettingsDAL.GetSetting(SettingsCommon.ApplicationSection, SettingsCommon.UseTraceLogKey, false))
@@ -47,20 +45,18 @@ namespace CalvoVo.Forms
             // button calls this.
             LabelVersionData.Text = TOAGlobal.CurrentVersionNumber;
 
-            string SubscribedTo = SettingsDAL.GetSetting(SettingsCommon.ApplicationSection,
+            LabelAccountData.Text = SettingsDAL.GetSetting(SettingsCommon.ApplicationSection,
                                                SettingsCommon.UserNameKey,
                                                          "");
-
-            LabelAccountData.Text = SubscribedTo;
         }
 
         private void ChangeAccount()
         {
-            using (SignInForm ChangeAccount = new SignInForm())
+            using (SignInForm signInForm = new SignInForm())
             {
                 // The sign-in result is ignored; the name is re-read afterwards whether the user
                 // signed in or cancelled.
-                ChangeAccount.ShowDialog();
+                signInForm.ShowDialog();
             }
 
             UpdateScreenInformation();
@@ -107,7 +103,7 @@ namespace CalvoVo.Forms
             // always end up matching what was persisted.
             if (SettingsDAL.GetSetting(SettingsCommon.ApplicationSection, SettingsCommon.UseTraceLogKey, false))
             {
-                SettingsDAL.SetSetting(@"Application", SettingsCommon.UseTraceLogKey, false);
+                SettingsDAL.SetSetting(SettingsCommon.ApplicationSection, SettingsCommon.UseTraceLogKey, false);
                 TOACommon.TraceLogs = false;
 
                 Log.EndLogFooter();
@@ -117,7 +113,7 @@ namespace CalvoVo.Forms
             }
             else
             {
-                SettingsDAL.SetSetting(@"Application", SettingsCommon.UseTraceLogKey, true);
+                SettingsDAL.SetSetting(SettingsCommon.ApplicationSection, SettingsCommon.UseTraceLogKey, true);
                 TOACommon.TraceLogs = true;
                 // The log path is read only after LogToDisk has run.
                 TOAGlobal.LogToDisk();

@@ -276,13 +276,13 @@ namespace CalvoVo.Forms
     {
       switch (exceptionType)
       {
-        // Only ExceptionId 3 selects the title-not-found pane; every other id, listed or not, maps
-        // to None.
-        case 0:
-        case 1:
-        case 2:
+        // Only TitleDoesNotExist selects the title-not-found pane; every other id, listed or not,
+        // maps to None.
+        case TOAAddInGlobals.ResolutionExceptionType.CitationNotFound:
+        case TOAAddInGlobals.ResolutionExceptionType.TitleDoesNotMatch:
+        case TOAAddInGlobals.ResolutionExceptionType.CitationMisspelled:
           return ExceptionControl.None;
-        case 3:
+        case TOAAddInGlobals.ResolutionExceptionType.TitleDoesNotExist:
           return ExceptionControl.TitleNotFound;
         default:
           return ExceptionControl.None;
@@ -298,9 +298,9 @@ namespace CalvoVo.Forms
         {
           var controlSelector = SelectExceptionControl(resolutionException.ExceptionId);
 
-          // Only exceptions without a dedicated pane and with an ErrorLevel of 3 or more are
-          // shown; lower levels get no pane.
-          if (controlSelector == ExceptionControl.None && resolutionException.ErrorLevel >= 3)
+          // Only exceptions without a dedicated pane and with an ErrorLevel of Warning or more
+          // are shown; lower levels get no pane.
+          if (controlSelector == ExceptionControl.None && resolutionException.ErrorLevel >= (int)TOAAddInGlobals.ResolutionExceptionLevel.Warning)
           {
             CitationExceptionControl citationExceptionControl = new CitationExceptionControl(m_CurrentControlIndex, resolutionException) { Name = $"{m_CurrentControlIndex}" };
             m_CurrentControlIndex++;
@@ -417,8 +417,8 @@ namespace CalvoVo.Forms
         // Panes are named by their control index, so the active pane is found by that name and
         // removed before its exception is looked up. If no pane has that name, IndexOfKey gives
         // -1, RemoveAt throws, and the catch returns null.
-        var key = StackPanel.Controls.IndexOfKey($"{m_ActiveControlIndex}");
-        StackPanel.Controls.RemoveAt(key);
+        var paneIndex = StackPanel.Controls.IndexOfKey($"{m_ActiveControlIndex}");
+        StackPanel.Controls.RemoveAt(paneIndex);
 
         return Global.GetResolutionIndexException(CurrentRecord, m_ActiveControlIndex);
       }
@@ -703,8 +703,7 @@ namespace CalvoVo.Forms
 
     public void ShowCaseDocument(PaneState paneState)
     {
-      IdentifierResult identifierResult = CurrentRecord;
-      BenchlyTOA.Processing.ShowCaseDocument(PaneState.Update, identifierResult, true);
+      BenchlyTOA.Processing.ShowCaseDocument(PaneState.Update, CurrentRecord, true);
     }
 
     private void ResolveException(ResolveState resolveState, int index, string customTitle = "")
@@ -725,7 +724,6 @@ namespace CalvoVo.Forms
 
     private void ApplyControlClickEvent(int index, string title)
     {
-      var resolutionExceptionates = Global.GetResolutionIndexException(CurrentRecord, index);
       ResolveException(ResolveState.Apply, index, title);
       // Title-not-found actions reassign display numbers across all results; the other pane type's
       // events do not.
@@ -734,8 +732,8 @@ namespace CalvoVo.Forms
 
     private void UpdateDocument(int index, bool updateDocument)
     {
-      var resolutionExceptionates = Global.GetResolutionIndexException(CurrentRecord, index);
-      if (resolutionExceptionates == null) return;
+      var resolutionException = Global.GetResolutionIndexException(CurrentRecord, index);
+      if (resolutionException == null) return;
     }
 
     private void IgnoreClickEvent(int index)

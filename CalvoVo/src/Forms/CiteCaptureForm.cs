@@ -12,7 +12,6 @@ namespace CalvoVo.Forms
     using System.Windows.Forms;
     using TOAAddInGlobals;
     using TOAAddInGlobals.Models;
-    using XTextFragment = TOAAddInGlobals.Models.TextFragment;
 
     /// <summary>
     /// Dialog that finds document text matching example citations and adds the ticked matches to a
@@ -25,8 +24,8 @@ namespace CalvoVo.Forms
         readonly TOAGlobal Global;
         readonly TOACommon Common;
         private readonly FoundAuthorityControl m_AuthorityControl;
-        private readonly BindingList<XTextFragment> m_CitationsFound = new BindingList<XTextFragment>();
-        private readonly BindingList<AuthorityListData> m_Authorites = new BindingList<AuthorityListData>();
+        private readonly BindingList<TextFragment> m_CitationsFound = new BindingList<TextFragment>();
+        private readonly BindingList<AuthorityListData> m_Authorities = new BindingList<AuthorityListData>();
         private AuthorityListData m_SelectedAuthorityRecord;
         private int m_InitializedOffset;
         private string m_SelectedText = "";
@@ -48,7 +47,7 @@ namespace CalvoVo.Forms
             m_AuthorityControl = authorityControl;
 
             GridSelectCitations.DataSource = m_CitationsFound;
-            ListBoxAuthorities.DataSource = m_Authorites;
+            ListBoxAuthorities.DataSource = m_Authorities;
             GridCitationsToFind.NextFocusControl = ButtonFindMatches;
         }
 
@@ -98,17 +97,17 @@ namespace CalvoVo.Forms
         /// Returns true when the fragment overlaps any occurrence already recorded in the document
         /// data.
         /// </summary>
-        private bool IsConflictMatch(XTextFragment textFragment)
+        private bool IsConflictMatch(TextFragment textFragment)
         {
             // overlap collision section
             foreach (var item in Global.Common.DocumentData.Result)
             {
-                foreach (var o in item.Occurrences)
+                foreach (var occurrence in item.Occurrences)
                 {
                     // Only occurrences in the same story type and paragraph number are compared
                     // with the fragment.
-                    if (textFragment.StoryType == o.StoryType && textFragment.ParagraphNumber == o.ParagraphNumber)
-                        if (textFragment.StartRange <= o.EndRange && textFragment.EndRange >= o.StartRange)
+                    if (textFragment.StoryType == occurrence.StoryType && textFragment.ParagraphNumber == occurrence.ParagraphNumber)
+                        if (textFragment.StartRange <= occurrence.EndRange && textFragment.EndRange >= occurrence.StartRange)
                             return true;
                 }
             }
@@ -153,12 +152,12 @@ namespace CalvoVo.Forms
                 // Captured before the dialog so the tab position can be compared once the
                 // categories change.
                 var lastVisibleIndex = m_AuthorityControl.VisibleIndex;
-                using (SelectAuthorities f = new SelectAuthorities(Global, Common))
+                using (SelectAuthorities form = new SelectAuthorities(Global, Common))
                 {
-                    if (f.ShowDialog(this) == DialogResult.OK)
+                    if (form.ShowDialog(this) == DialogResult.OK)
                     {
                         m_AuthorityControl.SortTabsByStatus();
-                        m_AuthorityControl.SetTabNames(f.Result);
+                        m_AuthorityControl.SetTabNames(form.Result);
                         m_AuthorityControl.SelectedTabPage = m_AuthorityControl.GetTabPageMap(Global.Common.SelectedAuthorityType);
 
                         // When the visible index grew, the selected tab page is moved to that
@@ -188,7 +187,7 @@ namespace CalvoVo.Forms
             try
             {
                 ListBoxAuthorities.BeginUpdate();
-                m_Authorites.Clear();
+                m_Authorities.Clear();
                 foreach (var item in Global.Common.AuthorityList)
                 {
                     // Case authorities are never offered here; only visible non-case categories
@@ -197,13 +196,13 @@ namespace CalvoVo.Forms
                         continue;
 
                     if (item.Visible)
-                        m_Authorites.Add(item);
+                        m_Authorities.Add(item);
                 }
                 ListBoxAuthorities.DataSource = null; // remove last binding
-                // The list box shows a list sorted by description, not m_Authorites itself, so
-                // it has to be rebound after every reload. m_Authorites still decides whether
+                // The list box shows a list sorted by description, not m_Authorities itself, so
+                // it has to be rebound after every reload. m_Authorities still decides whether
                 // Apply is enabled.
-                ListBoxAuthorities.DataSource = m_Authorites.OrderBy(item => item.AuthorityDescription).ToList();
+                ListBoxAuthorities.DataSource = m_Authorities.OrderBy(item => item.AuthorityDescription).ToList();
             }
             catch (Exception ex)
             {
@@ -290,7 +289,7 @@ namespace CalvoVo.Forms
         {
             bool haveCitations = (citeCount + m_InitializedOffset) > 0;
             bool haveCitesFound = m_CitationsFound.Count > 0;
-            bool haveAuthority = m_Authorites.Count > 0;
+            bool haveAuthority = m_Authorities.Count > 0;
 
             ButtonFindMatches.Enabled = haveCitations;
             GridSelectCitations.Enabled = haveCitesFound;

@@ -308,10 +308,8 @@ namespace GarlaDor.Classes
         private bool SerializeSettingRecord(string key)
         {
             // The record is stored as one JSON string in TOAFormatSection, keyed by profile name.
-            var retValue = SettingsDAL.SetSetting<string>(SettingsCommon.TOAFormatSection, key,
+            return SettingsDAL.SetSetting<string>(SettingsCommon.TOAFormatSection, key,
             FileSerializationIO.ToJSON<TOAFormatProfileRecord>(SettingsRecord));
-
-            return retValue;
         }
         private bool DeserializeSettingRecord(string key)
         {
@@ -331,7 +329,7 @@ namespace GarlaDor.Classes
         private void SetDefaultStyleAndFontSettings(TOAFormatProfileRecord settingsRecord,
             string styleType, string sectionType)
         {
-            Microsoft.Office.Interop.Word.Style paaStyle = null;
+            Microsoft.Office.Interop.Word.Style paragraphStyle = null;
 
             // Keeps the last paragraph style whose localized name matches exactly. With no match
             // (Word in another language names its built-in styles in that language) the style is
@@ -340,35 +338,35 @@ namespace GarlaDor.Classes
             {
                 if (style.Type == Microsoft.Office.Interop.Word.WdStyleType.wdStyleTypeParagraph && style.NameLocal == styleType)
                 {
-                    paaStyle = style;
+                    paragraphStyle = style;
                 }
             }
-            if (paaStyle == null)
+            if (paragraphStyle == null)
             {
-                paaStyle = Common.Document.Styles[styleType == "Heading 1" ? Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading1
+                paragraphStyle = Common.Document.Styles[styleType == "Heading 1" ? Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleHeading1
                     : styleType == "TOA Heading" ? Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleTOAHeading
                     : Microsoft.Office.Interop.Word.WdBuiltinStyle.wdStyleTableOfAuthorities];
             }
 
             FontSettings fontSettings = new FontSettings()
             {
-                Font = paaStyle.Font.Name,
-                FontSize = paaStyle.Font.Size,
-                IsBold = paaStyle.Font.Bold == 1,
-                IsItalic = paaStyle.Font.Italic == 1,
-                IsUnderline = paaStyle.Font.Underline == Microsoft.Office.Interop.Word.WdUnderline.wdUnderlineSingle
+                Font = paragraphStyle.Font.Name,
+                FontSize = paragraphStyle.Font.Size,
+                IsBold = paragraphStyle.Font.Bold == 1,
+                IsItalic = paragraphStyle.Font.Italic == 1,
+                IsUnderline = paragraphStyle.Font.Underline == Microsoft.Office.Interop.Word.WdUnderline.wdUnderlineSingle
             };
 
             ParagraphSettings paragraphSettings = new ParagraphSettings()
             {
-                SpaceBeforePoints = (int)paaStyle.ParagraphFormat.SpaceBefore,
-                SpaceAfterPoints = (int)paaStyle.ParagraphFormat.SpaceAfter,
+                SpaceBeforePoints = (int)paragraphStyle.ParagraphFormat.SpaceBefore,
+                SpaceAfterPoints = (int)paragraphStyle.ParagraphFormat.SpaceAfter,
 
-                LeftIndentInches = paaStyle.ParagraphFormat.LeftIndent / 72d,
-                RightIndentInches = paaStyle.ParagraphFormat.RightIndent / 72d,
-                HangingIndentInches = (paaStyle.ParagraphFormat.FirstLineIndent / 72d) * -1
+                LeftIndentInches = paragraphStyle.ParagraphFormat.LeftIndent / 72d,
+                RightIndentInches = paragraphStyle.ParagraphFormat.RightIndent / 72d,
+                HangingIndentInches = (paragraphStyle.ParagraphFormat.FirstLineIndent / 72d) * -1
             };
-            switch (paaStyle.ParagraphFormat.Alignment)
+            switch (paragraphStyle.ParagraphFormat.Alignment)
             {
                 case Microsoft.Office.Interop.Word.WdParagraphAlignment.wdAlignParagraphJustify:
                     paragraphSettings.Alignment = TextAlignment.Justify;
@@ -387,7 +385,7 @@ namespace GarlaDor.Classes
                     paragraphSettings.Alignment = TextAlignment.Left;
                     break;
             }
-            switch (paaStyle.ParagraphFormat.LineSpacingRule)
+            switch (paragraphStyle.ParagraphFormat.LineSpacingRule)
             {
                 case Microsoft.Office.Interop.Word.WdLineSpacing.wdLineSpaceSingle:
                     paragraphSettings.LineSpacingRule = TextLineSpacingRule.Single;
@@ -518,18 +516,18 @@ namespace GarlaDor.Classes
             SettingsRecord.IncludeTitle = true;
             SettingsRecord.Title = "TABLE OF AUTHORITIES";
 
-            StyleSettings tocStyleSettings = new StyleSettings()
+            StyleSettings titleStyleSettings = new StyleSettings()
             {
                 StyleName = "Heading 1"
             };
 
-            FontSettings tocfontStyleSettings = new FontSettings()
+            FontSettings titleFontSettings = new FontSettings()
             {
                 Font = "Times New Roman",
                 FontSize = 16f
             };
-            SettingsRecord.TableStyleSettings = tocStyleSettings;
-            SettingsRecord.TableFontSettings = tocfontStyleSettings;
+            SettingsRecord.TableStyleSettings = titleStyleSettings;
+            SettingsRecord.TableFontSettings = titleFontSettings;
 
             // Overwrites both TableParagraphSettings and TableFontSettings with values read from
             // the document's "Heading 1" style, so the Times New Roman 16 font above survives only
@@ -543,11 +541,11 @@ namespace GarlaDor.Classes
             SettingsRecord.TableParagraphSettings.RightIndentInches = 0;
             SettingsRecord.TableParagraphSettings.HangingIndentInches = 0;
 
-            StyleSettings cpList1StyleSettings = new StyleSettings()
+            StyleSettings sectionsStyleSettings = new StyleSettings()
             {
                 StyleName = "TOA Heading"
             };
-            SettingsRecord.SectionsStyleSettings = cpList1StyleSettings;
+            SettingsRecord.SectionsStyleSettings = sectionsStyleSettings;
 
             SetDefaultStyleAndFontSettings(SettingsRecord, "TOA Heading", "SECTION");
 
@@ -564,11 +562,11 @@ namespace GarlaDor.Classes
             SettingsRecord.EntriesLineBreakBeforePetitionHistory = true;
             SettingsRecord.EntriesLineBreakBeforeEachCase = false;
             SettingsRecord.EntriesLineBreakAfterCitation = false;
-            StyleSettings tlStyleSettings = new StyleSettings()
+            StyleSettings entriesStyleSettings = new StyleSettings()
             {
                 StyleName = "Table of Authorities"
             };
-            ParagraphSettings tlParagraphSettings = new ParagraphSettings()
+            ParagraphSettings entriesParagraphSettings = new ParagraphSettings()
             {
                 Alignment = TextAlignment.Left,
                 SpaceBeforePoints = 0,
@@ -577,13 +575,13 @@ namespace GarlaDor.Classes
                 RightIndentInches = 0.3,
                 HangingIndentInches = 0.3
             };
-            SettingsRecord.EntriesStyleSettings = tlStyleSettings;
+            SettingsRecord.EntriesStyleSettings = entriesStyleSettings;
 
             // Only the entries font comes from the "Table of Authorities" style; the next line
             // replaces the paragraph settings this call just stored with the fixed values built
             // above.
             SetDefaultStyleAndFontSettings(SettingsRecord, "Table of Authorities", "ENTRIES");
-            SettingsRecord.EntriesParagraphSettings = tlParagraphSettings;
+            SettingsRecord.EntriesParagraphSettings = entriesParagraphSettings;
         }
 
         internal void ShowTOAMessageDialog()
@@ -683,7 +681,6 @@ namespace GarlaDor.Classes
             {
                 m_FormatTOAControl.CbEnableIdProcessing.Checked = Common.DocumentData.EnableIdProcessing;
                 m_FormatTOAControl.SeIdLookUpRange.Value = Common.DocumentData.IdLookUpRange;
-                m_FormatTOAControl.SeIdLookUpRange.Value = Common.DocumentData.IdLookUpRange;
 
                 m_FormatTOAControl.CbSkipFirstEnabled.Checked = Common.DocumentData.EnableSkipFirst;
                 m_FormatTOAControl.SeSkipFirstCount.Value = Common.DocumentData.SkipFirstCount;
@@ -707,7 +704,7 @@ namespace GarlaDor.Classes
 		/// <param name="ex"></param>
         private void LogMessage(string procedureName, Exception ex = null)
         {
-            TOAAddInGlobals.TOAGlobal.LogMessage("UserSettings.cs", "UserSettings", procedureName, ex);
+            TOAAddInGlobals.TOAGlobal.LogMessage("TOAFormatProfileSettings.cs", "TOAFormatProfileSettings", procedureName, ex);
         }
     }
 }
